@@ -1,0 +1,8 @@
+using System;
+
+internal sealed class GameException : Exception
+{
+    public GameException()
+    {
+    }
+}

@@ -1,0 +1,1022 @@
+using Mahjong.Players;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using Mahjong.Properties;
+using Mahjong.Control;
+using System.Media;
+
+public class MahjongTableForm : Form
+{
+    internal GameController Game;
+    private FlowLayoutPanel[] flowLayoutBricks;
+    protected AllPlayers players;
+
+    private int width = (int)(Settings.Default.image_w * Settings.Default.ResizePercentage);
+    private int height = (int)(Settings.Default.image_h * Settings.Default.ResizePercentage);
+    protected int panelGap = 1;
+    private ResultForm resultForm = new ResultForm();
+
+    internal bool debugMode;
+    internal bool debugInfo;
+    private Boolean busy;
+    internal bool pickMode;
+
+    private IContainer components;
+    private ContextMenuStrip Game_RightClick;
+    private ToolStripMenuItem Game_Game;
+    private ToolStripMenuItem Game_OnlineGame;
+    private ToolStripMenuItem Game_config;
+    private ToolStripMenuItem Game_AboutMe;
+    private ToolStripMenuItem Game_Exit;
+    private ToolStripMenuItem Game_NewGame;
+    protected ToolStripMenuItem showMessageBoxItem;
+    private ToolStripMenuItem Game_RunRoundTime;
+    private ToolStripMenuItem Game_RunRoundTime_Slow;
+    private ToolStripMenuItem Game_RunRoundTime_Normal;
+    private ToolStripMenuItem Game_RunRoundTime_Quick;
+    private ToolStripMenuItem Game_NewOnlineGame;
+    private ToolStripMenuItem Game_SaveGame;
+    private ToolStripMenuItem Game_LoadGame;
+    private ToolStripMenuItem Game_setPlaySound;
+    internal Place seat = new Place();
+
+    public MahjongTableForm()
+    {
+        InitializeComponent();
+        flowLayoutBricks = new FlowLayoutPanel[5];
+        debugMode = false;
+        debugInfo = false;
+        busy = false;
+        pickMode = false;
+        KeyUp += new KeyEventHandler(game_KeyUp);
+        showMessageBoxItem.CheckedChanged += new EventHandler(game_showMessage_Click);
+        Game_setPlaySound.CheckedChanged += new EventHandler(game_KeyUp);
+    }
+
+    private void game_KeyUp(object sender, EventArgs e)
+    {
+        Game.autoDiscard = Game_setPlaySound.Checked;
+    }
+
+    private void game_showMessage_Click(object sender, EventArgs e)
+    {
+        Game.SetSound(showMessageBoxItem.Checked);
+    }
+
+    /// <summary>
+    /// 設定對局玩家資訊
+    /// </summary>
+    /// <param name="allPlayer">對局玩家資訊</param>
+    internal void SetPlayers(AllPlayers allPlayer)
+    {
+        this.players = allPlayer;
+    }
+
+    internal AllPlayers GetPlayers()
+    {
+        return players;
+    }
+
+    internal void SetBusy(bool e)
+    {
+        busy = e;
+    }
+
+    internal bool IsBusy()
+    {
+        return busy;
+    }
+
+    private void game_KeyUp(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode.ToString() == Settings.Default.DebugKey)
+            if (debugMode)
+            {
+                debugMode = false;
+            }
+            else
+            {
+                debugMode = true;
+            }
+        if (e.KeyCode.ToString() == Settings.Default.Debug_InformationKey)
+            if (debugInfo)
+            {
+                debugInfo = false;
+            }
+            else
+            {
+                debugInfo = true;
+            }
+        if (e.KeyCode.ToString() == Settings.Default.Debug_RenewKey)
+        {
+            ClearPanels();
+            RenderAll();
+            UpdateTitle();
+            ShowResults();
+        }
+        if (e.KeyCode.ToString() == Settings.Default.NewGame_Key)
+        {
+            Game.NewGame();
+        }
+        if (e.KeyCode == Keys.F12)
+        {
+            if (pickMode)
+            {
+                pickMode = false;
+            }
+            else
+            {
+                pickMode = true;
+            }
+        }
+    }
+
+    internal bool GetShowMessageBox()
+    {
+        return showMessageBoxItem.Checked;
+    }
+
+    internal void SetShowMessageBox(bool p)
+    {
+        showMessageBoxItem.Checked = p;
+    }
+
+    public virtual void StartGame(AllPlayers p)
+    {
+        players = p;
+        seat = p.place;
+        Game.SetSound(p.showMessageBox = showMessageBoxItem.Checked);
+        createBrickFrame();
+        UpdateTitle();
+    }
+
+    protected void UpdateTitle()
+    {
+        var sb = new StringBuilder();
+        sb.Append(Settings.Default.Title);
+        if (debugMode)
+        {
+            sb.Append(StringDecoder.GetString(1049251954));
+            sb.Append(Settings.Default.Debug);
+        }
+        this.Text = sb.ToString();
+    }
+
+    public virtual void ShowResults()
+    {
+        resultForm.setTable(this, players);
+        resultForm.renew();
+        resultForm.Show();
+    }
+
+    private void initialBrickFrame(FlowLayoutPanel[] panels)
+    {
+        if (this.InvokeRequired)
+        {
+            this.Invoke(new SetPanelsDelegate(initialBrickFrame), new object[] { panels });
+            this.Invoke(new LayoutDelegate(resizeBricks));
+            this.Invoke(new LayoutDelegate(lockFrameToParents));
+            this.Invoke(new LayoutDelegate(resizeBrickFrame));
+            this.Invoke(new LayoutDelegate(flexFrameContainer));
+            this.Invoke(new LayoutDelegate(locationBrickFrame));
+            return;
+        }
+        this.Controls.AddRange(panels);
+    }
+
+    /// <summary>
+    /// 框住請面邊界用的
+    /// </summary>
+    private void createBrickFrame()
+    {
+        for (int i = 0; i < flowLayoutBricks.Length; i++)
+        {
+            flowLayoutBricks[i] = new FlowLayoutPanel();
+        }
+        initialBrickFrame(flowLayoutBricks);
+
+        if (!InvokeRequired)
+        { 
+        resizeBricks();
+        lockFrameToParents();
+        resizeBrickFrame();
+        flexFrameContainer();
+        locationBrickFrame();
+        }
+        nameBrickFrame();
+        modifyBrickFrameMargin(10);
+    }
+
+    private void resizeBrickFrame()
+    {
+        flowLayoutBricks[0].FlowDirection = FlowDirection.RightToLeft;
+        flowLayoutBricks[1].FlowDirection = FlowDirection.BottomUp;
+        flowLayoutBricks[2].FlowDirection = FlowDirection.LeftToRight;
+        flowLayoutBricks[3].FlowDirection = FlowDirection.TopDown;
+    }
+
+    private void nameBrickFrame()
+    {
+        flowLayoutBricks[0].Name = Settings.Default.Nouth;
+        flowLayoutBricks[1].Name = Settings.Default.East;
+        flowLayoutBricks[2].Name = Settings.Default.South;
+        flowLayoutBricks[3].Name = Settings.Default.West;
+    }
+
+    private void resizeBricks()
+    {
+        flowLayoutBricks[0].Size = new Size(
+            (width + (panelGap * 2)) * players.getplayers(), height * 2 + (panelGap * 2));
+        flowLayoutBricks[1].Size = new Size(height * 2 + (panelGap * 2), (width + (panelGap * 2)) * players.getplayers());
+        flowLayoutBricks[2].Size = new Size(
+            (width + (panelGap * 2)) * players.getplayers(), height * 2 + (panelGap * 2));
+        flowLayoutBricks[3].Size = new Size(height * 2 + (panelGap * 2), (width * 2 + (panelGap * 2))
+            * players.getplayers());
+        flowLayoutBricks[4].Size = new Size(width* players.getplayers() + panelGap * 2 , height*(players.sumBrands/players.getplayers()) + panelGap * 2);
+    }
+
+    private void flexFrameContainer()
+    {
+        flowLayoutBricks[4].Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+    }
+
+    private void locationBrickFrame()
+    {
+        int topspace = 3;
+        flowLayoutBricks[0].Location = new Point(
+                                        topspace * 2 + (height + (panelGap * 2))*1, topspace
+            );
+        flowLayoutBricks[1].Location = new Point(
+            topspace * 3 + height + (panelGap * 2) + (width + (panelGap * 2)) * players.getplayers(),
+            topspace * 2 + height + (panelGap * 2) * 1
+            );
+        flowLayoutBricks[2].Location = new Point(
+            topspace * 2 + height + (panelGap * 2)*1,
+            topspace * 3 + width * (players.getplayers() + 1) 
+                       + (panelGap * 2) + height
+            );
+        flowLayoutBricks[3].Location = new Point(
+            topspace, topspace * 2 + height + (panelGap * 2) 
+            );
+        flowLayoutBricks[4].Location = new Point(
+            topspace *2+ (height*2 + (panelGap * 2)), 
+            topspace *2+ (height*2 + (panelGap * 2)) 
+            );
+    }
+
+    private void modifyBrickFrameMargin(int d)
+    {
+        foreach (FlowLayoutPanel fp in flowLayoutBricks)
+        {
+            fp.Margin = new Padding(d);
+        }
+    }
+
+    private void lockFrameToParents()
+    {
+        flowLayoutBricks[0].Dock = DockStyle.Top;
+        flowLayoutBricks[1].Dock = DockStyle.Right;
+        flowLayoutBricks[2].Dock = DockStyle.Bottom;
+        flowLayoutBricks[3].Dock = DockStyle.Left;
+        flowLayoutBricks[4].Dock = DockStyle.Fill;
+    }
+
+    protected void RenderNorthHand()
+    {
+        setLocation(players.getUp()[(int)seat.Up], location.North, RotateFlipType.Rotate180FlipNone);
+    }
+
+    protected void RenderEastHand()
+    {
+        setLocation(players.getUp()[(int)seat.Right], location.East, RotateFlipType.Rotate270FlipNone);
+    }
+
+    protected void RenderWestHand()
+    {
+        setLocation(players.getUp()[(int)seat.Left], location.West, RotateFlipType.Rotate90FlipNone);
+    }
+
+    /// <summary>
+    /// 將牌局繪到請面上
+    /// </summary>
+    protected void RenderSouthHand()
+    {
+        setLocation(players.getUp()[(int)seat.Down], location.South, RotateFlipType.RotateNoneFlipNone);
+    }
+
+    protected void RenderBlankHand()
+    {
+    }
+
+    protected virtual void RenderTable()
+    {
+        setLocation(players.getOldUpDowns(), location.Table, RotateFlipType.RotateNoneFlipNone);
+    }
+
+    /// <summary>
+    /// 只能除錯用
+    /// </summary>
+    protected virtual void RenderHiddenTiles()
+    {
+        setLocation(players.getTest(), location.Table, RotateFlipType.RotateNoneFlipNone);
+    }
+
+    /// <summary>
+    /// 將玩家資訊放到畫面上
+    /// </summary>
+    /// <param name="b">玩家資訊</param>
+    /// <param name="column">要在哪個地方繪畫</param>
+    /// <param name="flip">畫面的處理方式</param>
+    private void setLocation(BrandPlayer b, location column, RotateFlipType flip)
+    {
+        BrandEnumerable bcs = b.getBricks();
+        RenderTileList(bcs, column, flip);
+        if (this.InvokeRequired)
+        {
+            this.Invoke(new UpdateDelegate(this.Update));
+            return;
+        }
+        Update();
+    }
+
+    protected virtual void RenderTileList(BrandEnumerable bricks, location column, RotateFlipType flip)
+    {
+        while (bricks.hasNext())
+        {
+            IPositioned b = (IPositioned)bricks.getNext();
+            RenderTile(column, b, flip);
+        }
+    }
+
+    /// <summary>
+    /// 重整getshowbricks的圖片行為,可被子層複寫
+    /// </summary>
+    /// <param name="column">要繪在介面的地方</param>
+    /// <param name="brick">牌資訊</param>
+    /// <param name="flip">牌的翻轉方式</param>
+    protected virtual void RenderTile(
+        location column,
+        IPositioned brick, 
+        RotateFlipType flip)
+    {
+        Bitmap myBitmap = new Bitmap(BrandImages.GetBrandImage(brick));
+        TilePictureBox pic = new TilePictureBox(brick);
+        //創立PictureBox
+        pic.SizeMode = PictureBoxSizeMode.AutoSize;
+        pic.Margin = new Padding(0);
+        pic.Padding = new Padding(panelGap);
+        myBitmap.RotateFlip(flip);
+        if (debugMode && debugInfo)
+        {
+            pic.Click += new EventHandler(OnTileDebugClick);
+        }
+        if (column == location.South && brick.getNumber() != Settings.Default.Flower
+            && (brick.GetRow() < 1))
+        {
+            pic.MouseMove += new MouseEventHandler(OnTileMouseMove);
+            pic.MouseLeave += new EventHandler(OnTileMouseLeave);
+            pic.Click += new EventHandler(OnTileClick);
+        }
+        else if ((brick.GetRow() >= 1))
+        {
+            pic.BackColor = Color.DarkGreen;
+        }
+        else if (pickMode && (column != location.South))
+        {
+            pic.MouseClick += new MouseEventHandler(OnTileMouseClick);
+
+        }
+        else
+        {
+            pic.Click -= new EventHandler(OnTileClick);
+            pic.MouseClick -= new MouseEventHandler(OnTileMouseClick);
+        }
+        myBitmap = ResizeBitmap(myBitmap, Settings.Default.ResizePercentage);
+        //調整圖片大小
+        pic.Image = myBitmap;
+        AddTileToPanel(column, pic);
+    }
+
+    /// <summary>
+    /// 將pictureBox加到getshowbricks指定的層
+    /// 此函式可以被覆寫
+    /// </summary>
+    /// <param name="column">被指定顯示的函式</param>
+    /// <param name="pic">PictureBox資訊</param>
+    public virtual void AddTileToPanel(location column, TilePictureBox pic)
+    {
+        if (this.flowLayoutBricks[(int)column].InvokeRequired)
+        {
+            this.flowLayoutBricks[(int)column].Invoke(
+                new AddTileDelegate(AddTileToPanel), column, pic);
+            return;
+        }
+        flowLayoutBricks[(int)column].Controls.Add(pic);
+    }
+
+    protected void OnTileMouseMove(object sender, MouseEventArgs e)
+    {
+        TilePictureBox pic = (TilePictureBox)sender;
+        if (Game.IsPlayerTurn() && players.getWho() == seat.Down) 
+        { 
+            //player 是現在出牌的人
+            pic.BackColor = Color.Blue;
+        }
+    }
+
+    protected void OnTileMouseLeave(object sender, EventArgs e)
+    {
+        TilePictureBox pic = (TilePictureBox)sender;
+        pic.BackColor = this.BackColor;
+    }
+
+    //debug用
+    //改變牌位置
+    protected void OnTileMouseClick(object sender, MouseEventArgs e)
+    {
+        TilePictureBox pic = (TilePictureBox)sender;
+        if (players.getOldUpDowns().isIn(pic.Brand()))
+        {
+            players.getOldUpDowns().setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+            players.getOldUpDowns().getBrick(players.getOldUpDowns().size() - 1).SetVisible(true);
+        }
+        else if (players.getTest().isIn(pic.Brand()))
+        {
+            players.getTest().setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+            players.getTest().getBrick(players.getTest().size() - 1).SetVisible(false);
+        }
+        else if (players.getUp()[0].isIn(pic.Brand()))
+        {
+            players.getUp()[0].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+        }
+        else if (players.getUp()[1].isIn(pic.Brand()))
+        {
+            players.getUp()[1].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+        }
+        else if (players.getUp()[2].isIn(pic.Brand()))
+        {
+            players.getUp()[2].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+        }
+        else if (players.getUp()[3].isIn(pic.Brand()))
+        {
+            players.getUp()[3].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+        }
+
+        players.getDeck().isIn(
+       players.getDeck().getBrick(players.getDeck().size() - 1));
+        players.getDeck().setBrick(pic.Brand());
+        ClearPanels();
+        RenderAll();
+    }
+
+    protected void OnTileDebugClick(object sender, EventArgs e)
+    {
+        StringBuilder sb;
+        TilePictureBox pic = (TilePictureBox)sender;
+        sb = new StringBuilder();
+        sb.Append(pic.Brand().getNumber().ToString()
+                   + StringDecoder.GetString(1049254348) + pic.Brand().getNumber()
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_Number);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + pic.Brand().getNumber().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_Class);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + pic.Brand().getNumber()
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_Source);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + pic.Brand().GetColumn().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_Team);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + pic.Brand().GetRow().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_IsCanSee);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + pic.Brand().getNumber().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.WhoPush);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + players.getHistory().whoPush(pic.Brand().getNumber())
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_Picture);
+        sb.Append(StringDecoder.GetString(1049254373)
+                   + pic.Location.X + StringDecoder.GetString(1049254376) + pic.Location.Y
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_Picture_Width);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + pic.Size.Width.ToString()
+                   + StringDecoder.GetString(1049254388));
+        sb.Append(Settings.Default.Debug_Picture_Height);
+        sb.Append(StringDecoder.GetString(1049254396)
+                   + pic.Size.Height.ToString()
+                   + StringDecoder.GetString(1049254388));
+        MessageBox.Show(sb.ToString(), Settings.Default.Debug);
+    }
+
+    public void ShowTileDebugInfo(IPositioned brick)
+    {
+        StringBuilder sbStrip;
+        sbStrip = new StringBuilder();
+        sbStrip.Append(brick.getNumber().ToString()
+                   + StringDecoder.GetString(1049254348) + brick.getNumber()
+                   + StringDecoder.GetString(1049254388));
+        sbStrip.Append(Settings.Default.Debug_Number);
+        sbStrip.Append(StringDecoder.GetString(1049254396)
+                   + brick.getNumber().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sbStrip.Append(Settings.Default.Debug_Class);
+        sbStrip.Append(StringDecoder.GetString(1049254396)
+                   + brick.getNumber()
+                   + StringDecoder.GetString(1049254388));
+        sbStrip.Append(Settings.Default.Debug_Source);
+        sbStrip.Append(StringDecoder.GetString(1049254396)
+                   + brick.GetColumn().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sbStrip.Append(Settings.Default.Debug_Team);
+        sbStrip.Append(StringDecoder.GetString(1049254396)
+                   + brick.GetRow().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sbStrip.Append(Settings.Default.Debug_IsCanSee);
+        sbStrip.Append(StringDecoder.GetString(1049254396)
+                   + brick.getNumber().ToString()
+                   + StringDecoder.GetString(1049254388));
+        sbStrip.Append(Settings.Default.WhoPush);
+        sbStrip.Append(StringDecoder.GetString(1049254396)
+                   + players.getHistory().whoPush(brick.getNumber())
+                   + StringDecoder.GetString(1049254388));
+        MessageBox.Show(sbStrip.ToString(), Settings.Default.Debug);
+    }
+
+    protected Bitmap ResizeBitmap(Bitmap bmp, double bmpSize)
+    {
+        int width = Convert.ToInt16(bmp.Width * bmpSize);
+        int height = Convert.ToInt16(bmp.Height * bmpSize);
+        Bitmap adbamp = new Bitmap(width, height);
+        using (Graphics grp = System.Drawing.Graphics.FromImage(adbamp))
+        {
+            grp.DrawImage(bmp, 0, 0, width, height);
+        }
+        return adbamp;
+    }
+
+    protected void OnTileClick(object sender, EventArgs e)
+    {
+        TilePictureBox pic = (TilePictureBox)sender;
+        if (Game.IsPlayerTurn() && players.getWho() == seat.Down)
+        {
+            if (Game.autoDiscard)
+            {
+                //***播放滑鼠點音樂***
+                PlayTileSound(pic.Brand());
+            }
+            if (Game.table.getWhatHint() == "正常")
+                Game.HandleClaim(pic.Brand());
+            else 
+            Game.table.playCardFromPlayers(pic.Brand());
+        }
+        pic.Click -= new EventHandler(OnTileDebugClick);
+    }
+
+    internal void PlayTileSound(IPositioned brick)
+    {
+        SoundPlayer soundPlayer = new System.Media.SoundPlayer();
+        soundPlayer.Stream = BrandImages.GetBrandStream(brick);
+        soundPlayer.Play();
+    }
+   
+
+    public void RenderAll()
+    {
+        RenderNorthHand();
+        RenderEastHand();
+        RenderSouthHand();
+        RenderWestHand();
+        RenderTable();
+        if (debugMode)
+        {
+            RenderHiddenTiles();
+        }
+    }
+
+    public virtual void ClearPanels()
+    {
+        foreach (FlowLayoutPanel f in flowLayoutBricks)
+        {
+            if (f.InvokeRequired)
+            {
+                f.Invoke(new ClearPanelDelegate(clearBricks), f);
+                continue;
+            }
+            clearBricks(f);
+        }
+    }
+
+    private void clearBricks(FlowLayoutPanel flp)
+    {
+        flp.Controls.Clear();
+    }
+
+    public virtual void ClearForm()
+    {
+        if (this.InvokeRequired)
+        {
+            this.Invoke(new ResetDelegate(clearAfterFlower2));
+            return;
+        }
+        clearAfterFlower2();
+    }
+
+    private void clearAfterFlower2()
+    {
+        this.Controls.Clear();
+    }
+
+    public void RefreshCurrentPlayer()
+    {
+        if (this.InvokeRequired)
+        {
+            this.Invoke(new ResetDelegate(OnRefreshing));
+        }
+        else
+        {
+            OnRefreshing();
+        }
+        switch (seat.getRealPlace(players.getWho()))
+        {
+            case location.East:
+                RenderEastHand();
+                break;
+            case location.North:
+                RenderNorthHand();
+                break;
+            case location.West:
+                RenderWestHand();
+                break;
+            case location.South:
+                RenderSouthHand();
+                break;
+        }
+    }
+
+    protected virtual void OnBeforeRefresh()
+    {
+
+    }
+
+    public void RefreshAllHands()
+    {
+        if (this.InvokeRequired)
+        {
+            this.Invoke(new RefreshDelegate(OnBeforeRefresh));
+        }
+        else
+        {
+            OnBeforeRefresh();
+        }
+        RenderEastHand();
+        RenderNorthHand();
+        RenderWestHand();
+        RenderSouthHand();
+    }
+
+    public void RefreshTurnView()
+    {
+        if (this.InvokeRequired)
+        {
+            this.Invoke(new ResetDelegate(OnRefreshing));    
+        }
+        else
+        {
+            OnRefreshing();    
+        }
+        switch (seat.getRealPlace(players.getWho()))
+        {
+            case location.East:
+                RenderEastHand();
+                break;
+            case location.North:
+                RenderNorthHand();
+                break;
+            case location.West:
+                RenderWestHand();
+                break;
+            case location.South:
+                RenderSouthHand();
+                break;
+        }
+    }
+
+    protected virtual void OnRefreshing()
+    {
+    }
+
+    protected virtual void ClearCenterPanel()
+    {
+        flowLayoutBricks[4].Controls.Clear();
+    }
+
+    public void ClearTable()
+    {
+        if (this.InvokeRequired)
+        {
+            this.Invoke(new ResetDelegate(ClearCenterPanel));
+        }
+        else
+        {
+            ClearCenterPanel();
+        }
+        RenderTable();
+    }
+
+    /// <summary>
+    /// 每局遊戲清空時會執行的Function
+    /// </summary>
+    public virtual void ResetGame()
+    {
+        UpdateTitle();
+        ShowResults();
+        players.showMessageBox = showMessageBoxItem.Checked;
+    }
+
+    private void Game_NewGame_Click(object sender, EventArgs e)
+    {
+        this.Game.NewGame();
+    }
+
+    private void Game_about_Click(object sender, EventArgs e)
+    {
+        Game.ShowInfo();
+    }
+
+    private void Game_Exit_Click(object sender, EventArgs e)
+    {
+        Game.ExitApplication();
+    }
+
+    private void Game_showMesssage_Click(object sender, EventArgs e)
+    {
+        if (showMessageBoxItem.Checked)
+            showMessageBoxItem.Checked = false;
+        else
+            showMessageBoxItem.Checked = true;
+    }
+
+    private void Game_RunRoundTime_Slow_Click(object sender, EventArgs e)
+    {
+        Game_RunRoundTime_Slow.Checked = true;
+        Game_RunRoundTime_Normal.Checked = false;
+        Game_RunRoundTime_Quick.Checked = false;
+        Game.SetTimerInterval(Settings.Default.RunRoundTime_Slow);
+    }
+
+    private void Game_RunRoundTime_Normal_Click(object sender, EventArgs e)
+    {
+        Game_RunRoundTime_Slow.Checked = false;
+        Game_RunRoundTime_Normal.Checked = true;
+        Game_RunRoundTime_Quick.Checked = false;
+        Game.SetTimerInterval(Settings.Default.RunRoundTime_Normal);
+    }
+
+    private void Game_RunRoundTime_Quick_Click(object sender, EventArgs e)
+    {
+        Game_RunRoundTime_Slow.Checked = false;
+        Game_RunRoundTime_Normal.Checked = false;
+        Game_RunRoundTime_Quick.Checked = true;
+        Game.SetTimerInterval(Settings.Default.RunRoundTime_Quick);
+    }
+
+    private void Game_SaveGame_Click(object sender, EventArgs e)
+    {
+        Game.SaveGame();
+    }
+
+    private void Game_LoadGame_Click(object sender, EventArgs e)
+    {
+        this.Game.LoadGame();
+    }
+
+    private void Game_setPlaySound_Click(object sender, EventArgs e)
+    {
+        if (Game_setPlaySound.Checked)
+            Game_setPlaySound.Checked = false;
+        else
+            Game_setPlaySound.Checked = true;            
+    }
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        this.components = new System.ComponentModel.Container();
+        this.Game_RightClick = new System.Windows.Forms.ContextMenuStrip(this.components);
+        this.Game_Game = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_NewGame = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_SaveGame = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_LoadGame = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_OnlineGame = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_NewOnlineGame = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_config = new System.Windows.Forms.ToolStripMenuItem();
+        this.showMessageBoxItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_RunRoundTime = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_RunRoundTime_Slow = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_RunRoundTime_Normal = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_RunRoundTime_Quick = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_setPlaySound = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_AboutMe = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_ContextMenuStripitem1 = new System.Windows.Forms.ToolStripSeparator();
+        this.Game_Exit = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_RightClick.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // Game_RightClick
+        // 
+        this.Game_RightClick.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.Game_Game,
+        this.Game_OnlineGame,
+        this.Game_config,
+        this.Game_AboutMe,
+        this.Game_ContextMenuStripitem1,
+        this.Game_Exit});
+        this.Game_RightClick.Name = "Game_RightClick";
+        this.Game_RightClick.Size = new System.Drawing.Size(123, 120);
+        // 
+        // Game_Game
+        // 
+        this.Game_Game.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.Game_NewGame,
+        this.Game_SaveGame,
+        this.Game_LoadGame});
+        this.Game_Game.Name = "Game_Game";
+        this.Game_Game.Size = new System.Drawing.Size(122, 22);
+        this.Game_Game.Text = Settings.Default.GameMenu;
+        // 
+        // Game_NewGame
+        // 
+        this.Game_NewGame.Name = "Game_NewGame";
+        this.Game_NewGame.Size = new System.Drawing.Size(122, 22);
+        this.Game_NewGame.Text = Settings.Default.NewGame;
+        this.Game_NewGame.Click += new System.EventHandler(this.Game_NewGame_Click);
+        // 
+        // Game_SaveGame
+        // 
+        this.Game_SaveGame.Name = "Game_SaveGame";
+        this.Game_SaveGame.ShortcutKeyDisplayString = "";
+        this.Game_SaveGame.Size = new System.Drawing.Size(122, 22);
+        this.Game_SaveGame.Text = Settings.Default.SaveGame;
+        this.Game_SaveGame.Click += new System.EventHandler(this.Game_SaveGame_Click);
+        // 
+        // Game_LoadGame
+        // 
+        this.Game_LoadGame.Name = "Game_LoadGame";
+        this.Game_LoadGame.Size = new System.Drawing.Size(122, 22);
+        this.Game_LoadGame.Text = Settings.Default.LoadGame;
+        this.Game_LoadGame.Click += new System.EventHandler(this.Game_LoadGame_Click);
+        // 
+        // Game_OnlineGame
+        // 
+        this.Game_OnlineGame.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.Game_NewOnlineGame});
+        this.Game_OnlineGame.Name = "Game_OnlineGame";
+        this.Game_OnlineGame.Size = new System.Drawing.Size(122, 22);
+        this.Game_OnlineGame.Tag = "";
+        this.Game_OnlineGame.Text = Settings.Default.OnlineGame;
+
+        // 
+        // Game_NewOnlineGame
+        // 
+        this.Game_NewOnlineGame.Name = "Game_NewOnlineGame";
+        this.Game_NewOnlineGame.Size = new System.Drawing.Size(175, 22);
+        this.Game_NewOnlineGame.Text = Settings.Default.NewOnlineGame;
+
+        // 
+        // Game_config
+        // 
+        this.Game_config.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.showMessageBoxItem,
+        this.Game_RunRoundTime,
+        this.Game_setPlaySound});
+        this.Game_config.Name = "Game_config";
+        this.Game_config.Size = new System.Drawing.Size(122, 22);
+        this.Game_config.Text = Settings.Default.Config;
+        // 
+        // showMessageBoxItem
+        // 
+        this.showMessageBoxItem.Checked = true;
+        this.showMessageBoxItem.CheckState = System.Windows.Forms.CheckState.Checked;
+        this.showMessageBoxItem.Name = "Game_setShowMessage";
+        this.showMessageBoxItem.Size = new System.Drawing.Size(122, 22);
+        this.showMessageBoxItem.Text = Settings.Default.ShowMessageBox;
+        this.showMessageBoxItem.Click += new System.EventHandler(this.Game_showMesssage_Click);
+        // 
+        // Game_RunRoundTime
+        // 
+        this.Game_RunRoundTime.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.Game_RunRoundTime_Slow,
+        this.Game_RunRoundTime_Normal,
+        this.Game_RunRoundTime_Quick});
+        this.Game_RunRoundTime.Name = "Game_RunRoundTime";
+        this.Game_RunRoundTime.Size = new System.Drawing.Size(122, 22);
+        this.Game_RunRoundTime.Text = Settings.Default.RunRoundTime_Menu;
+        // 
+        // Game_RunRoundTime_Slow
+        // 
+        this.Game_RunRoundTime_Slow.Name = "Game_RunRoundTime_Slow";
+        this.Game_RunRoundTime_Slow.Size = new System.Drawing.Size(110, 22);
+        this.Game_RunRoundTime_Slow.Text = Settings.Default.RunRoundTime_Slow_Text;
+        this.Game_RunRoundTime_Slow.Click += new System.EventHandler(this.Game_RunRoundTime_Slow_Click);
+        // 
+        // Game_RunRoundTime_Normal
+        // 
+        this.Game_RunRoundTime_Normal.Checked = true;
+        this.Game_RunRoundTime_Normal.CheckState = System.Windows.Forms.CheckState.Checked;
+        this.Game_RunRoundTime_Normal.Name = "Game_RunRoundTime_Normal";
+        this.Game_RunRoundTime_Normal.Size = new System.Drawing.Size(110, 22);
+        this.Game_RunRoundTime_Normal.Text = Settings.Default.RunRoundTime_Normal_Text;
+        this.Game_RunRoundTime_Normal.Click += new System.EventHandler(this.Game_RunRoundTime_Normal_Click);
+        // 
+        // Game_RunRoundTime_Quick
+        // 
+        this.Game_RunRoundTime_Quick.Name = "Game_RunRoundTime_Quick";
+        this.Game_RunRoundTime_Quick.Size = new System.Drawing.Size(110, 22);
+        this.Game_RunRoundTime_Quick.Text = Settings.Default.RunRoundTime_Quick_Text;
+        this.Game_RunRoundTime_Quick.Click += new System.EventHandler(this.Game_RunRoundTime_Quick_Click);
+        // 
+        // Game_setPlaySound
+        // 
+        this.Game_setPlaySound.Checked = true;
+        this.Game_setPlaySound.CheckState = System.Windows.Forms.CheckState.Checked;
+        this.Game_setPlaySound.Name = "Game_setPlaySound";
+        this.Game_setPlaySound.Size = new System.Drawing.Size(122, 22);
+        this.Game_setPlaySound.Text = Settings.Default.PlaySound_Menu;
+        this.Game_setPlaySound.Click += new System.EventHandler(this.Game_setPlaySound_Click);
+        // 
+        // Game_AboutMe
+        // 
+        this.Game_AboutMe.Name = "Game_AboutMe";
+        this.Game_AboutMe.Size = new System.Drawing.Size(122, 22);
+        this.Game_AboutMe.Text = Settings.Default.About;
+        this.Game_AboutMe.Click += new System.EventHandler(this.Game_about_Click);
+        // 
+        // Game_ContextMenuStripitem1
+        // 
+        this.Game_ContextMenuStripitem1.Name = "Game_ContextMenuStripitem1";
+        this.Game_ContextMenuStripitem1.Size = new System.Drawing.Size(119, 6);
+        // 
+        // Game_Exit
+        // 
+        this.Game_Exit.Name = "Game_Exit";
+        this.Game_Exit.Size = new System.Drawing.Size(122, 22);
+        this.Game_Exit.Text = Settings.Default.Exit;
+        this.Game_Exit.Click += new System.EventHandler(this.Game_Exit_Click);
+        // 
+        // MahjongTableForm
+        // 
+        this.AllowDrop = true;
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.BackColor = System.Drawing.Color.DarkSeaGreen;
+        this.ClientSize = new System.Drawing.Size(662, 693);
+        this.ContextMenuStrip = this.Game_RightClick;
+        this.DoubleBuffered = true;
+        this.Name = "Game";
+        this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+        this.Text = Settings.Default.Title;
+        this.Game_RightClick.ResumeLayout(false);
+        this.ResumeLayout(false);
+
+    }
+
+    #endregion
+
+    private ToolStripSeparator Game_ContextMenuStripitem1;
+
+    private delegate void SetPanelsDelegate(FlowLayoutPanel[] panels);
+    private delegate void UpdateDelegate();
+    public delegate void AddTileDelegate(location column, TilePictureBox pic);
+    private delegate void ClearPanelDelegate(FlowLayoutPanel f);
+    private delegate void RefreshDelegate();
+    private delegate void ResetDelegate();
+    private delegate void LayoutDelegate();
+}

@@ -1,0 +1,221 @@
+using System.Windows.Forms;
+using Mahjong.Control;
+
+public sealed class LocalGameController : GameController {
+  internal bool isStarted;
+  private CheckUser checkUser;
+  private bool pendingAction;
+
+  public LocalGameController(Form jalvaria) : base(jalvaria) {
+    mainForm = (MahjongTableForm)jalvaria;
+    mainForm.Game = this;
+  }
+
+  public override void NewGame() {
+    mainForm.ClearForm();
+    allPlayers = new AllPlayers(4, 16);
+    allPlayers.sumBrands = deck.GetTileTotal();
+    SetPlayerFlags();
+    mainForm.StartGame(allPlayers);
+    SetSeating();
+    DealTiles();
+    if (IsServer()) {
+      table.SendPlayers(allPlayers);
+    }
+    isStarted = true;
+    StartRound();
+  }
+
+  internal void HandleNewPlayers(AllPlayers new_alplayers) {
+    allPlayers = new_alplayers;
+    if (!isStarted) {
+      mainForm.StartGame(new_alplayers);
+      isStarted = true;
+      OnLoaded();
+      RefreshTable();
+      return;
+    }
+    mainForm.SetPlayers(new_alplayers);
+    mainForm.ClearPanels();
+    mainForm.RenderAll();
+    RefreshTable();
+  }
+
+  internal void ShowMessage(int i) {
+    MessageBox.Show(i.ToString());
+  }
+
+  internal void HandleTile(IPositioned brand) {
+    if (IsMyTurn()) {
+      ActionDialog dialog = new ActionDialog(this, checkUser);
+      dialog.SetResponding(true);
+      new WinCalculator(brand, HandOfPlayer());
+      new WinCalculator(brand, allPlayers.GetCurrentPlayer());
+      dialog.SetButtonsEnabled(checkUser.Chow, checkUser.Pong, checkUser.Kong, checkUser.DarkKong, checkUser.Win);
+      dialog.ShowDialog();
+      table.SendCheckUser(dialog.GetCheckUser());
+      return;
+    }
+    if (IsServer()) {
+      table.SendPlayers(allPlayers);
+      HandleClaim(brand);
+    }
+  }
+
+  internal void SetCheckUser(CheckUser checker) {
+    checkUser = checker;
+    if (IsServer()) {
+      pendingAction = true;
+    }
+  }
+
+  internal override void StartRound() {
+    mainForm.RenderAll();
+    RefreshTable();
+    skipTurn = false;
+    claimed = false;
+    for (int i = 0; i < 4; i++) {
+      allPlayers.PrepareHand();
+      allPlayers.ArrangeHand();
+      mainForm.RefreshCurrentPlayer();
+      allPlayers.NextPlayer();
+    }
+    if (IsServer()) {
+      table.SendPlayers(allPlayers);
+    }
+    ProcessTurn();
+  }
+
+  internal override void ProcessTurn() {
+    try {
+      if (skipTurn) {
+        skipTurn = false;
+      } else {
+        ProcessDraw();
+      }
+      if (!IsPlayerTurn()) {
+        HandleClaim(NextDiscard());
+      } else {
+        RefreshTable();
+      }
+      if (IsServer()) {
+        table.SendPlayers(allPlayers);
+      }
+    } catch (GameException) {
+      MessageBox.Show(Mahjong.Properties.Settings.Default.FlowEnd);
+      mainForm.ClearPanels();
+      deck = new TileDeck();
+      allPlayers.SetFlowed(true);
+      DealTiles();
+      StartRound();
+    } catch (BrandPlayerException) {
+      MessageBox.Show(Mahjong.Properties.Settings.Default.ErrorBrandPlayer);
+    }
+    mainForm.ClearPanels();
+    mainForm.RenderAll();
+  }
+
+  internal override void HandleClaim(IPositioned brand) {
+    if (IsMyTurn() && !IsServer()) {
+      table.SendTile(brand);
+    }
+    if (IsServer() && DiscardTile(brand)) {
+      allPlayers.NextPlayer();
+      RefreshTable();
+      table.SendPlayers(allPlayers);
+    }
+    if (IsServer()) {
+      ProcessTurn();
+    }
+  }
+
+  internal override bool DiscardTile(IPositioned brand) {
+    allPlayers.GetCurrentPlayer().DiscardBrand(brand);
+    allPlayers.AddDiscard(brand);
+    table.SendPlayers(allPlayers);
+    allPlayers.ArrangeHand();
+    mainForm.ClearPanels();
+    mainForm.RenderAll();
+    RefreshTable();
+    if (!IsServer()) {
+      table.SendTile(brand);
+    }
+    return CanAct(brand);
+  }
+
+  internal override void ShowClaimDialog(CheckUser checker) {
+    if (IsMyTurn()) {
+      base.ShowClaimDialog(checker);
+      return;
+    }
+    table.SendPlayers(allPlayers);
+    table.SendCheckUser(new CheckUser(checker.Chow, checker.Pong, checker.Kong, checker.DarkKong, checker.Win, true, checker.Brand));
+    currentBrand = checker.Brand;
+    table.SendPlayers(allPlayers);
+  }
+
+  internal override void SkipClaim(IPositioned brand) {
+    base.SkipClaim(brand);
+    pendingAction = false;
+  }
+
+  internal override void SetPlayerFlags() {
+    if (table.GetClientCount() >= 3) {
+      allPlayers.isPlayer[2] = true;
+    }
+    if (table.GetClientCount() >= 2) {
+      allPlayers.isPlayer[3] = true;
+    }
+    if (table.GetClientCount() >= 1) {
+      allPlayers.isPlayer[0] = true;
+    }
+    if (table.GetClientCount() >= 0) {
+      allPlayers.isPlayer[1] = true;
+    }
+  }
+
+  internal override void SetSeating() {
+    mainForm.seat.Down = allPlayers.GetCurrentLocation();
+    allPlayers.NextPlayer();
+    mainForm.seat.Right = allPlayers.GetCurrentLocation();
+    allPlayers.NextPlayer();
+    mainForm.seat.Up = allPlayers.GetCurrentLocation();
+    allPlayers.NextPlayer();
+    mainForm.seat.Left = allPlayers.GetCurrentLocation();
+    allPlayers.NextPlayer();
+    allPlayers.place = mainForm.seat;
+  }
+
+  internal override void OnLoaded() {
+    if (table.GetMode() == StringDecoder.GetString(1049253562)) {
+      mainForm.seat.Up = location.South;
+      mainForm.seat.Right = location.West;
+      mainForm.seat.Down = location.North;
+      mainForm.seat.Left = location.East;
+    } else if (table.GetMode() == StringDecoder.GetString(1049253446)) {
+      mainForm.seat.Up = location.East;
+      mainForm.seat.Right = location.South;
+      mainForm.seat.Down = location.West;
+      mainForm.seat.Left = location.North;
+    }
+    if (table.GetMode() == StringDecoder.GetString(1049253474)) {
+      mainForm.seat.Up = location.North;
+      mainForm.seat.Right = location.East;
+      mainForm.seat.Down = location.South;
+      mainForm.seat.Left = location.West;
+    }
+    allPlayers.place = mainForm.seat;
+  }
+
+  internal override void RefreshTable() {
+    base.RefreshTable();
+  }
+
+  private bool IsMyTurn() {
+    return allPlayers.GetCurrentLocation() == mainForm.seat.Down;
+  }
+
+  private bool IsServer() {
+    return table.GetMode() == StringDecoder.GetString(1049253419);
+  }
+}

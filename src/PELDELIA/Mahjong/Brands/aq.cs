@@ -1,0 +1,362 @@
+using Mahjong.Brands;
+using Mahjong.Players;
+using Mahjong.Properties;
+
+internal sealed class HandScorer : IBrandRuleSet
+{
+    private BrandPlayer hand;
+    private IPositioned claimedTile;
+    private IPositioned weakestTile;
+    private BrandPlayer[] suitGroups = new BrandPlayer[5];
+
+    public HandScorer()
+    {
+    }
+
+    public void NotifyPlayer(BrandPlayer player)
+    {
+        HandArranger arranger = new HandArranger(player, new FlowerBrand(0), new TenThousandBrand(0), new TubeBrand(0), new RopeBrand(0), new WordBrand(0));
+        this.hand = arranger.GetArrangedHand();
+        for (int index = 0; index < this.suitGroups.Length; ++index)
+        {
+            this.suitGroups[index] = new BrandPlayer();
+        }
+        this.GroupBySuit();
+        this.WeightBySuitSize();
+        this.WeightDragons();
+        this.ScoreWordPairs();
+        this.ScoreExtras();
+        this.ScoreSuitPairs();
+        this.ScoreByPosition();
+        this.ScoreNearRuns();
+    }
+
+    public void NotifyPlayerAt(IPositioned tile, BrandPlayer player)
+    {
+        HandArranger arranger = new HandArranger(player, new FlowerBrand(0), new TenThousandBrand(0), new TubeBrand(0), new RopeBrand(0), new WordBrand(0));
+        this.hand = arranger.GetArrangedHand();
+        this.claimedTile = tile;
+        for (int index = 0; index < this.suitGroups.Length; ++index)
+        {
+            this.suitGroups[index] = new BrandPlayer();
+        }
+        this.GroupBySuit();
+        this.WeightBySuitSize();
+        this.WeightDragons();
+        this.ScoreWordPairs();
+        this.ScoreExtras();
+        this.ScoreSuitPairs();
+        this.ScoreByPosition();
+        this.ScoreNearRuns();
+    }
+
+    public IPositioned FindWeakestTile()
+    {
+        this.weakestTile = this.hand.xp(0);
+        for (int index = 1; index < this.hand.xp(); ++index)
+        {
+            if (this.hand.xp(index).GetColumn() < this.weakestTile.GetColumn() && this.hand.xp(index).pk() != Settings.Default.Flower)
+                this.weakestTile = this.hand.xp(index);
+        }
+        return this.weakestTile;
+    }
+
+    public BrandPlayer GetClaimedTiles()
+    {
+        return (BrandPlayer)null;
+    }
+
+    public bool CanKong()
+    {
+        return true;
+    }
+
+    public bool CanChow()
+    {
+        return true;
+    }
+
+    public bool CanPong()
+    {
+        return true;
+    }
+
+    public bool CanWin()
+    {
+        return true;
+    }
+
+    private void GroupBySuit()
+    {
+        for (int index = 0; index < this.hand.xp(); ++index)
+        {
+            if (this.hand.xp(index).pk() == Settings.Default.Flower)
+                this.suitGroups[0].aan(this.hand.xp(index));
+            else if (this.hand.xp(index).pk() == Settings.Default.Characters)
+                this.suitGroups[1].aan(this.hand.xp(index));
+            else if (this.hand.xp(index).pk() == Settings.Default.Dots)
+                this.suitGroups[2].aan(this.hand.xp(index));
+            else if (this.hand.xp(index).pk() == Settings.Default.Bamboos)
+                this.suitGroups[3].aan(this.hand.xp(index));
+            else if (this.hand.xp(index).pk() == Settings.Default.Wordtiles)
+                this.suitGroups[4].aan(this.hand.xp(index));
+            this.hand.xp(index).SetRow(0);
+        }
+    }
+
+    private void WeightBySuitSize()
+    {
+        for (int index1 = 0; index1 < 5; ++index1)
+        {
+            for (int index2 = 0; index2 < this.suitGroups[index1].xp(); ++index2)
+            {
+                IPositioned tile = this.suitGroups[index1].xp(index2);
+                tile.SetRow(tile.GetColumn() + this.suitGroups[index1].xp());
+            }
+        }
+    }
+
+    private void WeightDragons()
+    {
+        for (int index = 0; index < this.suitGroups[4].xp(); ++index)
+        {
+            if (this.suitGroups[4].xp(index).pk() == 5)
+            {
+                IPositioned tile = this.suitGroups[4].xp(index);
+                tile.SetRow(tile.GetColumn() + 10);
+            }
+            if (this.suitGroups[4].xp(index).pk() == 6)
+            {
+                IPositioned tile = this.suitGroups[4].xp(index);
+                tile.SetRow(tile.GetColumn() + 10);
+            }
+            if (this.suitGroups[4].xp(index).pk() == 7)
+            {
+                IPositioned tile = this.suitGroups[4].xp(index);
+                tile.SetRow(tile.GetColumn() + 10);
+            }
+        }
+    }
+
+    private void ScoreWordPairs()
+    {
+        this.ScoreGroups(this.suitGroups[4], 80, 2);
+    }
+
+    private void ScoreExtras()
+    {
+    }
+
+    private void ScoreSuitPairs()
+    {
+        this.ScoreGroups(this.suitGroups[1], 30, 2);
+        this.ScoreGroups(this.suitGroups[2], 30, 2);
+        this.ScoreGroups(this.suitGroups[3], 30, 2);
+    }
+
+    private void ScoreByPosition()
+    {
+        int[] positionBonus = new int[9] { 0, 5, 10, 15, 20, 15, 10, 5, 0 };
+        BrandPlayer[] arr1 = new BrandPlayer[9];
+        for (int index = 0; index < arr1.Length; ++index)
+        {
+            arr1[index] = new BrandPlayer();
+        }
+        for (int index1 = 0; index1 < this.suitGroups[1].xp(); ++index1)
+        {
+            for (int index2 = 1; index2 <= arr1.Length; ++index2)
+            {
+                if (this.suitGroups[1].xp(index1).pk() == index2)
+                    arr1[index2 - 1].aan(this.suitGroups[1].xp(index1));
+            }
+        }
+        for (int index = 0; index < arr1.Length; ++index)
+        {
+            if (arr1[index].xp() >= 1)
+            {
+                for (int index1 = 0; index1 < arr1[index].xp(); ++index1)
+                {
+                    IPositioned tile = arr1[index].xp(index1);
+                    tile.SetRow(tile.GetColumn() + positionBonus[index]);
+                }
+            }
+        }
+        BrandPlayer[] arr2 = new BrandPlayer[9];
+        for (int index = 0; index < arr2.Length; ++index)
+        {
+            arr2[index] = new BrandPlayer();
+        }
+        for (int index1 = 0; index1 < this.suitGroups[2].xp(); ++index1)
+        {
+            for (int index2 = 1; index2 <= arr2.Length; ++index2)
+            {
+                if (this.suitGroups[2].xp(index1).pk() == index2)
+                    arr2[index2 - 1].aan(this.suitGroups[2].xp(index1));
+            }
+        }
+        for (int index1 = 0; index1 < arr2.Length; ++index1)
+        {
+            if (arr2[index1].xp() >= 1)
+            {
+                for (int index2 = 0; index2 < arr2[index1].xp(); ++index2)
+                {
+                    IPositioned tile = arr2[index1].xp(index2);
+                    tile.SetRow(tile.GetColumn() + positionBonus[index1]);
+                }
+            }
+        }
+        BrandPlayer[] arr3 = new BrandPlayer[9];
+        for (int index = 0; index < arr3.Length; ++index)
+        {
+            arr3[index] = new BrandPlayer();
+        }
+        for (int index1 = 0; index1 < this.suitGroups[3].xp(); ++index1)
+        {
+            for (int index2 = 1; index2 <= arr3.Length; ++index2)
+            {
+                if (this.suitGroups[3].xp(index1).pk() == index2)
+                    arr3[index2 - 1].aan(this.suitGroups[3].xp(index1));
+            }
+        }
+        for (int index1 = 0; index1 < arr3.Length; ++index1)
+        {
+            if (arr3[index1].xp() >= 1)
+            {
+                for (int index2 = 0; index2 < arr3[index1].xp(); ++index2)
+                {
+                    IPositioned tile = arr3[index1].xp(index2);
+                    tile.SetRow(tile.GetColumn() + positionBonus[index1]);
+                }
+            }
+        }
+    }
+
+    private void ScoreNearRuns()
+    {
+        this.ScorePartialRuns(this.suitGroups[1]);
+        this.ScorePartialRuns(this.suitGroups[2]);
+        this.ScorePartialRuns(this.suitGroups[3]);
+    }
+
+    private void ScoreGroups(BrandPlayer group, int bonus, int minimum)
+    {
+        BrandPlayer[] arr = new BrandPlayer[9];
+        for (int index = 0; index < arr.Length; ++index)
+        {
+            arr[index] = new BrandPlayer();
+        }
+        for (int index1 = 0; index1 < group.xp(); ++index1)
+        {
+            for (int index2 = 1; index2 <= arr.Length; ++index2)
+            {
+                if (group.xp(index1).pk() == index2)
+                    arr[index2 - 1].aan(group.xp(index1));
+            }
+        }
+        for (int index = 0; index < arr.Length; ++index)
+        {
+            if (arr[index].xp() >= minimum)
+            {
+                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                {
+                    IPositioned tile = arr[index].xp(index1);
+                    tile.SetRow(tile.GetColumn() + bonus);
+                }
+            }
+        }
+    }
+
+    private void ScorePartialRuns(BrandPlayer group)
+    {
+        BrandPlayer[] arr = new BrandPlayer[9];
+        for (int index = 0; index < arr.Length; ++index)
+        {
+            arr[index] = new BrandPlayer();
+        }
+        for (int index1 = 0; index1 < group.xp(); ++index1)
+        {
+            for (int index2 = 1; index2 <= arr.Length; ++index2)
+            {
+                if (group.xp(index1).pk() == index2)
+                    arr[index2 - 1].aan(group.xp(index1));
+            }
+        }
+        for (int index1 = 1; index1 < arr.Length - 2; ++index1)
+        {
+            if (arr[index1 - 1].xp() == 0 && arr[index1].xp() >= 1 && arr[index1 + 1].xp() >= 1 && arr[index1 + 2].xp() == 0)
+            {
+                for (int index2 = 0; index2 < arr[index1].xp(); ++index2)
+                {
+                    IPositioned tile1 = arr[index1].xp(index2);
+                    tile1.SetRow(tile1.GetColumn() + 40);
+                    IPositioned tile2 = arr[index1].xp(index2);
+                    tile2.SetRow(tile2.GetColumn() - 5);
+                }
+                for (int index2 = 0; index2 < arr[index1 + 1].xp(); ++index2)
+                {
+                    IPositioned tile1 = arr[index1 + 1].xp(index2);
+                    tile1.SetRow(tile1.GetColumn() + 40);
+                    IPositioned tile2 = arr[index1 + 1].xp(index2);
+                    tile2.SetRow(tile2.GetColumn() - 5);
+                }
+            }
+        }
+        for (int index = 0; index < arr.Length - 2; ++index)
+        {
+            if (arr[index].xp() >= 1 && arr[index + 1].xp() == 0 && arr[index + 2].xp() == 1)
+            {
+                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                {
+                    IPositioned tile1 = arr[index].xp(index1);
+                    tile1.SetRow(tile1.GetColumn() + 20);
+                    IPositioned tile2 = arr[index].xp(index1);
+                    tile2.SetRow(tile2.GetColumn() - 10);
+                }
+                for (int index1 = 0; index1 < arr[index + 2].xp(); ++index1)
+                {
+                    IPositioned tile1 = arr[index + 2].xp(index1);
+                    tile1.SetRow(tile1.GetColumn() + 20);
+                    IPositioned tile2 = arr[index + 2].xp(index1);
+                    tile2.SetRow(tile2.GetColumn() - 10);
+                }
+            }
+        }
+        for (int index = 0; index < arr.Length - 1; index += 7)
+        {
+            if (index <= 1 && arr[index].xp() >= 1 && (arr[index + 1].xp() >= 1 && arr[index + 2].xp() == 0))
+            {
+                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                {
+                    IPositioned tile1 = arr[index].xp(index1);
+                    tile1.SetRow(tile1.GetColumn() + 20);
+                    IPositioned tile2 = arr[index].xp(index1);
+                    tile2.SetRow(tile2.GetColumn() - 5);
+                }
+                for (int index1 = 0; index1 < arr[index + 1].xp(); ++index1)
+                {
+                    IPositioned tile1 = arr[index + 1].xp(index1);
+                    tile1.SetRow(tile1.GetColumn() + 20);
+                    IPositioned tile2 = arr[index + 1].xp(index1);
+                    tile2.SetRow(tile2.GetColumn() - 5);
+                }
+            }
+            if (index >= 1 && arr[index - 1].xp() == 0 && arr[index].xp() >= 1 && arr[index + 1].xp() >= 1)
+            {
+                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                {
+                    IPositioned tile1 = arr[index].xp(index1);
+                    tile1.SetRow(tile1.GetColumn() + 20);
+                    IPositioned tile2 = arr[index].xp(index1);
+                    tile2.SetRow(tile2.GetColumn() - 5);
+                }
+                for (int index1 = 0; index1 < arr[index + 1].xp(); ++index1)
+                {
+                    IPositioned tile1 = arr[index + 1].xp(index1);
+                    tile1.SetRow(tile1.GetColumn() + 20);
+                    IPositioned tile2 = arr[index + 1].xp(index1);
+                    tile2.SetRow(tile2.GetColumn() - 5);
+                }
+            }
+        }
+    }
+}

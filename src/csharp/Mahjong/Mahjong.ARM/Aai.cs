@@ -1,0 +1,306 @@
+using System;
+using System.Collections;
+using Mahjong.Brands;
+
+//Mahjongの牌を並び変える
+public sealed class TileDeck
+{
+	private Random rand; //乱数クラス
+    private Mahjong.Players.BrandPlayer data;		   //マージャン全牌のデータ
+    private int  flowerNumbers;       //花牌の数字の種類
+	private int  flowerColors;       //花牌の色の種類
+    private int  ropeNumbers;     //索子の数字の種類
+	private int  ropeColors;       //索子の色の種類
+    private int  tubeNumbers;     //筒子の数字の種類
+	private int  tubeColors;       //筒子の色の種類
+    private int  tenThousandNumbers;     //万子の数字の種類
+	private int  tenThousandColors;       //万子の色の種類
+    private int  wordNumbers;    //字牌の数字の種類
+	private int  wordColors;       //字牌の色の種類
+    private ArrayList _shuffleList; //並び替え順
+    private ArrayList _shuffleList2;
+    private ArrayList _shuffleList3;
+    private ArrayList _shuffleList4;
+    private ArrayList _keyLetterList;
+    private ArrayList _wordBrandList; 
+    private int _tileTotal;
+    public TileDeck()
+    {
+    	data = new Mahjong.Players.BrandPlayer();
+    	flowerNumbers = 8;
+    	flowerColors = 1;
+    	ropeNumbers = 9; //一ソーから九ソー
+    	ropeColors = 4;
+    	tubeNumbers = 9; //筒子
+    	tubeColors = 4;
+    	tenThousandNumbers = 9; //万子は一万から九万
+    	tenThousandColors = 4;  //万子は四色ある
+    	wordNumbers = 7;  //字牌の場合
+    	wordColors = 4;  //字牌の色の種類
+    	InitializeLists();
+        _tileTotal = (flowerNumbers * flowerColors)+(ropeNumbers*ropeColors)+(tenThousandNumbers*tenThousandColors)+(tubeNumbers*tubeColors)+(wordNumbers*wordColors);
+    }
+    public void BuildDeck()
+    {
+        AddFlowerTiles();
+        AddRopeTiles();
+        AddTenThousandTiles();
+        AddTubeTiles();
+        AddWordTiles();
+    }
+    public void ShufflePlayer()
+    {
+        CreateShuffleList();
+        Mahjong.Players.BrandPlayer tmp = new Mahjong.Players.BrandPlayer( );  //暫定的に入れるデータ
+        for( int i=0 ; i < data.GetCount() ; i++ )
+        {
+            tmp.AddBrand(data.GetBrand((int)(this._shuffleList[i]))); //配列の再配置
+        }
+        data = tmp;  //本来の変数にtmpのデータをコピー
+    }
+    private void AddFlowerTiles()
+    {
+        //花牌を追加してゆく
+        for( int j=0 ; j < flowerColors ; j++ )
+        {
+            for( int i=0 ; i < flowerNumbers ; i++ )
+            {
+                data.AddBrand(new FlowerBrand( (int)( i+1 )));
+            }
+        }
+    }
+    private void AddRopeTiles()
+    {
+        //索子と呼ばれる牌を並んでゆく
+        for( int j=0 ; j < ropeColors ; j++ )
+        {
+            for( int i=0 ; i < ropeNumbers ; i++ )
+            {
+                data.AddBrand(new RopeBrand( (int)( i+1 )));
+            }
+        }
+    }
+    private void AddTubeTiles()
+    {
+        //筒子牌の追加
+        for( int j=0 ; j < tubeColors ; j++ )
+        {
+            for( int i=0 ; i < tubeNumbers ; i++ )
+            {
+                data.AddBrand(new TubeBrand( (int)( i+1 )));
+            }
+        }
+    }
+    private void AddTenThousandTiles()
+    {
+        //万子を追加してゆく
+        for( int j=0 ; j < tenThousandColors ; j++ )
+        {
+            for( int i=0 ; i < tenThousandNumbers ; i++ )
+            {
+                data.AddBrand(new TenThousandBrand( (int)( i+1 )));
+            }
+        }
+    }
+    private void AddWordTiles()
+    {
+        //字牌を追加してゆく
+        for( int j=0 ; j < wordColors ; j++ )
+        {
+            for( int i=0 ; i < wordNumbers ; i++ )
+            {
+                data.AddBrand(new WordBrand( (int)( i+1 )));
+            }
+        }
+    }
+    //並び替えた結果をデバッグで見る
+    public void PrintShuffledOrder()
+    {
+        CreateShuffleList();
+        System.Console.WriteLine("並び替えた結果"); 
+        for(int i=0 ; i < this._shuffleList.Count; i++)
+        {
+            System.Console.Write("{0} ", (int) this._shuffleList[i]); 
+        }
+        this._shuffleList.Sort();
+        System.Console.WriteLine("ソートした結果"); 
+        for(int i=0 ; i < this._shuffleList.Count ; i++)
+        {
+            System.Console.Write("{0} ", (int) this._shuffleList[i]); 
+        }
+    }
+    private void CreateShuffleList()
+    {
+    	rand = new Random((int)DateTime.Now.Ticks % int.MaxValue);
+    	_shuffleList = new ArrayList();	
+    	this._shuffleList.Capacity = _tileTotal;
+    	//乱数を発生させ配列に入れる
+    	for(int i=0 ; i < this._shuffleList.Capacity; i++)
+    	{
+    		//疑似乱数振って入れてゆく
+    		this._shuffleList.Add(AdjustRandom(rand.Next(this._shuffleList.Capacity)));
+    	}
+    }
+    public Mahjong.Players.BrandPlayer GetPlayer()
+    {
+        //元の情報を返す
+        return data;
+    }
+    //疑似乱数の補正
+    private int AdjustRandom(int random)
+    {
+        //重複要素チェックしつつ、被ったら再抽選
+        while(this._shuffleList.Contains(random))
+        {
+            random = rand.Next(this._shuffleList.Capacity);
+        }
+        return random;
+    }
+    public void InitializeLists()
+    {
+        this._shuffleList2 = new ArrayList();
+        InitShuffleList2();
+        this._shuffleList3 = new ArrayList();
+        InitShuffleList3();
+        this._shuffleList4 = new ArrayList();
+        InitShuffleList4();
+        this._keyLetterList = new ArrayList();
+        InitKeyLetterList();
+        this._wordBrandList = new ArrayList();
+        InitWordBrandList();
+    }
+    public int GetTileTotal()
+    {
+        return _tileTotal;
+    }
+    private void InitShuffleList2()
+    {
+    }
+    private void InitShuffleList3()
+    {
+    }
+    private void InitShuffleList4()
+    {
+    }
+    private void InitKeyLetterList()
+    {
+    }
+    private void InitWordBrandList()
+    {
+    }
+}
+//牌並べのテスト
+internal sealed class GameDemo
+{
+    public GameDemo()
+    {
+        Mahjong.Players.BrandPlayer brandHand = new Mahjong.Players.BrandPlayer(); //手牌
+        Mahjong.Players.BrandPlayer[] playerHand = new Mahjong.Players.BrandPlayer[4]; //プレイヤー
+        //牌を並び替える
+        TileDeck shaffleRecord = new TileDeck();
+        shaffleRecord.BuildDeck();
+        shaffleRecord.ShufflePlayer();
+        brandHand = shaffleRecord.GetPlayer(); 
+        //並べ終わったものをチェックしてゆく
+        System.Console.WriteLine("スタック数は(ShuffleCard)-----------{0}" , brandHand.GetCount());
+        PrintHand( brandHand ,"ShaffleCard");
+        //実際にクラスで並び替える
+        HandArranger split = new HandArranger( brandHand );
+        Mahjong.Players.BrandPlayer test = split.GetArrangedHand();
+        PrintHand( test , "CreateCard");
+        //分割してゆくこれが麻雀のメインロジック
+        PlayerDealer shaffleLogic = new PlayerDealer( 16 , brandHand );
+        shaffleLogic.DealTiles();
+        //ここで返す値
+        playerHand = shaffleLogic.GetPlayers();
+        //分割終わったメージャン牌を表示する
+        PrintHand(playerHand);
+        //グランドテスト
+        Mahjong.Players.BrandPlayer okok = new Mahjong.Players.BrandPlayer();
+      	foreach( Mahjong.Players.BrandPlayer p in playerHand )
+        {
+            for(int i=0 ; i < p.GetCount() ; i++)
+            {
+                okok.AddBrand( p.GetBrand(i) );
+            }
+        }
+        for(int i=0 ; i < brandHand.GetCount() ; i++)
+        {
+            okok.AddBrand( brandHand.GetBrand(i) );
+        }
+        HandArranger set = new HandArranger( okok );
+        okok = set.GetArrangedHand();
+        System.Console.WriteLine("スタック数は(DiscardStack)-----------{0}" , okok.GetCount());
+        PrintHand( okok ,"DiscardStack");
+    }
+    private void PrintHand(Mahjong.Players.BrandPlayer[] crem)
+    {
+        for(int i=0 ; i < crem.Length ; i++)
+        {
+            int number = i + 1;
+            PrintHand( crem[i] , number.ToString() );
+        }
+    }
+    private void PrintHand(Mahjong.Players.BrandPlayer stackName , string name)
+    {
+        System.Console.WriteLine("プレイヤー手牌は {0}" , name );
+        BrandEnumerable itr = stackName.GetIterator();
+        PrintHand(itr);
+    }
+    private void PrintHand(BrandEnumerable iterator)
+    {
+        while(iterator.HasNext())
+        {
+            IPositioned brand = (IPositioned)iterator.Next();
+            System.Console.Write("{0} {0}" , brand.GetName() , brand.GetName());
+        }
+    }
+}
+//イメージを返す
+internal static class BrandImages
+{
+	public static System.Drawing.Image GetImage( string mycard )
+	{
+		return null;
+	}
+	public static System.Drawing.Image GetBrandImage(IPositioned mybrand)
+	{
+		switch(mybrand.GetName())
+		{
+			case "Flower":
+				mybrand.GetName();
+				return null;
+			case "Rope":
+				mybrand.GetName();
+				return null;
+			case "Tube":
+				mybrand.GetName();
+				return null;
+			case "TenThousand":
+				mybrand.GetName();
+				return null;
+			default:
+				return null;
+		}
+	}
+	public static System.IO.UnmanagedMemoryStream GetBrandStream(IPositioned mybrand)
+	{
+		switch(mybrand.GetName())
+		{
+			case "Flower":
+				mybrand.GetName();
+				return null;
+			case "Rope":
+				mybrand.GetName();
+				return null;
+			case "Tube":
+				mybrand.GetName();
+				return null;
+			case "TenThousand":
+				mybrand.GetName();
+				return null;
+			default:
+				return null;
+		}
+	}
+}
