@@ -373,7 +373,7 @@ public class MahjongTableForm : Form
         {
             pic.Click += new EventHandler(OnTileDebugClick);
         }
-        if (column == location.South && brick.getNumber() != Settings.Default.Flower
+        if (column == location.South && brick.GetBrand() != Settings.Default.Flower
             && (brick.GetRow() < 1))
         {
             pic.MouseMove += new MouseEventHandler(OnTileMouseMove);

@@ -156,12 +156,12 @@ internal sealed class HandArranger
 
     private void Distribute(BrandEnumerable tiles)
     {
-        while (tiles.ou())
+        while (tiles.hasNext())
         {
-            IPositioned tile = (IPositioned)tiles.ou();
+            IPositioned tile = (IPositioned)tiles.getNext();
             for (int index = 0; index < this.suitGroups.Length; ++index)
             {
-                if (tile.pk() == this.suitKinds[index].pk())
+                if (tile.GetBrand() == this.suitKinds[index].GetBrand())
                     this.suitGroups[index].aan(tile);
             }
             if (tile.GetRow() > 0)

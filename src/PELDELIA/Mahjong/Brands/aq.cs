@@ -55,7 +55,7 @@ internal sealed class HandScorer : IBrandRuleSet
         this.weakestTile = this.hand.xp(0);
         for (int index = 1; index < this.hand.xp(); ++index)
         {
-            if (this.hand.xp(index).GetColumn() < this.weakestTile.GetColumn() && this.hand.xp(index).pk() != Settings.Default.Flower)
+            if (this.hand.xp(index).GetColumn() < this.weakestTile.GetColumn() && this.hand.xp(index).GetBrand() != Settings.Default.Flower)
                 this.weakestTile = this.hand.xp(index);
         }
         return this.weakestTile;
@@ -90,17 +90,17 @@ internal sealed class HandScorer : IBrandRuleSet
     {
         for (int index = 0; index < this.hand.xp(); ++index)
         {
-            if (this.hand.xp(index).pk() == Settings.Default.Flower)
+            if (this.hand.xp(index).GetBrand() == Settings.Default.Flower)
                 this.suitGroups[0].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).pk() == Settings.Default.Characters)
+            else if (this.hand.xp(index).GetBrand() == Settings.Default.Characters)
                 this.suitGroups[1].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).pk() == Settings.Default.Dots)
+            else if (this.hand.xp(index).GetBrand() == Settings.Default.Dots)
                 this.suitGroups[2].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).pk() == Settings.Default.Bamboos)
+            else if (this.hand.xp(index).GetBrand() == Settings.Default.Bamboos)
                 this.suitGroups[3].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).pk() == Settings.Default.Wordtiles)
+            else if (this.hand.xp(index).GetBrand() == Settings.Default.Wordtiles)
                 this.suitGroups[4].aan(this.hand.xp(index));
-            this.hand.xp(index).SetRow(0);
+            this.hand.xp(index).SetColumn(0);
         }
     }
 
@@ -111,7 +111,7 @@ internal sealed class HandScorer : IBrandRuleSet
             for (int index2 = 0; index2 < this.suitGroups[index1].xp(); ++index2)
             {
                 IPositioned tile = this.suitGroups[index1].xp(index2);
-                tile.SetRow(tile.GetColumn() + this.suitGroups[index1].xp());
+                tile.SetColumn(tile.GetColumn() + this.suitGroups[index1].xp());
             }
         }
     }
@@ -123,17 +123,17 @@ internal sealed class HandScorer : IBrandRuleSet
             if (this.suitGroups[4].xp(index).pk() == 5)
             {
                 IPositioned tile = this.suitGroups[4].xp(index);
-                tile.SetRow(tile.GetColumn() + 10);
+                tile.SetColumn(tile.GetColumn() + 10);
             }
             if (this.suitGroups[4].xp(index).pk() == 6)
             {
                 IPositioned tile = this.suitGroups[4].xp(index);
-                tile.SetRow(tile.GetColumn() + 10);
+                tile.SetColumn(tile.GetColumn() + 10);
             }
             if (this.suitGroups[4].xp(index).pk() == 7)
             {
                 IPositioned tile = this.suitGroups[4].xp(index);
-                tile.SetRow(tile.GetColumn() + 10);
+                tile.SetColumn(tile.GetColumn() + 10);
             }
         }
     }
@@ -177,7 +177,7 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index1 = 0; index1 < arr1[index].xp(); ++index1)
                 {
                     IPositioned tile = arr1[index].xp(index1);
-                    tile.SetRow(tile.GetColumn() + positionBonus[index]);
+                    tile.SetColumn(tile.GetColumn() + positionBonus[index]);
                 }
             }
         }
@@ -201,7 +201,7 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index2 = 0; index2 < arr2[index1].xp(); ++index2)
                 {
                     IPositioned tile = arr2[index1].xp(index2);
-                    tile.SetRow(tile.GetColumn() + positionBonus[index1]);
+                    tile.SetColumn(tile.GetColumn() + positionBonus[index1]);
                 }
             }
         }
@@ -225,7 +225,7 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index2 = 0; index2 < arr3[index1].xp(); ++index2)
                 {
                     IPositioned tile = arr3[index1].xp(index2);
-                    tile.SetRow(tile.GetColumn() + positionBonus[index1]);
+                    tile.SetColumn(tile.GetColumn() + positionBonus[index1]);
                 }
             }
         }
@@ -260,7 +260,7 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index1 = 0; index1 < arr[index].xp(); ++index1)
                 {
                     IPositioned tile = arr[index].xp(index1);
-                    tile.SetRow(tile.GetColumn() + bonus);
+                    tile.SetColumn(tile.GetColumn() + bonus);
                 }
             }
         }
@@ -288,16 +288,16 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index2 = 0; index2 < arr[index1].xp(); ++index2)
                 {
                     IPositioned tile1 = arr[index1].xp(index2);
-                    tile1.SetRow(tile1.GetColumn() + 40);
+                    tile1.SetColumn(tile1.GetColumn() + 40);
                     IPositioned tile2 = arr[index1].xp(index2);
-                    tile2.SetRow(tile2.GetColumn() - 5);
+                    tile2.SetColumn(tile2.GetColumn() - 5);
                 }
                 for (int index2 = 0; index2 < arr[index1 + 1].xp(); ++index2)
                 {
                     IPositioned tile1 = arr[index1 + 1].xp(index2);
-                    tile1.SetRow(tile1.GetColumn() + 40);
+                    tile1.SetColumn(tile1.GetColumn() + 40);
                     IPositioned tile2 = arr[index1 + 1].xp(index2);
-                    tile2.SetRow(tile2.GetColumn() - 5);
+                    tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }
         }
@@ -308,16 +308,16 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index1 = 0; index1 < arr[index].xp(); ++index1)
                 {
                     IPositioned tile1 = arr[index].xp(index1);
-                    tile1.SetRow(tile1.GetColumn() + 20);
+                    tile1.SetColumn(tile1.GetColumn() + 20);
                     IPositioned tile2 = arr[index].xp(index1);
-                    tile2.SetRow(tile2.GetColumn() - 10);
+                    tile2.SetColumn(tile2.GetColumn() - 10);
                 }
                 for (int index1 = 0; index1 < arr[index + 2].xp(); ++index1)
                 {
                     IPositioned tile1 = arr[index + 2].xp(index1);
-                    tile1.SetRow(tile1.GetColumn() + 20);
+                    tile1.SetColumn(tile1.GetColumn() + 20);
                     IPositioned tile2 = arr[index + 2].xp(index1);
-                    tile2.SetRow(tile2.GetColumn() - 10);
+                    tile2.SetColumn(tile2.GetColumn() - 10);
                 }
             }
         }
@@ -328,16 +328,16 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index1 = 0; index1 < arr[index].xp(); ++index1)
                 {
                     IPositioned tile1 = arr[index].xp(index1);
-                    tile1.SetRow(tile1.GetColumn() + 20);
+                    tile1.SetColumn(tile1.GetColumn() + 20);
                     IPositioned tile2 = arr[index].xp(index1);
-                    tile2.SetRow(tile2.GetColumn() - 5);
+                    tile2.SetColumn(tile2.GetColumn() - 5);
                 }
                 for (int index1 = 0; index1 < arr[index + 1].xp(); ++index1)
                 {
                     IPositioned tile1 = arr[index + 1].xp(index1);
-                    tile1.SetRow(tile1.GetColumn() + 20);
+                    tile1.SetColumn(tile1.GetColumn() + 20);
                     IPositioned tile2 = arr[index + 1].xp(index1);
-                    tile2.SetRow(tile2.GetColumn() - 5);
+                    tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }
             if (index >= 1 && arr[index - 1].xp() == 0 && arr[index].xp() >= 1 && arr[index + 1].xp() >= 1)
@@ -345,16 +345,16 @@ internal sealed class HandScorer : IBrandRuleSet
                 for (int index1 = 0; index1 < arr[index].xp(); ++index1)
                 {
                     IPositioned tile1 = arr[index].xp(index1);
-                    tile1.SetRow(tile1.GetColumn() + 20);
+                    tile1.SetColumn(tile1.GetColumn() + 20);
                     IPositioned tile2 = arr[index].xp(index1);
-                    tile2.SetRow(tile2.GetColumn() - 5);
+                    tile2.SetColumn(tile2.GetColumn() - 5);
                 }
                 for (int index1 = 0; index1 < arr[index + 1].xp(); ++index1)
                 {
                     IPositioned tile1 = arr[index + 1].xp(index1);
-                    tile1.SetRow(tile1.GetColumn() + 20);
+                    tile1.SetColumn(tile1.GetColumn() + 20);
                     IPositioned tile2 = arr[index + 1].xp(index1);
-                    tile2.SetRow(tile2.GetColumn() - 5);
+                    tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }
         }

@@ -24,7 +24,7 @@ internal sealed class WinCalculator
         this.sequenceGroups = new BrandPlayer[3];
         for (int index = 0; index < hand.xp(); ++index)
         {
-            if (hand.xp(index).pk() != Settings.Default.Flower)
+            if (hand.xp(index).GetBrand() != Settings.Default.Flower)
                 this.tiles.aan(hand.xp(index));
         }
         for (int index = 0; index < this.sequenceGroups.Length; ++index)
@@ -45,7 +45,7 @@ internal sealed class WinCalculator
 
         for (int index = 0; index < hand.xp(); ++index)
         {
-            if (hand.xp(index).pk() != Settings.Default.Flower)
+            if (hand.xp(index).GetBrand() != Settings.Default.Flower)
                 this.tiles.aan(hand.xp(index));
         }
         this.claimedTile = tile;
@@ -59,13 +59,13 @@ internal sealed class WinCalculator
     {
         bool flag = false;
         this.result.aao();
-        if (this.claimedTile != null && this.claimedTile.pk() != Settings.Default.Wordtiles)
+        if (this.claimedTile != null && this.claimedTile.GetBrand() != Settings.Default.Wordtiles)
         {
             for (int index1 = 0; index1 < this.tiles.xp() - 1; ++index1)
             {
                 for (int index2 = index1 + 1; index2 < this.tiles.xp(); ++index2)
                 {
-                    if (this.claimedTile.pk() == this.tiles.xp(index1).pk() && this.claimedTile.pk() + 1 == this.tiles.xp(index1).pk() && (this.claimedTile.pk() == this.tiles.xp(index2).pk() && this.claimedTile.pk() + 2 == this.tiles.xp(index2).pk()))
+                    if (this.claimedTile.GetBrand() == this.tiles.xp(index1).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.xp(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index2).GetBrand() && this.claimedTile.pk() + 2 == this.tiles.xp(index2).pk()))
                     {
                         if (this.result.xp() < 3)
                         {
@@ -82,7 +82,7 @@ internal sealed class WinCalculator
                         }
                         flag = true;
                     }
-                    if (this.claimedTile.pk() == this.tiles.xp(index1).pk() && this.claimedTile.pk() - 1 == this.tiles.xp(index1).pk() && (this.claimedTile.pk() == this.tiles.xp(index2).pk() && this.claimedTile.pk() + 1 == this.tiles.xp(index2).pk()))
+                    if (this.claimedTile.GetBrand() == this.tiles.xp(index1).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.xp(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index2).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.xp(index2).pk()))
                     {
                         if (this.result.xp() < 3)
                         {
@@ -99,7 +99,7 @@ internal sealed class WinCalculator
                         }
                         flag = true;
                     }
-                    if (this.claimedTile.pk() == this.tiles.xp(index1).pk() && this.claimedTile.pk() - 2 == this.tiles.xp(index1).pk() && (this.claimedTile.pk() == this.tiles.xp(index2).pk() && this.claimedTile.pk() - 1 == this.tiles.xp(index2).pk()))
+                    if (this.claimedTile.GetBrand() == this.tiles.xp(index1).GetBrand() && this.claimedTile.pk() - 2 == this.tiles.xp(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index2).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.xp(index2).pk()))
                     {
                         if (this.result.xp() < 3)
                         {
@@ -139,7 +139,7 @@ internal sealed class WinCalculator
         {
             for (int index = 0; index < this.tiles.xp() - 1; ++index)
             {
-                if (this.claimedTile.pk() == this.tiles.xp(index).pk() && this.claimedTile.pk() == this.tiles.xp(index).pk() && (this.claimedTile.pk() == this.tiles.xp(index + 1).pk() && this.claimedTile.pk() == this.tiles.xp(index + 1).pk()))
+                if (this.claimedTile.GetBrand() == this.tiles.xp(index).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index + 1).pk()))
                 {
                     this.result.aan(this.claimedTile);
                     this.result.aan(this.tiles.xp(index));
@@ -156,7 +156,7 @@ internal sealed class WinCalculator
         this.result.aao();
         for (int index = 0; index < this.tiles.xp() - 3; ++index)
         {
-            if (this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && (this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk()))
+            if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 3).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk()))
             {
                 this.result.aan(this.tiles.xp(index));
                 this.result.aan(this.tiles.xp(index + 1));
@@ -175,7 +175,7 @@ internal sealed class WinCalculator
         {
             for (int index = 0; index < this.tiles.xp() - 2; ++index)
             {
-                if (this.claimedTile.pk() == this.tiles.xp(index).pk() && this.claimedTile.pk() == this.tiles.xp(index).pk() && (this.claimedTile.pk() == this.tiles.xp(index + 1).pk() && this.claimedTile.pk() == this.tiles.xp(index + 1).pk()) && (this.claimedTile.pk() == this.tiles.xp(index + 2).pk() && this.claimedTile.pk() == this.tiles.xp(index + 2).pk()))
+                if (this.claimedTile.GetBrand() == this.tiles.xp(index).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index + 1).pk()) && (this.claimedTile.GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index + 2).pk()))
                 {
                     this.result.aan(this.claimedTile);
                     this.result.aan(this.tiles.xp(index));
@@ -200,14 +200,14 @@ internal sealed class WinCalculator
     {
         for (int index = 0; index < this.tiles.xp() - 1; ++index)
         {
-            if (this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetRow() == 0 && this.tiles.xp(index + 1).GetRow() == 0))
+            if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetRow() == 0 && this.tiles.xp(index + 1).GetRow() == 0))
             {
                 if (this.pairs.xp() == 0)
                 {
                     this.pairs.aan(this.tiles.xp(index));
                     this.pairs.aan(this.tiles.xp(index));
                 }
-                else if (this.tiles.xp(index + 1).pk() != this.pairs.xp(this.pairs.xp() - 1).pk() || this.tiles.xp(index + 1).pk() != this.pairs.xp(this.pairs.xp() - 1).pk())
+                else if (this.tiles.xp(index + 1).GetBrand() != this.pairs.xp(this.pairs.xp() - 1).GetBrand() || this.tiles.xp(index + 1).pk() != this.pairs.xp(this.pairs.xp() - 1).pk())
                 {
                     this.pairs.aan(this.tiles.xp(index));
                     this.pairs.aan(this.tiles.xp(index));
@@ -224,7 +224,7 @@ internal sealed class WinCalculator
             {
                 for (int index3 = index2 + 1; index3 < this.tiles.xp(); ++index3)
                 {
-                    if (this.tiles.xp(index3).pk() != Settings.Default.Wordtiles && this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() && (this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() - 1 && this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk()) && (this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk() - 1 && this.tiles.xp(index1).GetRow() == this.tiles.xp(index2).GetRow() && this.tiles.xp(index2).GetRow() == this.tiles.xp(index3).GetRow()))
+                    if (this.tiles.xp(index3).GetBrand() != Settings.Default.Wordtiles && this.tiles.xp(index1).GetBrand() == this.tiles.xp(index2).GetBrand() && (this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() - 1 && this.tiles.xp(index2).GetBrand() == this.tiles.xp(index3).GetBrand()) && (this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk() - 1 && this.tiles.xp(index1).GetRow() == this.tiles.xp(index2).GetRow() && this.tiles.xp(index2).GetRow() == this.tiles.xp(index3).GetRow()))
                     {
                         if (this.melds.xp() == 0)
                         {
@@ -239,7 +239,7 @@ internal sealed class WinCalculator
                             this.melds.aan(this.tiles.xp(index3));
                         }
                     }
-                    else if (this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() && this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() && (this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk() && this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk()) && (this.tiles.xp(index1).GetRow() == this.tiles.xp(index2).GetRow() && this.tiles.xp(index2).GetRow() == this.tiles.xp(index3).GetRow()))
+                    else if (this.tiles.xp(index1).GetBrand() == this.tiles.xp(index2).GetBrand() && this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() && (this.tiles.xp(index2).GetBrand() == this.tiles.xp(index3).GetBrand() && this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk()) && (this.tiles.xp(index1).GetRow() == this.tiles.xp(index2).GetRow() && this.tiles.xp(index2).GetRow() == this.tiles.xp(index3).GetRow()))
                     {
                         if (this.melds.xp() == 0)
                         {
@@ -267,7 +267,7 @@ internal sealed class WinCalculator
         {
             for (int index = 0; index < this.tiles.xp() - 3; ++index)
             {
-                if (this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && ((this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk() && (this.tiles.xp(index).GetRow() > 1 && this.tiles.xp(index).GetRow() == this.tiles.xp(index + 1).GetRow()) && this.tiles.xp(index + 1).GetRow() == this.tiles.xp(index + 2).GetRow()) && this.tiles.xp(index + 2).GetRow() == this.tiles.xp(index + 3).GetRow()))
+                if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && ((this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 3).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk() && (this.tiles.xp(index).GetRow() > 1 && this.tiles.xp(index).GetRow() == this.tiles.xp(index + 1).GetRow()) && this.tiles.xp(index + 1).GetRow() == this.tiles.xp(index + 2).GetRow()) && this.tiles.xp(index + 2).GetRow() == this.tiles.xp(index + 3).GetRow()))
                 {
                     if (this.melds.xp() == 0)
                     {
@@ -334,7 +334,7 @@ internal sealed class WinCalculator
                                 int num2;
                                 for (num2 = 0; num2 < this.tiles.xp(); ++num2)
                                 {
-                                    if (this.candidate.xp(num2).pk() != this.tiles.xp(num2).pk() || this.candidate.xp(num2).pk() != this.tiles.xp(num2).pk())
+                                    if (this.candidate.xp(num2).GetBrand() != this.tiles.xp(num2).GetBrand() || this.candidate.xp(num2).pk() != this.tiles.xp(num2).pk())
                                         break;
                                     num1 = num2;
                                 }

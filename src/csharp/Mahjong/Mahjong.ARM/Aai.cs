@@ -249,9 +249,9 @@ internal sealed class GameDemo
     }
     private void PrintHand(BrandEnumerable iterator)
     {
-        while(iterator.HasNext())
+        while(iterator.hasNext())
         {
-            IPositioned brand = (IPositioned)iterator.Next();
+            IPositioned brand = (IPositioned)iterator.getNext();
             System.Console.Write("{0} {0}" , brand.GetName() , brand.GetName());
         }
     }

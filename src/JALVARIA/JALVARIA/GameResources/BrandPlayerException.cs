@@ -1,0 +1,8 @@
+using System;
+
+internal sealed class BrandPlayerException : Exception
+{
+    public BrandPlayerException()
+    {
+    }
+}
