@@ -23,7 +23,7 @@ public sealed class MahjongServerForm : Form
 
     private TcpListener server;
     private NetworkStream output;
-    private BinaryWriter writer;
+    private BinaryWriter writer = new BinaryWriter(Stream.Null);
     private BinaryReader reader;
 
     private Thread[] ts;
@@ -222,6 +222,23 @@ public sealed class MahjongServerForm : Form
     public string GetRole()
     {
         return this.main;
+    }
+
+    // a game that is not online counts as the host's
+    public string GetMode()
+    {
+        return this.main == string.Empty ? StringDecoder.GetString(1049253419) : this.main;
+    }
+
+    public string getWhatHint()
+    {
+        return this.GetMode() == StringDecoder.GetString(1049253419) ? "正常" : this.main;
+    }
+
+    // a client's clicked tile goes to the host
+    internal void playCardFromPlayers(IPositioned brand)
+    {
+        SendPlayerRecord(brand);
     }
 
     public byte[] SerializeAllPlayers(AllPlayers value)

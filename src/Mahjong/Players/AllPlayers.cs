@@ -85,3 +85,151 @@ sealed class PlayerDealer {
         return this.sumBrands;
     }
 }
+
+/// <summary>
+/// 牌局の状態: 四人の手牌、牌山、捨て牌、手番、親、名前と点数
+/// </summary>
+[System.Serializable]
+public sealed class AllPlayers {
+
+    int players;
+    internal int brands;
+    BrandPlayer[] hands;
+    BrandPlayer deck = new BrandPlayer();
+    BrandPlayer discards = new BrandPlayer();
+    IPositioned lastDiscard;
+    location wind = location.East;
+    string[] names;
+    int[] stock;
+    int[] flowers;
+    internal int kazoo = 1;
+    public location state = location.East;
+    public int basic_tai = 1;
+    public int sumBrands;
+    public bool[] isPlayer;
+    public Place place = new Place();
+    public bool showMessageBox;
+
+    /// <summary>
+    /// AllPlayersのインスタンスを生成する
+    /// </summary>
+    /// <param name="players">プレイヤーの人数</param>
+    /// <param name="brands">プレイヤーが持っているブランドの枚数</param>
+    public AllPlayers(int players, int brands) {
+        this.players = players;
+        this.brands = brands;
+        this.hands = new BrandPlayer[players];
+        for (int i = 0; i < players; i++) {
+            hands[i] = new BrandPlayer();
+        }
+        this.names = new string[] { Mahjong.Properties.Settings.Default.Nouth, Mahjong.Properties.Settings.Default.East, Mahjong.Properties.Settings.Default.South, Mahjong.Properties.Settings.Default.West };
+        this.stock = new int[players];
+        this.flowers = new int[players];
+        this.isPlayer = new bool[players];
+    }
+
+    public BrandPlayer[] getUp() { return hands; }
+    public BrandPlayer getDeck() { return deck; }
+    public BrandPlayer getTest() { return deck; }
+    public BrandPlayer getOldUpDowns() { return discards; }
+    public AllPlayers getHistory() { return this; }
+    public IPositioned getLastDiscard() { return lastDiscard; }
+    public location getWho() { return state; }
+    public location GetCurrentLocation() { return state; }
+    public BrandPlayer GetCurrentPlayer() { return hands[(int)state]; }
+    public BrandPlayer getViewedPlayer() { return hands[(int)state]; }
+    public string[] GetPlayerNames() { return names; }
+    public string[] getNameP() { return names; }
+    public int[] getStock() { return stock; }
+    public location getWind() { return wind; }
+    public int getplayers() { return players; }
+
+    /// <summary>
+    /// index番目の捨て牌を誰が捨てたか
+    /// </summary>
+    public location whoPush(int index) {
+        return index < discards.size() ? discards.getBrick(index).GetLocation() : location.Table;
+    }
+
+    public void AddDiscard(IPositioned brand) {
+        brand.SetLocation(state);
+        discards.AddBrand(brand);
+        lastDiscard = brand;
+    }
+
+    /// <summary>
+    /// 手番を東 北 西 南の順に回す
+    /// </summary>
+    public void NextPlayer() {
+        state = Next(state);
+    }
+
+    internal static location Next(location who) {
+        return (location)(((int)who + 3) % 4);
+    }
+
+    /// <summary>
+    /// 牌山の最後の一枚を手番のプレイヤーに引かせる
+    /// </summary>
+    internal IPositioned Draw() {
+        if (deck.size() == 0) {
+            throw new GameException();
+        }
+        IPositioned brand = deck.getBrick(deck.size() - 1);
+        deck.RemoveBrand(brand);
+        GetCurrentPlayer().AddBrand(brand);
+        return brand;
+    }
+
+    /// <summary>
+    /// 手番のプレイヤーの花牌を牌山から補充する
+    /// </summary>
+    public void PrepareHand() {
+        int shown = 0;
+        for (int i = 0; i < GetCurrentPlayer().size(); i++) {
+            if (GetCurrentPlayer().getBrick(i).GetBrand() == Mahjong.Properties.Settings.Default.Flower) {
+                shown++;
+            }
+        }
+        while (flowers[(int)state] < shown) {
+            flowers[(int)state]++;
+            if (Draw().GetBrand() == Mahjong.Properties.Settings.Default.Flower) {
+                shown++;
+            }
+        }
+    }
+
+    public void ArrangeHand() {
+        hands[(int)state] = new HandArranger(GetCurrentPlayer()).GetArrangedHand();
+    }
+
+    /// <summary>
+    /// 流局: 親はそのまま
+    /// </summary>
+    public void SetFlowed(bool flowed) {
+        if (flowed) {
+            kazoo++;
+        }
+    }
+
+    /// <summary>
+    /// 和了の後: 親が和了れば連荘、でなければ次の親へ
+    /// </summary>
+    internal void NextDealer() {
+        if (state == wind) {
+            kazoo++;
+        } else {
+            wind = Next(wind);
+            kazoo = 1;
+        }
+    }
+
+    internal void Deal(BrandPlayer[] dealt, BrandPlayer wall) {
+        hands = dealt;
+        deck = wall;
+        discards = new BrandPlayer();
+        lastDiscard = null;
+        flowers = new int[players];
+        state = wind;
+    }
+}

@@ -20,7 +20,7 @@ public sealed class LocalGameController : GameController {
     SetSeating();
     DealTiles();
     if (IsServer()) {
-      table.SendPlayers(allPlayers);
+      table.SendAllPlayers(allPlayers);
     }
     isStarted = true;
     StartRound();
@@ -57,7 +57,7 @@ public sealed class LocalGameController : GameController {
       return;
     }
     if (IsServer()) {
-      table.SendPlayers(allPlayers);
+      table.SendAllPlayers(allPlayers);
       HandleClaim(brand);
     }
   }
@@ -81,7 +81,7 @@ public sealed class LocalGameController : GameController {
       allPlayers.NextPlayer();
     }
     if (IsServer()) {
-      table.SendPlayers(allPlayers);
+      table.SendAllPlayers(allPlayers);
     }
     ProcessTurn();
   }
@@ -99,7 +99,7 @@ public sealed class LocalGameController : GameController {
         RefreshTable();
       }
       if (IsServer()) {
-        table.SendPlayers(allPlayers);
+        table.SendAllPlayers(allPlayers);
       }
     } catch (GameException) {
       MessageBox.Show(Mahjong.Properties.Settings.Default.FlowEnd);
@@ -117,12 +117,12 @@ public sealed class LocalGameController : GameController {
 
   internal override void HandleClaim(IPositioned brand) {
     if (IsMyTurn() && !IsServer()) {
-      table.SendTile(brand);
+      table.SendPlayerRecord(brand);
     }
     if (IsServer() && DiscardTile(brand)) {
       allPlayers.NextPlayer();
       RefreshTable();
-      table.SendPlayers(allPlayers);
+      table.SendAllPlayers(allPlayers);
     }
     if (IsServer()) {
       ProcessTurn();
@@ -132,13 +132,13 @@ public sealed class LocalGameController : GameController {
   internal override bool DiscardTile(IPositioned brand) {
     allPlayers.GetCurrentPlayer().DiscardBrand(brand);
     allPlayers.AddDiscard(brand);
-    table.SendPlayers(allPlayers);
+    table.SendAllPlayers(allPlayers);
     allPlayers.ArrangeHand();
     mainForm.ClearPanels();
     mainForm.RenderAll();
     RefreshTable();
     if (!IsServer()) {
-      table.SendTile(brand);
+      table.SendPlayerRecord(brand);
     }
     return CanAct(brand);
   }
@@ -148,10 +148,10 @@ public sealed class LocalGameController : GameController {
       base.ShowClaimDialog(checker);
       return;
     }
-    table.SendPlayers(allPlayers);
+    table.SendAllPlayers(allPlayers);
     table.SendCheckUser(new CheckUser(checker.Chow, checker.Pong, checker.Kong, checker.DarkKong, checker.Win, true, checker.Brand));
     currentBrand = checker.Brand;
-    table.SendPlayers(allPlayers);
+    table.SendAllPlayers(allPlayers);
   }
 
   internal override void SkipClaim(IPositioned brand) {
@@ -160,16 +160,16 @@ public sealed class LocalGameController : GameController {
   }
 
   internal override void SetPlayerFlags() {
-    if (table.GetClientCount() >= 3) {
+    if (table.PlayerCount() >= 3) {
       allPlayers.isPlayer[2] = true;
     }
-    if (table.GetClientCount() >= 2) {
+    if (table.PlayerCount() >= 2) {
       allPlayers.isPlayer[3] = true;
     }
-    if (table.GetClientCount() >= 1) {
+    if (table.PlayerCount() >= 1) {
       allPlayers.isPlayer[0] = true;
     }
-    if (table.GetClientCount() >= 0) {
+    if (table.PlayerCount() >= 0) {
       allPlayers.isPlayer[1] = true;
     }
   }

@@ -269,18 +269,18 @@ internal static class BrandImages
 		{
 			case "Flower":
 				mybrand.GetName();
-				return null;
+				return DrawTile(mybrand);
 			case "Rope":
 				mybrand.GetName();
-				return null;
+				return DrawTile(mybrand);
 			case "Tube":
 				mybrand.GetName();
-				return null;
+				return DrawTile(mybrand);
 			case "TenThousand":
 				mybrand.GetName();
-				return null;
+				return DrawTile(mybrand);
 			default:
-				return null;
+				return DrawTile(mybrand);
 		}
 	}
 	public static System.IO.UnmanagedMemoryStream GetBrandStream(IPositioned mybrand)
@@ -289,18 +289,78 @@ internal static class BrandImages
 		{
 			case "Flower":
 				mybrand.GetName();
-				return null;
+				return Silence();
 			case "Rope":
 				mybrand.GetName();
-				return null;
+				return Silence();
 			case "Tube":
 				mybrand.GetName();
-				return null;
+				return Silence();
 			case "TenThousand":
 				mybrand.GetName();
-				return null;
+				return Silence();
 			default:
-				return null;
+				return Silence();
 		}
+	}
+	//牌の絵が無いので、仮の絵を描く: 裏は一色、表は種類と数字
+	private static System.Drawing.Image DrawTile(IPositioned mybrand)
+	{
+		int w = Mahjong.Properties.Settings.Default.image_w;
+		int h = Mahjong.Properties.Settings.Default.image_h;
+		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(w, h);
+		using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+		{
+			if (!mybrand.IsVisible())
+			{
+				g.Clear(System.Drawing.Color.Chocolate);
+				g.DrawRectangle(System.Drawing.Pens.SaddleBrown, 0, 0, w - 1, h - 1);
+				return bitmap;
+			}
+			g.Clear(System.Drawing.Color.Ivory);
+			g.DrawRectangle(System.Drawing.Pens.DimGray, 0, 0, w - 1, h - 1);
+			string kind = mybrand.GetBrand();
+			string text;
+			System.Drawing.Brush brush;
+			if (kind == Mahjong.Properties.Settings.Default.Flower)
+			{
+				text = "Flw\n" + mybrand.GetNumber();
+				brush = System.Drawing.Brushes.DarkMagenta;
+			}
+			else if (kind == Mahjong.Properties.Settings.Default.Characters)
+			{
+				text = "Wan\n" + mybrand.GetNumber();
+				brush = System.Drawing.Brushes.DarkRed;
+			}
+			else if (kind == Mahjong.Properties.Settings.Default.Bamboos)
+			{
+				text = "Rope\n" + mybrand.GetNumber();
+				brush = System.Drawing.Brushes.DarkGreen;
+			}
+			else if (kind == Mahjong.Properties.Settings.Default.Dots)
+			{
+				text = "Tube\n" + mybrand.GetNumber();
+				brush = System.Drawing.Brushes.DarkBlue;
+			}
+			else
+			{
+				text = mybrand.GetName();
+				brush = System.Drawing.Brushes.Black;
+			}
+			using (System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 7f))
+			using (System.Drawing.StringFormat format = new System.Drawing.StringFormat())
+			{
+				format.Alignment = System.Drawing.StringAlignment.Center;
+				format.LineAlignment = System.Drawing.StringAlignment.Center;
+				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+				g.DrawString(text, font, brush, new System.Drawing.RectangleF(0, 0, w, h), format);
+			}
+		}
+		return bitmap;
+	}
+	//音が無いので、埋め込んだ無音の WAV を返す
+	private static System.IO.UnmanagedMemoryStream Silence()
+	{
+		return (System.IO.UnmanagedMemoryStream)typeof(BrandImages).Assembly.GetManifestResourceStream("silence.wav");
 	}
 }

@@ -1,0 +1,404 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Mahjong.Players;
+using Mahjong.Properties;
+
+namespace Mahjong.Control
+{
+    /// <summary>
+    /// 牌局の進行: 配牌、ツモ、コンピュータの打牌、鳴き、和了、保存と読込
+    /// コンピュータの打牌はタイマーで待ってから行うので、呼び出しは深くならない
+    /// </summary>
+    public abstract class GameController
+    {
+        internal MahjongTableForm mainForm;
+        internal AllPlayers allPlayers;
+        internal TileDeck deck = new TileDeck();
+        internal MahjongServerForm table = new MahjongServerForm();
+        internal bool skipTurn;
+        internal bool claimed;
+        internal IPositioned currentBrand;
+        internal bool autoDiscard = true;
+        private IBrandRuleSet ruleSet = new HandScorer();
+        private Timer timer = new Timer();
+        private bool moving;
+        private bool roundOver;
+        private bool showMessages = true;
+
+        protected GameController(Form form)
+        {
+            timer.Interval = Settings.Default.RunRoundTime_Normal;
+            timer.Tick += new EventHandler(OnTimer);
+        }
+
+        public abstract void NewGame();
+        internal abstract void StartRound();
+        internal abstract void ProcessTurn();
+        internal abstract void HandleClaim(IPositioned brand);
+        internal abstract bool DiscardTile(IPositioned brand);
+        internal abstract void SetPlayerFlags();
+        internal abstract void SetSeating();
+        internal abstract void OnLoaded();
+
+        internal virtual void ShowClaimDialog(CheckUser checker)
+        {
+            currentBrand = checker.Brand;
+            ActionDialog dialog = new ActionDialog(this, checker);
+            dialog.EnableButtons(checker);
+            dialog.ShowDialog();
+        }
+
+        internal virtual void SkipClaim(IPositioned brand)
+        {
+            claimed = false;
+        }
+
+        /// <summary>
+        /// 表裏を決めて卓を描き直す: 自分の手牌、面子、花牌、捨て牌は表
+        /// </summary>
+        internal virtual void RefreshTable()
+        {
+            for (int i = 0; i < allPlayers.getplayers(); i++)
+            {
+                ShowFaces(allPlayers.getUp()[i], (location)i == mainForm.seat.Down);
+            }
+            ShowFaces(allPlayers.getDeck(), false);
+            ShowFaces(allPlayers.getOldUpDowns(), true);
+            mainForm.ClearPanels();
+            mainForm.RenderAll();
+        }
+
+        private void ShowFaces(BrandPlayer tiles, bool faceUp)
+        {
+            for (int i = 0; i < tiles.size(); i++)
+            {
+                IPositioned brand = tiles.getBrick(i);
+                brand.SetVisible(faceUp || mainForm.debugMode || brand.GetRow() > 0 || brand.GetBrand() == Settings.Default.Flower);
+            }
+        }
+
+        /// <summary>
+        /// 新しい牌山から配牌する。親から始める
+        /// </summary>
+        internal virtual void DealTiles()
+        {
+            timer.Stop();
+            moving = false;
+            roundOver = false;
+            deck = new TileDeck();
+            deck.BuildDeck();
+            deck.ShufflePlayer();
+            PlayerDealer dealer = new PlayerDealer(allPlayers.brands, allPlayers.getplayers(), deck.GetPlayer());
+            dealer.DealTiles();
+            allPlayers.Deal(dealer.GetPlayers(), dealer.GetSourcePlayer());
+        }
+
+        /// <summary>
+        /// 手番のプレイヤーがツモる。牌山が尽きれば GameException
+        /// 人間には和了と暗槓を聞き、コンピュータは自分で決めて、打牌をタイマーに任せる
+        /// </summary>
+        internal virtual void ProcessDraw()
+        {
+            allPlayers.Draw();
+            allPlayers.PrepareHand();
+            IPositioned drawn = allPlayers.GetCurrentPlayer().getBrick(allPlayers.GetCurrentPlayer().size() - 1);
+            allPlayers.ArrangeHand();
+            claimed = false;
+            bool win = new WinCalculator(allPlayers.GetCurrentPlayer()).IsComplete();
+            bool darkKong = new WinCalculator(Concealed(allPlayers.GetCurrentPlayer())).TryAddQuad();
+            if (allPlayers.isPlayer[(int)allPlayers.getWho()])
+            {
+                if (win || darkKong)
+                {
+                    RefreshTable();
+                    ShowClaimDialog(new CheckUser(false, false, false, darkKong, win, true, drawn));
+                }
+            }
+            else if (win && ruleSet.CanWin())
+            {
+                DoWin(drawn);
+            }
+            else if (darkKong && ruleSet.CanKong())
+            {
+                DoDarkKong(drawn);
+            }
+            if (claimed && !roundOver)
+            {
+                ProcessDraw();
+                return;
+            }
+            MoveLater();
+        }
+
+        /// <summary>
+        /// 人間の番か、コンピュータの打牌を待っているか、局が終わっていれば true
+        /// </summary>
+        internal bool IsPlayerTurn()
+        {
+            return roundOver || moving || allPlayers.isPlayer[(int)allPlayers.getWho()];
+        }
+
+        private void MoveLater()
+        {
+            if (!roundOver && !allPlayers.isPlayer[(int)allPlayers.getWho()])
+            {
+                moving = true;
+                timer.Start();
+            }
+        }
+
+        private void OnTimer(object sender, EventArgs e)
+        {
+            timer.Stop();
+            if (roundOver)
+            {
+                mainForm.ClearPanels();
+                DealTiles();
+                StartRound();
+                return;
+            }
+            moving = false;
+            HandleClaim(NextDiscard());
+        }
+
+        /// <summary>
+        /// コンピュータが捨てる牌: HandScorer が一番弱いとみた伏せ牌
+        /// </summary>
+        internal virtual IPositioned NextDiscard()
+        {
+            ruleSet.NotifyPlayer(Concealed(allPlayers.GetCurrentPlayer()));
+            return ruleSet.FindWeakestTile();
+        }
+
+        internal BrandPlayer HandOfPlayer()
+        {
+            return allPlayers.getUp()[(int)mainForm.seat.Down];
+        }
+
+        private static BrandPlayer Concealed(BrandPlayer hand)
+        {
+            BrandPlayer concealed = new BrandPlayer();
+            for (int i = 0; i < hand.size(); i++)
+            {
+                if (hand.getBrick(i).GetRow() == 0 && hand.getBrick(i).GetBrand() != Settings.Default.Flower)
+                {
+                    concealed.AddBrand(hand.getBrick(i));
+                }
+            }
+            return concealed;
+        }
+
+        /// <summary>
+        /// 捨て牌を他の三人が鳴けるか: 和了、槓と碰、吃(次の人だけ)の順
+        /// 鳴きがなければ true (手番は次へ)、鳴けば鳴いた人が手番になって false
+        /// </summary>
+        internal virtual bool CanAct(IPositioned brand)
+        {
+            location discarder = allPlayers.getWho();
+            bool[] asked = new bool[allPlayers.getplayers()];
+            claimed = false;
+            for (int level = 0; level < 3 && !claimed; level++)
+            {
+                location who = discarder;
+                for (int i = 1; i < allPlayers.getplayers() && !claimed; i++)
+                {
+                    who = AllPlayers.Next(who);
+                    BrandPlayer hand = allPlayers.getUp()[(int)who];
+                    BrandPlayer concealed = Concealed(hand);
+                    CheckUser options = new CheckUser(i == 1 && new WinCalculator(brand, concealed).TryAddSequence(),
+                        new WinCalculator(brand, concealed).TryAddTriplet(), new WinCalculator(brand, concealed).TryAddTripletFromTile(),
+                        false, new WinCalculator(brand, hand).IsComplete(), true, brand);
+                    if (asked[(int)who] || !(level == 0 ? options.Win : level == 1 ? options.Pong || options.Kong : options.Chow))
+                    {
+                        continue;
+                    }
+                    allPlayers.state = who;
+                    if (allPlayers.isPlayer[(int)who])
+                    {
+                        asked[(int)who] = true;
+                        ShowClaimDialog(options);
+                    }
+                    else if (level == 0 && ruleSet.CanWin())
+                    {
+                        DoWin(brand);
+                    }
+                    else if (level == 1 && options.Kong && ruleSet.CanKong())
+                    {
+                        DoKong(brand);
+                    }
+                    else if (level == 1 && ruleSet.CanPong())
+                    {
+                        DoPong(brand);
+                    }
+                    else if (level == 2 && ruleSet.CanChow())
+                    {
+                        DoChow(brand);
+                    }
+                }
+            }
+            if (!claimed)
+            {
+                allPlayers.state = discarder;
+            }
+            return !claimed;
+        }
+
+        internal virtual void DoChow(IPositioned brand)
+        {
+            WinCalculator calculator = new WinCalculator(brand, Concealed(allPlayers.GetCurrentPlayer()));
+            calculator.TryAddSequence();
+            Meld(calculator, Settings.Default.Chow);
+            skipTurn = true;
+            MoveLater();
+        }
+
+        internal virtual void DoPong(IPositioned brand)
+        {
+            WinCalculator calculator = new WinCalculator(brand, Concealed(allPlayers.GetCurrentPlayer()));
+            calculator.TryAddTriplet();
+            Meld(calculator, Settings.Default.Pong);
+            skipTurn = true;
+            MoveLater();
+        }
+
+        /// <summary>
+        /// 明槓: 鳴いた人は嶺上牌を引く
+        /// </summary>
+        internal virtual void DoKong(IPositioned brand)
+        {
+            WinCalculator calculator = new WinCalculator(brand, Concealed(allPlayers.GetCurrentPlayer()));
+            calculator.TryAddTripletFromTile();
+            Meld(calculator, Settings.Default.Kong);
+            skipTurn = false;
+        }
+
+        internal virtual void DoDarkKong(IPositioned brand)
+        {
+            WinCalculator calculator = new WinCalculator(Concealed(allPlayers.GetCurrentPlayer()));
+            calculator.TryAddQuad();
+            Meld(calculator, Settings.Default.DarkKong);
+        }
+
+        /// <summary>
+        /// 面子を手番のプレイヤーの次の row に晒す。鳴いた牌は捨て牌から手牌へ
+        /// </summary>
+        private void Meld(WinCalculator calculator, string text)
+        {
+            BrandPlayer hand = allPlayers.GetCurrentPlayer();
+            BrandPlayer meld = calculator.GetResultHand();
+            int row = 1;
+            for (int i = 0; i < hand.size(); i++)
+            {
+                row = Math.Max(row, hand.getBrick(i).GetRow() + 1);
+            }
+            for (int i = 0; i < meld.size(); i++)
+            {
+                if (!hand.isIn(meld.getBrick(i)))
+                {
+                    allPlayers.getOldUpDowns().RemoveBrand(meld.getBrick(i));
+                }
+                meld.getBrick(i).SetRow(row);
+                hand.AddBrand(meld.getBrick(i));
+            }
+            allPlayers.ArrangeHand();
+            claimed = true;
+            RefreshTable();
+            Message(text);
+        }
+
+        /// <summary>
+        /// 和了: 和了牌を最後に置き、点数を計算し、結果を見せて次の局をタイマーに任せる
+        /// </summary>
+        internal virtual void DoWin(IPositioned brand)
+        {
+            allPlayers.getOldUpDowns().RemoveBrand(brand);
+            allPlayers.GetCurrentPlayer().RemoveBrand(brand);
+            allPlayers.ArrangeHand();
+            allPlayers.GetCurrentPlayer().AddBrand(brand);
+            claimed = true;
+            roundOver = true;
+            moving = false;
+            timer.Stop();
+            RefreshTable();
+            Message(Settings.Default.Win);
+            ScoreForm score = new ScoreForm();
+            score.SetPlayers(allPlayers);
+            score.SetSeat(new Location(allPlayers.getWho()), allPlayers.kazoo);
+            score.Show();
+            allPlayers.NextDealer();
+            mainForm.ResetGame();
+            timer.Start();
+        }
+
+        private void Message(string text)
+        {
+            if (showMessages && allPlayers.getWho() != mainForm.seat.Down)
+            {
+                MessageBox.Show(allPlayers.GetPlayerNames()[(int)allPlayers.getWho()] + StringDecoder.GetString(1049252304) + text);
+            }
+        }
+
+        internal void SetSound(bool show)
+        {
+            showMessages = show;
+        }
+
+        internal void SetTimerInterval(int interval)
+        {
+            timer.Interval = interval;
+        }
+
+        internal void ShowInfo()
+        {
+            MessageBox.Show(Settings.Default.Title + StringDecoder.GetString(1049251883) + "Taiwanese 16-tile mahjong: one player against three computer players, or up to four players over TCP.", Settings.Default.About);
+        }
+
+        internal void ExitApplication()
+        {
+            Application.Exit();
+        }
+
+        internal void SaveGame()
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            if (allPlayers != null && dialog.ShowDialog() == DialogResult.OK)
+            {
+                SaveGame(dialog.FileName);
+            }
+        }
+
+        internal void SaveGame(string file)
+        {
+            File.WriteAllBytes(file, table.SerializeAllPlayers(allPlayers));
+        }
+
+        internal void LoadGame()
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                LoadGame(dialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// 保存した局面を読み込み、そこから続ける
+        /// </summary>
+        internal void LoadGame(string file)
+        {
+            using (FileStream stream = File.OpenRead(file))
+            {
+                allPlayers = (AllPlayers)table.DeserializeObject(StreamUtil.ReadAllBytes(stream));
+            }
+            timer.Stop();
+            moving = false;
+            roundOver = false;
+            skipTurn = false;
+            mainForm.ClearForm();
+            mainForm.StartGame(allPlayers);
+            RefreshTable();
+            MoveLater();
+        }
+    }
+}
