@@ -153,6 +153,7 @@ public sealed class AllPlayers {
 
     public void AddDiscard(IPositioned brand) {
         brand.SetLocation(state);
+        brand.SetVisible(true);
         discards.AddBrand(brand);
         lastDiscard = brand;
     }

@@ -619,6 +619,8 @@ public class MahjongTableForm : Form
 
     private void clearBricks(FlowLayoutPanel flp)
     {
+        while (flp.Controls.Count > 0)
+            flp.Controls[0].Dispose();
         flp.Controls.Clear();
     }
 

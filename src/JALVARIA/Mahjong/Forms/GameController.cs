@@ -55,27 +55,35 @@ namespace Mahjong.Control
         }
 
         /// <summary>
-        /// 表裏を決めて卓を描き直す: 自分の手牌、面子、花牌、捨て牌は表
+        /// 表裏を決め、変わった牌があれば卓を描き直す: 自分の手牌、面子、花牌、捨て牌は表
         /// </summary>
         internal virtual void RefreshTable()
         {
+            bool changed = false;
             for (int i = 0; i < allPlayers.getplayers(); i++)
             {
-                ShowFaces(allPlayers.getUp()[i], (location)i == mainForm.seat.Down);
+                changed |= ShowFaces(allPlayers.getUp()[i], (location)i == mainForm.seat.Down);
             }
-            ShowFaces(allPlayers.getDeck(), false);
-            ShowFaces(allPlayers.getOldUpDowns(), true);
-            mainForm.ClearPanels();
-            mainForm.RenderAll();
+            changed |= ShowFaces(allPlayers.getDeck(), false);
+            changed |= ShowFaces(allPlayers.getOldUpDowns(), true);
+            if (changed)
+            {
+                mainForm.ClearPanels();
+                mainForm.RenderAll();
+            }
         }
 
-        private void ShowFaces(BrandPlayer tiles, bool faceUp)
+        private bool ShowFaces(BrandPlayer tiles, bool faceUp)
         {
+            bool changed = false;
             for (int i = 0; i < tiles.size(); i++)
             {
                 IPositioned brand = tiles.getBrick(i);
-                brand.SetVisible(faceUp || mainForm.debugMode || brand.GetRow() > 0 || brand.GetBrand() == Settings.Default.Flower);
+                bool visible = faceUp || mainForm.debugMode || brand.GetRow() > 0 || brand.GetBrand() == Settings.Default.Flower;
+                changed |= visible != brand.IsVisible();
+                brand.SetVisible(visible);
             }
+            return changed;
         }
 
         /// <summary>
@@ -100,12 +108,16 @@ namespace Mahjong.Control
         /// </summary>
         internal virtual void ProcessDraw()
         {
+            if (roundOver)
+            {
+                return;
+            }
             allPlayers.Draw();
             allPlayers.PrepareHand();
             IPositioned drawn = allPlayers.GetCurrentPlayer().getBrick(allPlayers.GetCurrentPlayer().size() - 1);
             allPlayers.ArrangeHand();
             claimed = false;
-            bool win = new WinCalculator(allPlayers.GetCurrentPlayer()).IsComplete();
+            bool win = CanWin(null, allPlayers.GetCurrentPlayer());
             bool darkKong = new WinCalculator(Concealed(allPlayers.GetCurrentPlayer())).TryAddQuad();
             if (allPlayers.isPlayer[(int)allPlayers.getWho()])
             {
@@ -190,6 +202,75 @@ namespace Mahjong.Control
         }
 
         /// <summary>
+        /// WinCalculator に和了を聞く。17枚の手は先に五面子一雀頭に分けられるかを数えて確かめ、
+        /// 分けられない手で WinCalculator の長い組み合わせ探しを走らせない
+        /// </summary>
+        private static bool CanWin(IPositioned brand, BrandPlayer hand)
+        {
+            System.Collections.Generic.Dictionary<string, int[]> counts = new System.Collections.Generic.Dictionary<string, int[]>();
+            int tiles = 0;
+            for (int i = 0; i <= hand.size(); i++)
+            {
+                IPositioned tile = i < hand.size() ? hand.getBrick(i) : brand;
+                if (tile != null && tile.GetBrand() != Settings.Default.Flower)
+                {
+                    if (!counts.ContainsKey(tile.GetBrand()))
+                    {
+                        counts[tile.GetBrand()] = new int[12];
+                    }
+                    counts[tile.GetBrand()][tile.GetNumber()]++;
+                    tiles++;
+                }
+            }
+            if (tiles == 17 && !HasShape(counts))
+            {
+                return false;
+            }
+            return (brand == null ? new WinCalculator(hand) : new WinCalculator(brand, hand)).IsComplete();
+        }
+
+        private static bool HasShape(System.Collections.Generic.Dictionary<string, int[]> counts)
+        {
+            foreach (string kind in counts.Keys)
+            {
+                for (int n = 1; n < 10; n++)
+                {
+                    if (counts[kind][n] >= 2)
+                    {
+                        bool melds = true;
+                        counts[kind][n] -= 2;
+                        foreach (string other in counts.Keys)
+                        {
+                            int[] left = (int[])counts[other].Clone();
+                            for (int m = 1; m < 10 && melds; m++)
+                            {
+                                if (left[m] >= 3)
+                                {
+                                    left[m] -= 3;
+                                }
+                                if (left[m] > 0 && (other == Settings.Default.Wordtiles || left[m + 1] < left[m] || left[m + 2] < left[m]))
+                                {
+                                    melds = false;
+                                }
+                                else if (left[m] > 0)
+                                {
+                                    left[m + 1] -= left[m];
+                                    left[m + 2] -= left[m];
+                                }
+                            }
+                        }
+                        counts[kind][n] += 2;
+                        if (melds)
+                        {
+                            return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// 捨て牌を他の三人が鳴けるか: 和了、槓と碰、吃(次の人だけ)の順
         /// 鳴きがなければ true (手番は次へ)、鳴けば鳴いた人が手番になって false
         /// </summary>
@@ -208,7 +289,7 @@ namespace Mahjong.Control
                     BrandPlayer concealed = Concealed(hand);
                     CheckUser options = new CheckUser(i == 1 && new WinCalculator(brand, concealed).TryAddSequence(),
                         new WinCalculator(brand, concealed).TryAddTriplet(), new WinCalculator(brand, concealed).TryAddTripletFromTile(),
-                        false, new WinCalculator(brand, hand).IsComplete(), true, brand);
+                        false, CanWin(brand, hand), true, brand);
                     if (asked[(int)who] || !(level == 0 ? options.Win : level == 1 ? options.Pong || options.Kong : options.Chow))
                     {
                         continue;
@@ -398,6 +479,8 @@ namespace Mahjong.Control
             mainForm.ClearForm();
             mainForm.StartGame(allPlayers);
             RefreshTable();
+            mainForm.ClearPanels();
+            mainForm.RenderAll();
             MoveLater();
         }
     }

@@ -267,7 +267,7 @@ internal sealed class WinCalculator
         {
             for (int index = 0; index < this.tiles.xp() - 3; ++index)
             {
-                if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && ((this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 3).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk() && (this.tiles.xp(index).GetRow() > 1 && this.tiles.xp(index).GetRow() == this.tiles.xp(index + 1).GetRow()) && this.tiles.xp(index + 1).GetRow() == this.tiles.xp(index + 2).GetRow()) && this.tiles.xp(index + 2).GetRow() == this.tiles.xp(index + 3).GetRow()))
+                if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && ((this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 3).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk() && (this.tiles.xp(index).GetRow() > 0 && this.tiles.xp(index).GetRow() == this.tiles.xp(index + 1).GetRow()) && this.tiles.xp(index + 1).GetRow() == this.tiles.xp(index + 2).GetRow()) && this.tiles.xp(index + 2).GetRow() == this.tiles.xp(index + 3).GetRow()))
                 {
                     if (this.melds.xp() == 0)
                     {

@@ -1,0 +1,292 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Mahjong.Players;
+using Xunit;
+
+public class GameTests
+{
+    static readonly string[] Ready = { "TenThousand1", "TenThousand2", "TenThousand3", "TenThousand4", "TenThousand5", "TenThousand6",
+        "Tube1", "Tube1", "Tube1", "Rope7", "Rope8", "Rope9", "Word1", "Word1", "Word1", "Tube9" };
+
+    static int NonFlowers(BrandPlayer hand) { return Table.Tiles(hand).Count(t => t.GetBrand() != "Flower"); }
+
+    [Fact]
+    public void NewGameKeyDealsAndTheDealerDrawsFirst()
+    {
+        using (Table table = new Table())
+        {
+            table.Key(Keys.F2);
+            AllPlayers players = table.Players;
+            table.AssertEachTileInOnePlace();
+            Assert.Equal(location.East, players.getWho());
+            Assert.Equal(location.East, table.Form.seat.Down);
+            Assert.Equal(17, NonFlowers(table.Hand(location.East)));
+            Assert.All(new[] { location.North, location.West, location.South }, who => Assert.Equal(16, NonFlowers(table.Hand(who))));
+            Assert.All(Table.Tiles(table.Hand(location.East)), t => Assert.True(t.IsVisible()));
+            Assert.All(Table.Tiles(table.Hand(location.North)), t => Assert.Equal(t.GetBrand() == "Flower", t.IsVisible()));
+            Assert.Equal(table.Hand(location.East).size(), table.Panel("South").Controls.Count);
+            Assert.Equal(table.Hand(location.West).size(), table.Panel("North").Controls.Count);
+        }
+    }
+
+    [Fact]
+    public void ComputerPlayersPlayHandsToTheirEnd()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            table.Players.isPlayer[1] = false;
+            table.Game.HandleClaim(table.Game.NextDiscard());
+            int hands = 0;
+            IPositioned last = table.Players.getLastDiscard();
+            Assert.True(table.WaitFor(() =>
+            {
+                table.AssertEachTileInOnePlace();
+                if (table.Players.getLastDiscard() == null && last != null)
+                {
+                    hands++;
+                }
+                last = table.Players.getLastDiscard();
+                return hands == 2;
+            }, 240000));
+        }
+    }
+
+    [Fact]
+    public void ClickOnAConcealedTileDiscardsItOnlyInTurn()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            table.SetHand(location.East, "Word5");
+            TilePictureBox[] pictures = table.Panel("South").Controls.OfType<TilePictureBox>().ToArray();
+            TilePictureBox flower = pictures.FirstOrDefault(p => p.Brand().GetBrand() == "Flower");
+            if (flower != null)
+            {
+                Table.Raise(flower, "OnClick", EventArgs.Empty);
+                Assert.Equal(0, table.Players.getOldUpDowns().size());
+            }
+            TilePictureBox tile = table.Panel("South").Controls.OfType<TilePictureBox>().First(p => p.Brand().GetBrand() == "Word");
+            Table.Raise(tile, "OnClick", EventArgs.Empty);
+            Assert.DoesNotContain(tile.Brand(), Table.Tiles(table.Hand(location.East)));
+            Assert.Equal(location.East, tile.Brand().GetLocation());
+            Assert.NotEqual(location.East, table.Players.getWho());
+            int held = table.Hand(location.East).size();
+            Table.Raise(table.Panel("South").Controls.OfType<TilePictureBox>().First(), "OnClick", EventArgs.Empty);
+            Assert.Equal(held, table.Hand(location.East).size());
+            table.AssertEachTileInOnePlace();
+        }
+    }
+
+    [Fact]
+    public void AComputerPlayerPongsADiscardAndThrowsNext()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            IPositioned red = table.SetHand(location.East, "Word5")[0];
+            table.SetHand(location.West, "Word5", "Word5");
+            table.Game.SetTimerInterval(500);
+            table.Game.HandleClaim(red);
+            Assert.Equal(location.West, table.Players.getWho());
+            Assert.Equal(3, Table.Tiles(table.Hand(location.West)).Count(t => Table.Face(t) == "Word5" && t.GetRow() == 1));
+            Assert.DoesNotContain(red, Table.Tiles(table.Players.getOldUpDowns()));
+            Assert.True(table.WaitFor(() => table.Players.getLastDiscard() != red));
+            Assert.Equal(location.West, table.Players.getLastDiscard().GetLocation());
+            table.AssertEachTileInOnePlace();
+        }
+    }
+
+    [Fact]
+    public void ThisPlayerIsOfferedExactlyThePossibleClaims()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            table.SetHand(location.East, "Word5", "Word5");
+            IPositioned red = table.SetHand(location.South, "Word5")[0];
+            bool[] enabled = null;
+            table.Answer = dialog =>
+            {
+                enabled = new[] { "chowButton", "pongButton", "kongButton", "darkKongButton", "winButton", "passButton" }
+                    .Select(name => dialog.Controls[name].Enabled).ToArray();
+                table.Game.DoPong(dialog.GetCheckUser().Brand);
+                return true;
+            };
+            table.Players.state = location.South;
+            table.Game.HandleClaim(red);
+            Assert.Equal(new[] { false, true, false, false, false, true }, enabled);
+            Assert.Equal(location.East, table.Players.getWho());
+            Assert.Contains(red, Table.Tiles(table.Hand(location.East)));
+            Assert.Equal(1, red.GetRow());
+            Assert.Equal(Color(table, red), System.Drawing.Color.DarkGreen);
+            Table.Raise(table.Panel("South").Controls.OfType<TilePictureBox>().First(p => p.Brand() == red), "OnClick", EventArgs.Empty);
+            Assert.Contains(red, Table.Tiles(table.Hand(location.East)));
+        }
+    }
+
+    static System.Drawing.Color Color(Table table, IPositioned tile)
+    {
+        return table.Panel("South").Controls.OfType<TilePictureBox>().First(p => p.Brand() == tile).BackColor;
+    }
+
+    [Fact]
+    public void AWinIsScoredAndTheNextHandKeepsTheMoney()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            table.SetHand(location.North, Ready);
+            IPositioned winning = table.SetHand(location.East, "Tube9")[0];
+            table.Game.HandleClaim(winning);
+            Assert.Equal(location.North, table.Players.getWho());
+            Assert.Same(winning, table.Players.getViewedPlayer().getIndex(table.Players.getViewedPlayer().Count() - 1));
+            int[] money = table.Players.getStock().ToArray();
+            Assert.True(money[(int)location.East] < 0);
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is ScoreForm);
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is ResultForm && f.Visible);
+            Assert.True(table.WaitFor(() => table.Players.getLastDiscard() == null));
+            Assert.Equal(money, table.Players.getStock());
+            Assert.Equal(location.North, table.Players.getWind());
+            table.AssertEachTileInOnePlace();
+        }
+    }
+
+    [Fact]
+    public void ADrawnOutWallIsRedealtAndTheDealerStays()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            BrandPlayer wall = table.Players.getDeck();
+            while (wall.size() > 1)
+            {
+                IPositioned tile = wall.getBrick(0);
+                wall.RemoveBrand(tile);
+                table.Players.getOldUpDowns().AddBrand(tile);
+            }
+            table.Game.HandleClaim(table.Game.NextDiscard());
+            Assert.True(table.WaitFor(() => table.Players.getDeck().size() > 60));
+            Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.FlowEnd));
+            Assert.Equal(location.East, table.Players.getWind());
+            Assert.Equal(location.East, table.Players.getWho());
+            Assert.Equal(0, table.Players.getOldUpDowns().size());
+            table.AssertEachTileInOnePlace();
+        }
+    }
+
+    [Fact]
+    public void SaveThenLoadGivesBackTheGame()
+    {
+        string file = Path.GetTempFileName();
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            Func<string> state = () => string.Join("|", table.Players.getUp().Select(h => string.Join(" ", Table.Tiles(h).Select(Table.Face))))
+                + table.Players.getWho() + string.Join(" ", Table.Tiles(table.Players.getDeck()).Select(Table.Face));
+            string saved = state();
+            table.Game.SaveGame(file);
+            table.Game.HandleClaim(table.Game.NextDiscard());
+            Assert.NotEqual(saved, state());
+            table.Game.LoadGame(file);
+            Assert.Equal(saved, state());
+            Assert.Equal(table.Hand(location.East).size(), table.Panel("South").Controls.Count);
+            table.Game.HandleClaim(table.Game.NextDiscard());
+            Assert.True(table.WaitFor(() => table.Players.getWho() == location.East));
+            table.AssertEachTileInOnePlace();
+        }
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void ConfigSwitchesMessagesAndSound()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            table.Menu("Game_setPlaySound").PerformClick();
+            Assert.False(table.Game.autoDiscard);
+            table.Form.SetShowMessageBox(true);
+            IPositioned red = table.SetHand(location.East, "Word5")[0];
+            table.SetHand(location.West, "Word5", "Word5");
+            table.Game.HandleClaim(red);
+            Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.Pong));
+            table.Menu("Game_AboutMe").PerformClick();
+            Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.Title));
+        }
+    }
+
+    [Fact]
+    public void DebugKeysShowTheHiddenTilesAndPickModeSwapsWithTheWall()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            table.Key(Keys.F5);
+            table.Key(Keys.F7);
+            Assert.Contains(Mahjong.Properties.Settings.Default.Debug, table.Form.Text);
+            Assert.Equal(table.Players.getDeck().size(), table.Form.Controls.OfType<FlowLayoutPanel>().First(p => p.Name == "").Controls.Count);
+            table.Key(Keys.F12);
+            table.Key(Keys.F7);
+            TilePictureBox picked = table.Panel("East").Controls.OfType<TilePictureBox>().First(p => p.Brand().GetRow() == 0);
+            IPositioned last = table.Players.getDeck().getBrick(table.Players.getDeck().size() - 1);
+            Table.Raise(picked, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.Same(picked.Brand(), table.Players.getDeck().getBrick(table.Players.getDeck().size() - 1));
+            Assert.Contains(last, Table.Tiles(table.Hand(table.Form.seat.Right)));
+            table.AssertEachTileInOnePlace();
+        }
+    }
+
+    [Fact]
+    public void ClaimsGoWinBeforePongBeforeChow()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            IPositioned nine = table.SetHand(location.East, "Tube9")[0];
+            table.SetHand(location.North, "Tube7", "Tube8");
+            table.SetHand(location.West, "Tube9", "Tube9");
+            table.SetHand(location.South, Ready.Take(15).Concat(new[] { "Tube9" }).ToArray());
+            table.Game.HandleClaim(nine);
+            Assert.Equal(location.South, table.Players.getWho());
+            Assert.Same(nine, table.Players.getViewedPlayer().getIndex(table.Players.getViewedPlayer().Count() - 1));
+        }
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            IPositioned nine = table.SetHand(location.East, "Tube9")[0];
+            table.SetHand(location.North, "Tube7", "Tube8");
+            table.SetHand(location.West, "Tube9", "Tube9");
+            table.Game.HandleClaim(nine);
+            Assert.Equal(location.West, table.Players.getWho());
+        }
+    }
+
+    [Fact]
+    public void TurnsGoEastNorthWestSouthAndFlowersAreReplaced()
+    {
+        AllPlayers players = new AllPlayers(4, 16);
+        location[] order = new location[4];
+        for (int i = 0; i < 4; i++)
+        {
+            players.NextPlayer();
+            order[i] = players.getWho();
+        }
+        Assert.Equal(new[] { location.North, location.West, location.South, location.East }, order);
+
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            table.SetHand(location.East, Enumerable.Range(1, 8).Select(n => "Flower" + n)
+                .Where(f => !Table.Tiles(table.Hand(location.East)).Any(t => Table.Face(t) == f)).Take(2).ToArray());
+            int flowers = Table.Tiles(table.Hand(location.East)).Count(t => t.GetBrand() == "Flower");
+            int wall = table.Players.getDeck().size();
+            table.Players.PrepareHand();
+            Assert.Equal(17, NonFlowers(table.Hand(location.East)));
+            int drawn = wall - table.Players.getDeck().size();
+            Assert.Equal(Table.Tiles(table.Hand(location.East)).Count(t => t.GetBrand() == "Flower") - flowers + 2, drawn);
+        }
+    }
+}

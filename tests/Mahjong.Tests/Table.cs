@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Mahjong.Players;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A table window with its LocalGameController, as the program joins them, the window not shown.
+/// A timer answers the claim dialogs (Pass, unless Answer takes them) and closes message boxes.
+/// </summary>
+internal sealed class Table : IDisposable
+{
+    internal readonly MahjongTableForm Form = new MahjongTableForm();
+    internal readonly LocalGameController Game;
+    internal readonly List<string> Messages = new List<string>();
+    internal Func<ActionDialog, bool> Answer;
+    private readonly HashSet<IPositioned> reserved = new HashSet<IPositioned>();
+    private readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer();
+
+    internal Table()
+    {
+        Game = new LocalGameController(Form);
+        Game.SetTimerInterval(100);
+        Form.SetShowMessageBox(false);
+        answerer.Interval = 5;
+        answerer.Tick += delegate
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+            {
+                ActionDialog dialog = open as ActionDialog;
+                if (dialog != null)
+                {
+                    if (Answer == null || !Answer(dialog))
+                    {
+                        Game.SkipClaim(dialog.GetCheckUser().Brand);
+                    }
+                    dialog.Close();
+                }
+                else if (open.Modal)
+                {
+                    Messages.Add(string.Concat(open.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(open))));
+                    open.Close();
+                }
+            }
+        };
+        answerer.Start();
+    }
+
+    internal AllPlayers Players { get { return Game.allPlayers; } }
+
+    internal BrandPlayer Hand(location who) { return Players.getUp()[(int)who]; }
+
+    internal static List<IPositioned> Tiles(BrandPlayer tiles) { return TileModelTests.Tiles(tiles); }
+
+    internal List<IPositioned> AllTiles()
+    {
+        return Players.getUp().SelectMany(Tiles).Concat(Tiles(Players.getDeck())).Concat(Tiles(Players.getOldUpDowns())).ToList();
+    }
+
+    internal void AssertEachTileInOnePlace()
+    {
+        List<IPositioned> all = AllTiles();
+        Assert.Equal(144, all.Count);
+        Assert.Equal(144, all.Distinct().Count());
+    }
+
+    /// <summary>Pumps the window's messages until the condition holds; false when the time runs out.</summary>
+    internal bool WaitFor(Func<bool> condition, int milliseconds = 60000)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!condition() && watch.ElapsedMilliseconds < milliseconds)
+        {
+            Application.DoEvents();
+            Thread.Sleep(1);
+        }
+        return condition();
+    }
+
+    /// <summary>Puts tiles of these faces into who's concealed hand, swapping them with tiles found elsewhere.</summary>
+    internal List<IPositioned> SetHand(location who, params string[] faces)
+    {
+        BrandPlayer hand = Hand(who);
+        List<IPositioned> placed = new List<IPositioned>();
+        foreach (string face in faces)
+        {
+            IPositioned tile = Tiles(hand).FirstOrDefault(t => Face(t) == face && t.GetRow() == 0 && !placed.Contains(t));
+            if (tile == null)
+            {
+                BrandPlayer from = new[] { Players.getDeck() }.Concat(Players.getUp().Where(h => h != hand))
+                    .First(h => Tiles(h).Any(t => Face(t) == face && t.GetRow() == 0 && !reserved.Contains(t)));
+                tile = Tiles(from).First(t => Face(t) == face && t.GetRow() == 0 && !reserved.Contains(t));
+                IPositioned given = Tiles(hand).First(t => !placed.Contains(t) && !reserved.Contains(t) && t.GetRow() == 0 && t.GetBrand() != "Flower");
+                hand.RemoveBrand(given);
+                from.RemoveBrand(tile);
+                from.AddBrand(given);
+                hand.AddBrand(tile);
+            }
+            placed.Add(tile);
+            reserved.Add(tile);
+        }
+        Players.getUp()[(int)who] = new HandArranger(hand).GetArrangedHand();
+        return placed;
+    }
+
+    internal static string Face(IPositioned tile) { return tile.GetBrand() + tile.GetNumber(); }
+
+    internal FlowLayoutPanel Panel(string name)
+    {
+        return Form.Controls.OfType<FlowLayoutPanel>().First(p => p.Name == name);
+    }
+
+    internal static void Raise(Control control, string method, EventArgs e)
+    {
+        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+    }
+
+    internal void Key(Keys key) { Raise(Form, "OnKeyUp", new KeyEventArgs(key)); }
+
+    internal ToolStripMenuItem Menu(string name)
+    {
+        return (ToolStripMenuItem)typeof(MahjongTableForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+    }
+
+    public void Dispose()
+    {
+        answerer.Stop();
+        Game.SetTimerInterval(int.MaxValue);
+        foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+        {
+            open.Dispose();
+        }
+        Form.Dispose();
+    }
+}
