@@ -43,7 +43,7 @@ internal sealed class Table : IDisposable
                     }
                     dialog.Close();
                 }
-                else if (open.Modal)
+                else if (open.Modal && open.GetType().Assembly != typeof(MahjongTableForm).Assembly)
                 {
                     Messages.Add(string.Concat(open.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                         .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(open))));

@@ -41,6 +41,8 @@ public class MahjongTableForm : Form
     private ToolStripMenuItem Game_SaveGame;
     private ToolStripMenuItem Game_LoadGame;
     private ToolStripMenuItem Game_setPlaySound;
+    private ToolStripMenuItem Game_PlayerNames;
+    private ToolStripMenuItem Game_TableColor;
     internal Place seat = new Place();
 
     public MahjongTableForm()
@@ -811,6 +813,21 @@ public class MahjongTableForm : Form
             Game_setPlaySound.Checked = true;            
     }
 
+    private void Game_PlayerNames_Click(object sender, EventArgs e)
+    {
+        if (players != null)
+        {
+            PlayerNamesForm form = new PlayerNamesForm();
+            form.SetPlayers(players);
+            form.ShowDialog();
+        }
+    }
+
+    private void Game_TableColor_Click(object sender, EventArgs e)
+    {
+        new ColorPickerForm(this).ShowDialog();
+    }
+
     /// <summary>
     /// Clean up any resources being used.
     /// </summary>
@@ -846,6 +863,8 @@ public class MahjongTableForm : Form
         this.Game_RunRoundTime_Normal = new System.Windows.Forms.ToolStripMenuItem();
         this.Game_RunRoundTime_Quick = new System.Windows.Forms.ToolStripMenuItem();
         this.Game_setPlaySound = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_PlayerNames = new System.Windows.Forms.ToolStripMenuItem();
+        this.Game_TableColor = new System.Windows.Forms.ToolStripMenuItem();
         this.Game_AboutMe = new System.Windows.Forms.ToolStripMenuItem();
         this.Game_ContextMenuStripitem1 = new System.Windows.Forms.ToolStripSeparator();
         this.Game_Exit = new System.Windows.Forms.ToolStripMenuItem();
@@ -918,7 +937,9 @@ public class MahjongTableForm : Form
         this.Game_config.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.showMessageBoxItem,
         this.Game_RunRoundTime,
-        this.Game_setPlaySound});
+        this.Game_setPlaySound,
+        this.Game_PlayerNames,
+        this.Game_TableColor});
         this.Game_config.Name = "Game_config";
         this.Game_config.Size = new System.Drawing.Size(122, 22);
         this.Game_config.Text = Settings.Default.Config;
@@ -973,6 +994,20 @@ public class MahjongTableForm : Form
         this.Game_setPlaySound.Size = new System.Drawing.Size(122, 22);
         this.Game_setPlaySound.Text = Settings.Default.PlaySound_Menu;
         this.Game_setPlaySound.Click += new System.EventHandler(this.Game_setPlaySound_Click);
+        // 
+        // Game_PlayerNames
+        // 
+        this.Game_PlayerNames.Name = "Game_PlayerNames";
+        this.Game_PlayerNames.Size = new System.Drawing.Size(122, 22);
+        this.Game_PlayerNames.Text = Settings.Default.PlayerNameConfigTitle;
+        this.Game_PlayerNames.Click += new System.EventHandler(this.Game_PlayerNames_Click);
+        // 
+        // Game_TableColor
+        // 
+        this.Game_TableColor.Name = "Game_TableColor";
+        this.Game_TableColor.Size = new System.Drawing.Size(122, 22);
+        this.Game_TableColor.Text = "Table colour";
+        this.Game_TableColor.Click += new System.EventHandler(this.Game_TableColor_Click);
         // 
         // Game_AboutMe
         // 
