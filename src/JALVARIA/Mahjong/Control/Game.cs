@@ -621,8 +621,6 @@ public class MahjongTableForm : Form
 
     private void clearBricks(FlowLayoutPanel flp)
     {
-        while (flp.Controls.Count > 0)
-            flp.Controls[0].Dispose();
         flp.Controls.Clear();
     }
 

@@ -46,7 +46,13 @@ namespace Mahjong.Control
             currentBrand = checker.Brand;
             ActionDialog dialog = new ActionDialog(this, checker);
             dialog.EnableButtons(checker);
+            bool waiting = timer.Enabled;
+            timer.Stop();
             dialog.ShowDialog();
+            if (waiting)
+            {
+                timer.Start();
+            }
         }
 
         internal virtual void SkipClaim(IPositioned brand)

@@ -303,19 +303,8 @@ internal static class BrandImages
 				return Silence();
 		}
 	}
-	private static System.Collections.Generic.Dictionary<string, System.Drawing.Image> tiles = new System.Collections.Generic.Dictionary<string, System.Drawing.Image>();
-	//一度描いた絵は使い回す
-	private static System.Drawing.Image DrawTile(IPositioned mybrand)
-	{
-		string key = mybrand.GetBrand() + mybrand.GetNumber() + mybrand.IsVisible();
-		if (!tiles.ContainsKey(key))
-		{
-			tiles[key] = PaintTile(mybrand);
-		}
-		return tiles[key];
-	}
 	//牌の絵が無いので、仮の絵を描く: 裏は一色、表は種類と数字
-	private static System.Drawing.Image PaintTile(IPositioned mybrand)
+	private static System.Drawing.Image DrawTile(IPositioned mybrand)
 	{
 		int w = Mahjong.Properties.Settings.Default.image_w;
 		int h = Mahjong.Properties.Settings.Default.image_h;
