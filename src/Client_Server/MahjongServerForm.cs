@@ -58,6 +58,7 @@ public sealed class MahjongServerForm : Form
     public MahjongServerForm()
     {
         InitializeComponent();
+        IPField.Text = myIP.ToString();
     }
 
     public MahjongServerForm(int port)

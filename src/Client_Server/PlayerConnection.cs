@@ -51,6 +51,7 @@ internal sealed class PlayerConnection
                 {
                     CheckUser checker = (CheckUser)form.DeserializeObject(reader.ReadBytes(int.Parse(line.Remove(0, 7))));
                     form.Invoke(new Action<CheckUser>(form.roomState.SetCheckUser), checker);
+                    form.roomState.answer = checker;
                 }
                 else if (line.StartsWith(StringDecoder.GetString(1049253192)) || line.StartsWith(StringDecoder.GetString(1049253169)))
                 {

@@ -821,6 +821,11 @@ public class MahjongTableForm : Form
         }
     }
 
+    private void Game_NewOnlineGame_Click(object sender, EventArgs e)
+    {
+        Game.table.Show();
+    }
+
     private void Game_TableColor_Click(object sender, EventArgs e)
     {
         new ColorPickerForm(this).ShowDialog();
@@ -928,6 +933,7 @@ public class MahjongTableForm : Form
         this.Game_NewOnlineGame.Name = "Game_NewOnlineGame";
         this.Game_NewOnlineGame.Size = new System.Drawing.Size(175, 22);
         this.Game_NewOnlineGame.Text = Settings.Default.NewOnlineGame;
+        this.Game_NewOnlineGame.Click += new System.EventHandler(this.Game_NewOnlineGame_Click);
 
         // 
         // Game_config

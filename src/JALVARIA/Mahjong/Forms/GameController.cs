@@ -20,6 +20,7 @@ namespace Mahjong.Control
         internal bool claimed;
         internal IPositioned currentBrand;
         internal bool autoDiscard = true;
+        internal CheckUser answer;
         private IBrandRuleSet ruleSet = new HandScorer();
         private Timer timer = new Timer();
         private bool moving;
@@ -130,7 +131,7 @@ namespace Mahjong.Control
                 if (win || darkKong)
                 {
                     RefreshTable();
-                    ShowClaimDialog(new CheckUser(false, false, false, darkKong, win, true, drawn));
+                    AskPlayer(new CheckUser(false, false, false, darkKong, win, true, drawn));
                 }
             }
             else if (win && ruleSet.CanWin())
@@ -304,7 +305,7 @@ namespace Mahjong.Control
                     if (allPlayers.isPlayer[(int)who])
                     {
                         asked[(int)who] = true;
-                        ShowClaimDialog(options);
+                        AskPlayer(options);
                     }
                     else if (level == 0 && ruleSet.CanWin())
                     {
@@ -329,6 +330,47 @@ namespace Mahjong.Control
                 allPlayers.state = discarder;
             }
             return !claimed;
+        }
+
+        /// <summary>
+        /// 人間に鳴きを聞く。ネットの向こうの人なら答えが届くまで待って、その答えを行う
+        /// </summary>
+        private void AskPlayer(CheckUser options)
+        {
+            answer = null;
+            ShowClaimDialog(options);
+            if (allPlayers.getWho() != mainForm.seat.Down)
+            {
+                while (answer == null && !table.isExiting)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(5);
+                }
+                if (answer == null)
+                {
+                    return;
+                }
+                if (answer.Win)
+                {
+                    DoWin(options.Brand);
+                }
+                else if (answer.Kong)
+                {
+                    DoKong(options.Brand);
+                }
+                else if (answer.Pong)
+                {
+                    DoPong(options.Brand);
+                }
+                else if (answer.Chow)
+                {
+                    DoChow(options.Brand);
+                }
+                else if (answer.DarkKong)
+                {
+                    DoDarkKong(options.Brand);
+                }
+            }
         }
 
         internal virtual void DoChow(IPositioned brand)

@@ -9,6 +9,20 @@ public sealed class LocalGameController : GameController {
   public LocalGameController(Form jalvaria) : base(jalvaria) {
     mainForm = (MahjongTableForm)jalvaria;
     mainForm.Game = this;
+    table.roomState = this;
+    table.AddStartRequested(delegate { isStarted = false; });
+    table.AddAllPlayersReceived(delegate (object sender, System.EventArgs e) { table.Invoke(new System.Action<AllPlayers>(HandleNewPlayers), sender); });
+    table.AddPlayerDataReceived(delegate (object sender, System.EventArgs e) { table.Invoke(new System.Action<IPositioned>(HandleTile), sender); });
+    table.AddCheckUserReceived(delegate (object sender, System.EventArgs e) { table.Invoke(new System.Action<CheckUser>(HandleCheckUser), sender); });
+  }
+
+  // a client answers the claim it is offered; the host applies the answer it waits for
+  private void HandleCheckUser(CheckUser checker) {
+    SetCheckUser(checker);
+    answer = checker;
+    if (!IsServer()) {
+      HandleTile(checker.Brand);
+    }
   }
 
   public override void NewGame() {

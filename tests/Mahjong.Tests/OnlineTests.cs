@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Mahjong.Players;
+using Xunit;
+
+/// <summary>
+/// A host and a client, each a table window with its controller and network form, over loopback
+/// (run in a network namespace of its own, see README).
+/// </summary>
+public class OnlineTests
+{
+    static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    static void Join(Table table, string name, string button)
+    {
+        table.Game.table.Show();
+        Field<TextBox>(table.Game.table, "userField").Text = name;
+        Field<Button>(table.Game.table, button).PerformClick();
+    }
+
+    [Fact]
+    public void ClientsJoinChatAndPlayAtTheHostsTable()
+    {
+        using (Table host = new Table())
+        using (Table client = new Table())
+        {
+            Join(host, "Hal", "hostButton");
+            host.WaitFor(() => false, 500);
+            Join(client, "Ann", "connectButton");
+            Assert.True(host.WaitFor(() => host.Game.table.playerNames[1] == "Ann", 10000));
+            Assert.True(client.WaitFor(() => client.Game.table.GetMode() == StringDecoder.GetString(1049253562), 10000));
+
+            TextBox message = Field<TextBox>(client.Game.table, "userMsg");
+            message.Text = "hello";
+            typeof(MahjongServerForm).GetMethod("userMsg_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(client.Game.table, new object[] { message, new KeyEventArgs(Keys.Return) });
+            Assert.True(host.WaitFor(() => Field<TextBox>(host.Game.table, "statusText").Text.Contains("Ann: hello"), 10000));
+
+            host.Game.table.startGameButton.PerformClick();
+            host.Game.NewGame();
+            Assert.True(client.WaitFor(() => client.Game.allPlayers != null && client.Game.allPlayers.getUp()[0].size() > 0, 10000));
+            Assert.Equal(location.North, client.Form.seat.Down);
+            Assert.True(host.Players.isPlayer[(int)location.North]);
+            Assert.All(Table.Tiles(client.Players.getUp()[(int)location.North]), t => Assert.True(t.IsVisible()));
+
+            host.Game.HandleClaim(host.Game.NextDiscard());
+            Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 10000));
+            IPositioned mine = Table.Tiles(client.Players.getUp()[(int)location.North]).First(t => t.GetRow() == 0 && t.GetBrand() != "Flower");
+            client.Game.table.playCardFromPlayers(mine);
+            Assert.True(host.WaitFor(() => Table.Tiles(host.Players.getOldUpDowns()).Any(t => t.GetLocation() == location.North), 10000));
+            host.AssertEachTileInOnePlace();
+            host.Game.table.isExiting = true;
+        }
+    }
+}
