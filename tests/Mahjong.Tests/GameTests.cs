@@ -161,17 +161,17 @@ public class GameTests
         {
             table.Game.NewGame();
             BrandPlayer wall = table.Players.getDeck();
-            while (wall.size() > 1)
+            while (wall.size() > 0)
             {
                 IPositioned tile = wall.getBrick(0);
                 wall.RemoveBrand(tile);
                 table.Players.getOldUpDowns().AddBrand(tile);
             }
-            table.Game.HandleClaim(table.Game.NextDiscard());
-            Assert.True(table.WaitFor(() => table.Players.getDeck().size() > 60));
+            table.Players.state = location.North;
+            table.Game.ProcessTurn();
             Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.FlowEnd));
-            Assert.Equal(location.East, table.Players.getWind());
-            Assert.Equal(location.East, table.Players.getWho());
+            Assert.True(table.Players.getDeck().size() > 60);
+            Assert.Equal("East East", table.Players.getWind() + " " + table.Players.getWho());
             Assert.Equal(0, table.Players.getOldUpDowns().size());
             table.AssertEachTileInOnePlace();
         }

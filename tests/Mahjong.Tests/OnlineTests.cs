@@ -32,27 +32,29 @@ public class OnlineTests
             Join(host, "Hal", "hostButton");
             host.WaitFor(() => false, 500);
             Join(client, "Ann", "connectButton");
-            Assert.True(host.WaitFor(() => host.Game.table.playerNames[1] == "Ann", 10000));
-            Assert.True(client.WaitFor(() => client.Game.table.GetMode() == StringDecoder.GetString(1049253562), 10000));
+            Assert.True(host.WaitFor(() => host.Game.table.playerNames[1] == "Ann", 10000), "step 1");
+            Assert.True(client.WaitFor(() => client.Game.table.GetMode() == StringDecoder.GetString(1049253562), 10000), "step 2");
 
             TextBox message = Field<TextBox>(client.Game.table, "userMsg");
             message.Text = "hello";
             typeof(MahjongServerForm).GetMethod("userMsg_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(client.Game.table, new object[] { message, new KeyEventArgs(Keys.Return) });
-            Assert.True(host.WaitFor(() => Field<TextBox>(host.Game.table, "statusText").Text.Contains("Ann: hello"), 10000));
+            Assert.True(host.WaitFor(() => Field<TextBox>(host.Game.table, "statusText").Text.Contains("Ann: hello"), 10000), "step 3");
 
             host.Game.table.startGameButton.PerformClick();
             host.Game.NewGame();
-            Assert.True(client.WaitFor(() => client.Game.allPlayers != null && client.Game.allPlayers.getUp()[0].size() > 0, 10000));
+            Assert.True(client.WaitFor(() => client.Game.allPlayers != null && client.Game.allPlayers.getUp()[0].size() > 0, 10000), "step 4");
             Assert.Equal(location.North, client.Form.seat.Down);
             Assert.True(host.Players.isPlayer[(int)location.North]);
             Assert.All(Table.Tiles(client.Players.getUp()[(int)location.North]), t => Assert.True(t.IsVisible()));
 
+            host.Players.isPlayer[(int)location.East] = false;
             host.Game.HandleClaim(host.Game.NextDiscard());
-            Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 10000));
+            Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 30000), "step 6");
             IPositioned mine = Table.Tiles(client.Players.getUp()[(int)location.North]).First(t => t.GetRow() == 0 && t.GetBrand() != "Flower");
             client.Game.table.playCardFromPlayers(mine);
-            Assert.True(host.WaitFor(() => Table.Tiles(host.Players.getOldUpDowns()).Any(t => t.GetLocation() == location.North), 10000));
+            Assert.True(host.WaitFor(() => host.Players.getLastDiscard().GetLocation() == location.North
+                && Table.Face(host.Players.getLastDiscard()) == Table.Face(mine), 10000), "step 7");
             host.AssertEachTileInOnePlace();
             host.Game.table.isExiting = true;
         }

@@ -39,7 +39,7 @@ internal sealed class Table : IDisposable
                 {
                     if (Answer == null || !Answer(dialog))
                     {
-                        Game.SkipClaim(dialog.GetCheckUser().Brand);
+                        ((Button)dialog.Controls["passButton"]).PerformClick();
                     }
                     dialog.Close();
                 }
