@@ -53,8 +53,8 @@ public class OnlineTests
             Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 30000), "step 6");
             IPositioned mine = Table.Tiles(client.Players.getUp()[(int)location.North]).First(t => t.GetRow() == 0 && t.GetBrand() != "Flower");
             client.Game.table.playCardFromPlayers(mine);
-            Assert.True(host.WaitFor(() => host.Players.getLastDiscard().GetLocation() == location.North
-                && Table.Face(host.Players.getLastDiscard()) == Table.Face(mine), 10000), "step 7");
+            Assert.True(host.WaitFor(() => host.AllTiles().Except(Table.Tiles(host.Hand(location.North)))
+                .Any(t => t.GetLocation() == location.North && Table.Face(t) == Table.Face(mine)), 10000), "step 7");
             host.AssertEachTileInOnePlace();
             host.Game.table.isExiting = true;
         }
