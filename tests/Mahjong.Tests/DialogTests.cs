@@ -8,11 +8,6 @@ using Xunit;
 
 public class DialogTests
 {
-    static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
     [Fact]
     public void PlayerNamesFormWritesTheFilledNamesIntoTheGame()
     {
@@ -29,15 +24,15 @@ public class DialogTests
                 if (form != null)
                 {
                     fill.Stop();
-                    Field<TextBox>(form, "northTextBox").Text = "Ann";
-                    Field<TextBox>(form, "eastTextBox").Text = "Bo";
-                    Field<Button>(form, "okButton").PerformClick();
+                    Table.Field<TextBox>(form, "northTextBox").Text = "Ann";
+                    Table.Field<TextBox>(form, "eastTextBox").Text = "Bo";
+                    Table.Field<Button>(form, "okButton").PerformClick();
                 }
             };
             fill.Start();
             table.Menu("Game_PlayerNames").PerformClick();
             Assert.Equal(new[] { "Ann", "Bo", Mahjong.Properties.Settings.Default.South, west }, table.Players.GetPlayerNames());
-            Assert.Equal(Mahjong.Properties.Settings.Default.Button_Ok, Field<Button>(form, "okButton").Text);
+            Assert.Equal(Mahjong.Properties.Settings.Default.Button_Ok, Table.Field<Button>(form, "okButton").Text);
             table.Form.ShowResults();
             Assert.Contains(Application.OpenForms.OfType<ResultForm>().Single().Controls.Cast<Control>(), c => c.Text.Contains("Bo"));
         }
@@ -57,8 +52,8 @@ public class DialogTests
                 if (form != null)
                 {
                     look.Stop();
-                    Assert.Equal(System.Drawing.Color.Teal, Field<Panel>(form, "buttonColorSelect").BackColor);
-                    Field<Button>(form, "buttonOk").PerformClick();
+                    Assert.Equal(System.Drawing.Color.Teal, Table.Field<Panel>(form, "buttonColorSelect").BackColor);
+                    Table.Field<Button>(form, "buttonOk").PerformClick();
                 }
             };
             look.Start();

@@ -11,16 +11,11 @@ using Xunit;
 /// </summary>
 public class OnlineTests
 {
-    static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
     static void Join(Table table, string name, string button)
     {
         table.Game.table.Show();
-        Field<TextBox>(table.Game.table, "userField").Text = name;
-        Field<Button>(table.Game.table, button).PerformClick();
+        Table.Field<TextBox>(table.Game.table, "userField").Text = name;
+        Table.Field<Button>(table.Game.table, button).PerformClick();
     }
 
     [Fact]
@@ -35,11 +30,11 @@ public class OnlineTests
             Assert.True(host.WaitFor(() => host.Game.table.playerNames[1] == "Ann", 10000), "step 1");
             Assert.True(client.WaitFor(() => client.Game.table.GetMode() == StringDecoder.GetString(1049253562), 10000), "step 2");
 
-            TextBox message = Field<TextBox>(client.Game.table, "userMsg");
+            TextBox message = Table.Field<TextBox>(client.Game.table, "userMsg");
             message.Text = "hello";
             typeof(MahjongServerForm).GetMethod("userMsg_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(client.Game.table, new object[] { message, new KeyEventArgs(Keys.Return) });
-            Assert.True(host.WaitFor(() => Field<TextBox>(host.Game.table, "statusText").Text.Contains("Ann: hello"), 10000), "step 3");
+            Assert.True(host.WaitFor(() => Table.Field<TextBox>(host.Game.table, "statusText").Text.Contains("Ann: hello"), 10000), "step 3");
 
             host.Game.table.startGameButton.PerformClick();
             host.Game.NewGame();

@@ -124,10 +124,12 @@ internal sealed class Table : IDisposable
 
     internal void Key(Keys key) { Raise(Form, "OnKeyUp", new KeyEventArgs(key)); }
 
-    internal ToolStripMenuItem Menu(string name)
+    internal static T Field<T>(object owner, string name)
     {
-        return (ToolStripMenuItem)typeof(MahjongTableForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
+
+    internal ToolStripMenuItem Menu(string name) { return Field<ToolStripMenuItem>(Form, name); }
 
     public void Dispose()
     {
