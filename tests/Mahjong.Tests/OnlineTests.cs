@@ -19,7 +19,7 @@ public class OnlineTests
     }
 
     [Fact]
-    public void ClientsJoinChatAndPlayAtTheHostsTable()
+    public void ClientsJoinChatClaimAndPlayAtTheHostsTable()
     {
         using (Table host = new Table())
         using (Table client = new Table())
@@ -44,7 +44,19 @@ public class OnlineTests
             Assert.All(Table.Tiles(client.Players.getUp()[(int)location.North]), t => Assert.True(t.IsVisible()));
 
             host.Players.isPlayer[(int)location.East] = false;
-            host.Game.HandleClaim(host.Game.NextDiscard());
+            IPositioned red = host.SetHand(location.East, "Word5")[0];
+            host.SetHand(location.North, "Word5", "Word5");
+            bool[] offered = null;
+            // both timers see every open dialog in this one process, so both answer Pong
+            host.Answer = client.Answer = dialog =>
+            {
+                offered = new[] { "chowButton", "pongButton", "winButton" }.Select(name => dialog.Controls[name].Enabled).ToArray();
+                ((Button)dialog.Controls["pongButton"]).PerformClick();
+                return true;
+            };
+            host.Game.HandleClaim(red);
+            Assert.Equal(new[] { false, true, false }, offered);
+            Assert.Contains(red, Table.Tiles(host.Hand(location.North)));
             Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 30000), "step 6");
             IPositioned mine = Table.Tiles(client.Players.getUp()[(int)location.North]).First(t => t.GetRow() == 0 && t.GetBrand() != "Flower");
             client.Game.table.playCardFromPlayers(mine);
