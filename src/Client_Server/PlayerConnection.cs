@@ -31,6 +31,7 @@ internal sealed class PlayerConnection
             }
         }
         int[] modes = { 0, 1049253562, 1049253446, 1049253474 };
+        location[] seats = { location.East, location.North, location.West, location.South };
         NetworkStream stream = new NetworkStream(socket);
         BinaryReader reader = new BinaryReader(stream);
         new BinaryWriter(stream).Write(StringDecoder.GetString(modes[number]));
@@ -45,7 +46,11 @@ internal sealed class PlayerConnection
                 if (line.StartsWith(StringDecoder.GetString(1049253142)))
                 {
                     IPositioned brand = (IPositioned)form.DeserializeObject(reader.ReadBytes(int.Parse(line.Remove(0, 7))));
-                    form.Invoke(new Action<IPositioned>(form.roomState.HandleTile), brand);
+                    // a tile clicked before the client's table heard that its turn was over is dropped
+                    if (form.roomState.allPlayers.getWho() == seats[number])
+                    {
+                        form.Invoke(new Action<IPositioned>(form.roomState.HandleTile), brand);
+                    }
                 }
                 else if (line.StartsWith(StringDecoder.GetString(1049253220)))
                 {

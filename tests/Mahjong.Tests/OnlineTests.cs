@@ -58,10 +58,14 @@ public class OnlineTests
             Assert.Equal(new[] { false, true, false }, offered);
             Assert.Contains(red, Table.Tiles(host.Hand(location.North)));
             Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 30000), "step 6");
-            IPositioned mine = Table.Tiles(client.Players.getUp()[(int)location.North]).First(t => t.GetRow() == 0 && t.GetBrand() != "Flower");
-            client.Game.table.playCardFromPlayers(mine);
+            host.Game.SetTimerInterval(int.MaxValue);
+            IPositioned[] mine = Table.Tiles(client.Players.getUp()[(int)location.North]).Where(t => t.GetRow() == 0 && t.GetBrand() != "Flower").ToArray();
+            client.Game.table.playCardFromPlayers(mine[0]);
             Assert.True(host.WaitFor(() => host.AllTiles().Except(Table.Tiles(host.Hand(location.North)))
-                .Any(t => t.GetLocation() == location.North && Table.Face(t) == Table.Face(mine)), 10000), "step 7");
+                .Any(t => t.GetLocation() == location.North && Table.Face(t) == Table.Face(mine[0])), 10000), "step 7");
+            // a second click, sent before the client heard that its turn was over, is dropped by the host
+            client.Game.table.playCardFromPlayers(mine[1]);
+            host.WaitFor(() => false, 1000);
             host.AssertEachTileInOnePlace();
             host.Game.table.isExiting = true;
         }
