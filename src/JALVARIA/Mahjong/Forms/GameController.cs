@@ -338,8 +338,9 @@ namespace Mahjong.Control
         private void AskPlayer(CheckUser options)
         {
             answer = null;
+            bool remote = allPlayers.getWho() != mainForm.seat.Down;
             ShowClaimDialog(options);
-            if (allPlayers.getWho() != mainForm.seat.Down)
+            if (remote)
             {
                 while (answer == null && !table.isExiting)
                 {
