@@ -81,6 +81,22 @@ public class GameTests
     }
 
     [Fact]
+    public void TheTilesATurnTakesOffTheTableAreFreedWithTheirPictures()
+    {
+        using (Table table = new Table())
+        {
+            table.Game.NewGame();
+            TilePictureBox[] before = table.Form.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<TilePictureBox>()).ToArray();
+            System.Drawing.Image[] pictures = before.Select(p => p.Image).ToArray();
+            Table.Raise(before.First(p => p.Parent.Name == "South" && p.Brand().GetBrand() != "Flower"), "OnClick", EventArgs.Empty);
+            Assert.NotEqual(location.East, table.Players.getWho());
+            Assert.All(before, p => Assert.True(p.IsDisposed));
+            Assert.All(pictures, picture => Assert.Throws<ArgumentException>(() => picture.Width));
+            Assert.All(table.Panel("South").Controls.OfType<TilePictureBox>(), p => Assert.True(p.Image.Width > 0));
+        }
+    }
+
+    [Fact]
     public void AComputerPlayerPongsADiscardAndThrowsNext()
     {
         using (Table table = new Table())

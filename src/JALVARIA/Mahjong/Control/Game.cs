@@ -364,7 +364,9 @@ public class MahjongTableForm : Form
         IPositioned brick, 
         RotateFlipType flip)
     {
-        Bitmap myBitmap = new Bitmap(BrandImages.GetBrandImage(brick));
+        Image drawn = BrandImages.GetBrandImage(brick);
+        Bitmap myBitmap = new Bitmap(drawn);
+        drawn.Dispose();
         TilePictureBox pic = new TilePictureBox(brick);
         //創立PictureBox
         pic.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -396,7 +398,9 @@ public class MahjongTableForm : Form
             pic.Click -= new EventHandler(OnTileClick);
             pic.MouseClick -= new MouseEventHandler(OnTileMouseClick);
         }
+        Bitmap unsized = myBitmap;
         myBitmap = ResizeBitmap(myBitmap, Settings.Default.ResizePercentage);
+        unsized.Dispose();
         //調整圖片大小
         pic.Image = myBitmap;
         AddTileToPanel(column, pic);
@@ -621,7 +625,25 @@ public class MahjongTableForm : Form
 
     private void clearBricks(FlowLayoutPanel flp)
     {
-        flp.Controls.Clear();
+        DisposeControls(flp.Controls);
+    }
+
+    /// <summary>
+    /// 卓から外す牌をその絵とともに解放する: Clear だけでは窓と絵がいつまでも残る
+    /// </summary>
+    private static void DisposeControls(Control.ControlCollection controls)
+    {
+        for (int i = controls.Count - 1; i >= 0; i--)
+        {
+            Control c = controls[i];
+            DisposeControls(c.Controls);
+            Image image = c is PictureBox ? ((PictureBox)c).Image : null;
+            c.Dispose();
+            if (image != null)
+            {
+                image.Dispose();
+            }
+        }
     }
 
     public virtual void ClearForm()
@@ -636,7 +658,7 @@ public class MahjongTableForm : Form
 
     private void clearAfterFlower2()
     {
-        this.Controls.Clear();
+        DisposeControls(this.Controls);
     }
 
     public void RefreshCurrentPlayer()
@@ -720,7 +742,7 @@ public class MahjongTableForm : Form
 
     protected virtual void ClearCenterPanel()
     {
-        flowLayoutBricks[4].Controls.Clear();
+        DisposeControls(flowLayoutBricks[4].Controls);
     }
 
     public void ClearTable()
