@@ -47,16 +47,29 @@ public class OnlineTests
             IPositioned red = host.SetHand(location.East, "Word5")[0];
             host.SetHand(location.North, "Word5", "Word5");
             bool[] offered = null;
+            int[] sizes = null;
+            IPositioned[] north = null;
             // both timers see every open dialog in this one process, so both answer Pong
             host.Answer = client.Answer = dialog =>
             {
                 offered = new[] { "chowButton", "pongButton", "winButton" }.Select(name => dialog.Controls[name].Enabled).ToArray();
+                if (sizes == null)
+                {
+                    // a tile the client sends while its claim question is open is dropped by the host
+                    sizes = host.Players.getUp().Select(hand => hand.size()).ToArray();
+                    north = Table.Tiles(host.Hand(location.North)).ToArray();
+                    client.Game.table.playCardFromPlayers(Table.Tiles(client.Hand(location.North)).First(t => t.GetRow() == 0 && t.GetBrand() != "Flower" && Table.Face(t) != "Word5"));
+                    System.Threading.Thread.Sleep(500);
+                }
                 ((Button)dialog.Controls["pongButton"]).PerformClick();
                 return true;
             };
             host.Game.HandleClaim(red);
             Assert.Equal(new[] { false, true, false }, offered);
-            Assert.Contains(red, Table.Tiles(host.Hand(location.North)));
+            Assert.All(north.Concat(new[] { red }), t => Assert.Contains(t, Table.Tiles(host.Hand(location.North))));
+            sizes[(int)location.North]++;
+            Assert.Equal(sizes, host.Players.getUp().Select(hand => hand.size()));
+            host.AssertEachTileInOnePlace();
             Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 30000), "step 6");
             host.Game.SetTimerInterval(int.MaxValue);
             IPositioned[] mine = Table.Tiles(client.Players.getUp()[(int)location.North]).Where(t => t.GetRow() == 0 && t.GetBrand() != "Flower").ToArray();

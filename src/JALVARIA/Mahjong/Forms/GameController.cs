@@ -21,6 +21,7 @@ namespace Mahjong.Control
         internal IPositioned currentBrand;
         internal bool autoDiscard = true;
         internal CheckUser answer;
+        internal bool awaitingAnswer;
         private IBrandRuleSet ruleSet = new HandScorer();
         private Timer timer = new Timer();
         private bool moving;
@@ -338,15 +339,16 @@ namespace Mahjong.Control
         private void AskPlayer(CheckUser options)
         {
             answer = null;
-            bool remote = allPlayers.getWho() != mainForm.seat.Down;
+            awaitingAnswer = allPlayers.getWho() != mainForm.seat.Down;
             ShowClaimDialog(options);
-            if (remote)
+            if (awaitingAnswer)
             {
                 while (answer == null && !table.isExiting)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(5);
                 }
+                awaitingAnswer = false;
                 if (answer == null)
                 {
                     return;
