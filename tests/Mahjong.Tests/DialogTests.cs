@@ -39,27 +39,42 @@ public class DialogTests
     }
 
     [Fact]
-    public void ColorPickerShowsTheTableColour()
+    public void AColourChosenWithTheSwatchIsPutOnTheTableByOk()
     {
-        using (Table table = new Table())
+        using (MahjongTableForm table = new MahjongTableForm())
         {
-            table.Form.BackColor = System.Drawing.Color.Teal;
-            ColorPickerForm form = null;
-            System.Windows.Forms.Timer look = new System.Windows.Forms.Timer { Interval = 1 };
-            look.Tick += delegate
+            System.Drawing.Color before = table.BackColor, chosen = before;
+            int ticks = 0;
+            System.Windows.Forms.Timer use = new System.Windows.Forms.Timer { Interval = 1 };
+            use.Tick += delegate
             {
-                form = Application.OpenForms.OfType<ColorPickerForm>().FirstOrDefault();
-                if (form != null)
+                ColorPickerForm picker = Application.OpenForms.OfType<ColorPickerForm>().FirstOrDefault();
+                Form colours = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != picker);
+                Panel swatch = picker == null ? null : Table.Field<Panel>(picker, "buttonColorSelect");
+                if (colours != null)
                 {
-                    look.Stop();
-                    Assert.Equal(System.Drawing.Color.Teal, Table.Field<Panel>(form, "buttonColorSelect").BackColor);
-                    Table.Field<Button>(form, "buttonOk").PerformClick();
+                    // Mono's colour dialog: click its first base colour, then OK
+                    ColorDialog dialog = Table.Field<ColorDialog>(picker, "colorDialog1");
+                    Array baseColours = Table.Field<Array>(Table.Field<Control>(dialog, "baseColorControl"), "smallColorControl");
+                    Table.Raise((Control)baseColours.GetValue(0), "OnClick", EventArgs.Empty);
+                    Table.Field<Button>(dialog, "okButton").PerformClick();
+                }
+                else if (picker != null && ticks++ == 0)
+                {
+                    Assert.Equal(before, swatch.BackColor);
+                    picker.BeginInvoke(new MethodInvoker(() => Table.Raise(swatch, "OnClick", EventArgs.Empty)));
+                }
+                else if (picker != null && (swatch.BackColor != before || ticks > 100))
+                {
+                    use.Stop();
+                    chosen = swatch.BackColor;
+                    Table.Field<Button>(picker, "buttonOk").PerformClick();
                 }
             };
-            look.Start();
-            table.Menu("Game_TableColor").PerformClick();
-            Assert.NotNull(form);
-            Assert.False(form.Visible);
+            use.Start();
+            Table.Field<ToolStripMenuItem>(table, "Game_TableColor").PerformClick();
+            Assert.NotEqual(before, chosen);
+            Assert.Equal(chosen, table.BackColor);
         }
     }
 

@@ -19,11 +19,22 @@ public sealed class ColorPickerForm : Form
 	public ColorPickerForm(MahjongTableForm robot)
 	{
         InitializeComponent();
+        this.robot = robot;
         buttonColorSelect.BackColor = robot.BackColor;
 	}
 	
+    void buttonColorSelect_Click(object sender, EventArgs e)
+    {
+        colorDialog1.Color = buttonColorSelect.BackColor;
+        if (colorDialog1.ShowDialog() == DialogResult.OK)
+        {
+            buttonColorSelect.BackColor = colorDialog1.Color;
+        }
+    }
+
     void buttonOk_Click(object sender, EventArgs e)
     {
+        robot.BackColor = buttonColorSelect.BackColor;
     	Close();
     }
     private void InitializeComponent()
@@ -75,6 +86,7 @@ public sealed class ColorPickerForm : Form
         this.buttonColorSelect.Name = "buttonColorSelect";
         this.buttonColorSelect.Size = new System.Drawing.Size(33, 27);
         this.buttonColorSelect.TabIndex = 3;
+        this.buttonColorSelect.Click += new System.EventHandler(this.buttonColorSelect_Click);
         //
         // SpeedBox
         //
@@ -103,6 +115,7 @@ public sealed class ColorPickerForm : Form
         this.PerformLayout();
     }
     private IContainer components;
+	private MahjongTableForm robot;
 	private Label label1;
 	private ColorDialog colorDialog1;
 	private Button buttonOk;
