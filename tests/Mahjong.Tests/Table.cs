@@ -72,16 +72,27 @@ internal sealed class Table : IDisposable
         Assert.Equal(144, all.Distinct().Count());
     }
 
-    /// <summary>Pumps the window's messages until the condition holds; false when the time runs out.</summary>
+    /// <summary>
+    /// Pumps the window's messages until the condition has held; false when the time runs out.
+    /// It is also looked at between the game's timer ticks: when a turn takes longer than the
+    /// timer's interval, one DoEvents runs several turns.
+    /// </summary>
     internal bool WaitFor(Func<bool> condition, int milliseconds = 60000)
     {
         Stopwatch watch = Stopwatch.StartNew();
-        while (!condition() && watch.ElapsedMilliseconds < milliseconds)
+        bool held = condition();
+        using (System.Windows.Forms.Timer between = new System.Windows.Forms.Timer { Interval = 1 })
         {
-            Application.DoEvents();
-            Thread.Sleep(1);
+            between.Tick += delegate { held = held || condition(); };
+            between.Start();
+            while (!held && watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(1);
+                held = held || condition();
+            }
         }
-        return condition();
+        return held;
     }
 
     /// <summary>Puts tiles of these faces into who's concealed hand, swapping them with tiles found elsewhere.</summary>
