@@ -286,8 +286,26 @@ public sealed class MahjongServerForm : Form
     {
         System.IO.MemoryStream buffer = new System.IO.MemoryStream(data);
         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+        formatter.Binder = new GameTypesBinder();
         buffer.Position = 0;
         return formatter.Deserialize(buffer);
+    }
+
+    /// <summary>
+    /// Only the game's own types, and the list a BrandPlayer keeps its tiles in, are read back;
+    /// data that names any other type is refused with a SerializationException
+    /// </summary>
+    private sealed class GameTypesBinder : System.Runtime.Serialization.SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = typeName == typeof(System.Collections.ArrayList).FullName ? typeof(System.Collections.ArrayList) : typeof(AllPlayers).Assembly.GetType(typeName);
+            if (type == null)
+            {
+                throw new System.Runtime.Serialization.SerializationException(typeName);
+            }
+            return type;
+        }
     }
 
     private void siteStatus(object sender, System.EventArgs e)
@@ -372,12 +390,19 @@ public sealed class MahjongServerForm : Form
 
     internal void BroadcastText(string text)
     {
-        for (int i = 0; i < connection; i++)
+        try
         {
-            output = new NetworkStream(threads[i].socket);
-            writer = new BinaryWriter(output);
-            reader = new BinaryReader(output);
-            writer.Write(text);
+            for (int i = 0; i < connection; i++)
+            {
+                output = new NetworkStream(threads[i].socket);
+                writer = new BinaryWriter(output);
+                reader = new BinaryReader(output);
+                writer.Write(text);
+            }
+        }
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
+        {
+            MessageBox.Show(StringDecoder.GetString(1049252183));
         }
     }
 
@@ -420,7 +445,7 @@ public sealed class MahjongServerForm : Form
                 }
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             statusText.Text = statusText.Text + StringDecoder.GetString(1049252313);
         }
@@ -527,6 +552,14 @@ public sealed class MahjongServerForm : Form
             {
                 break;
             }
+            catch (FormatException)
+            {
+                break;
+            }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+                break;
+            }
         } while (client.Connected);
 
         writer.Close();
@@ -626,7 +659,7 @@ public sealed class MahjongServerForm : Form
                 writer.Write(StringDecoder.GetString(1049252284));
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             MessageBox.Show(StringDecoder.GetString(1049252271));
             return;
@@ -654,7 +687,7 @@ public sealed class MahjongServerForm : Form
                 writer.Write(this.SerializeAllPlayers(players));
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             MessageBox.Show(StringDecoder.GetString(1049252183));
             return;
@@ -682,7 +715,7 @@ public sealed class MahjongServerForm : Form
                 writer.Write(this.SerializePlayerRecord(record));
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             MessageBox.Show(StringDecoder.GetString(1049252183));
             return;
@@ -710,7 +743,7 @@ public sealed class MahjongServerForm : Form
                 writer.Write(this.SerializeCheckUser(check));
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             MessageBox.Show(StringDecoder.GetString(1049252183));
             return;
@@ -738,7 +771,7 @@ public sealed class MahjongServerForm : Form
                 writer.Write(this.SerializeBrandPlayers(players));
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             MessageBox.Show(StringDecoder.GetString(1049252183));
             return;
@@ -766,13 +799,14 @@ public sealed class MahjongServerForm : Form
                 writer.Write(this.SerializeBrandPlayer(player));
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             MessageBox.Show(StringDecoder.GetString(1049252183));
             return;
         }
     }
 
+    // the number goes as a plain line, which the other side shows like a chat line
     internal void SendInt(int msg)
     {
         try
@@ -784,17 +818,15 @@ public sealed class MahjongServerForm : Form
                     output = new NetworkStream(threads[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
-                    writer.Write(StringDecoder.GetString(1049253144));
-                    writer.Write(msg);
+                    writer.Write(msg.ToString());
                 }
             }
             else
             {
-                writer.Write(StringDecoder.GetString(1049253144));
-                writer.Write(msg);
+                writer.Write(msg.ToString());
             }
         }
-        catch (SocketException)
+        catch (Exception error) when (error is IOException || error is ObjectDisposedException)
         {
             MessageBox.Show(StringDecoder.GetString(1049252183));
             return;

@@ -75,5 +75,11 @@ internal sealed class PlayerConnection
         catch (ObjectDisposedException)
         {
         }
+        catch (FormatException)
+        {
+        }
+        catch (System.Runtime.Serialization.SerializationException)
+        {
+        }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -30,11 +33,14 @@ public class OnlineTests
             Assert.True(host.WaitFor(() => host.Game.table.playerNames[1] == "Ann", 10000), "step 1");
             Assert.True(client.WaitFor(() => client.Game.table.GetMode() == StringDecoder.GetString(1049253562), 10000), "step 2");
 
+            // a number goes as a plain line and leaves the stream readable
+            client.Game.table.SendInt(7);
             TextBox message = Table.Field<TextBox>(client.Game.table, "userMsg");
             message.Text = "hello";
             typeof(MahjongServerForm).GetMethod("userMsg_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(client.Game.table, new object[] { message, new KeyEventArgs(Keys.Return) });
             Assert.True(host.WaitFor(() => Table.Field<TextBox>(host.Game.table, "statusText").Text.Contains("Ann: hello"), 10000), "step 3");
+            Assert.Contains(StringDecoder.GetString(1049251883) + "7" + StringDecoder.GetString(1049251883), Table.Field<TextBox>(host.Game.table, "statusText").Text);
 
             host.Game.table.startGameButton.PerformClick();
             host.Game.NewGame();
@@ -80,6 +86,60 @@ public class OnlineTests
             client.Game.table.playCardFromPlayers(mine[1]);
             host.WaitFor(() => false, 1000);
             host.AssertEachTileInOnePlace();
+            host.Game.table.isExiting = true;
+        }
+    }
+
+    [Fact]
+    public void AMalformedMessageOrALeftPeerEndsOnlyThatConnection()
+    {
+        using (Table client = new Table())
+        {
+            // a client whose host sends a tile header with no length closes the connection and goes on
+            TcpListener fake = new TcpListener(IPAddress.Any, 50001);
+            fake.Start();
+            client.Game.table.port = 50001;
+            Join(client, "Ann", "connectButton");
+            using (TcpClient peer = fake.AcceptTcpClient())
+            {
+                new BinaryWriter(peer.GetStream()).Write(StringDecoder.GetString(1049253562));
+                Assert.True(client.WaitFor(() => peer.Available > 0, 10000));
+                Assert.Equal("client1|Ann", new BinaryReader(peer.GetStream()).ReadString());
+                new BinaryWriter(peer.GetStream()).Write(StringDecoder.GetString(1049253142));
+                System.Threading.Tasks.Task<int> read = peer.GetStream().ReadAsync(new byte[1], 0, 1);
+                Assert.True(client.WaitFor(() => read.IsCompleted, 10000));
+                Assert.Equal(0, read.Result);
+            }
+            fake.Stop();
+            // sending after the connection is gone tells the player
+            client.Game.table.playCardFromPlayers(new Mahjong.Brands.TubeBrand(1));
+            Assert.Contains(client.Messages, m => m.Contains(StringDecoder.GetString(1049252183)));
+        }
+        using (Table host = new Table())
+        {
+            // a host whose client has left tells the player when the game sends to it, and hears the others on
+            host.Game.table.port = 50002;
+            Join(host, "Hal", "hostButton");
+            host.WaitFor(() => false, 500);
+            string address = Table.Field<TextBox>(host.Game.table, "IPField").Text;
+            TcpClient bo = new TcpClient(address, 50002), cy = new TcpClient(address, 50002);
+            foreach (TcpClient peer in new[] { bo, cy })
+            {
+                new BinaryReader(peer.GetStream()).ReadString();
+                new BinaryWriter(peer.GetStream()).Write(peer == bo ? "client1|Bo" : "client2|Cy");
+                Assert.True(host.WaitFor(() => host.Game.table.playerNames[peer == bo ? 1 : 2] != null, 10000));
+            }
+            bo.Close();
+            for (int i = 0; i < 100 && !host.Messages.Any(m => m.Contains(StringDecoder.GetString(1049252183))); i++)
+            {
+                host.Game.table.SendAllPlayers(new AllPlayers(4, 16));
+                host.WaitFor(() => false, 50);
+            }
+            Assert.Contains(host.Messages, m => m.Contains(StringDecoder.GetString(1049252183)));
+            new BinaryWriter(cy.GetStream()).Write("Cy: hi");
+            new BinaryWriter(cy.GetStream()).Write("Cy: again");
+            Assert.True(host.WaitFor(() => Table.Field<TextBox>(host.Game.table, "statusText").Text.Contains("Cy: again"), 10000));
+            cy.Close();
             host.Game.table.isExiting = true;
         }
     }
