@@ -170,6 +170,32 @@ public class GameTests
         }
     }
 
+    static string Score(params string[] faces)
+    {
+        AllPlayers players = new AllPlayers(4, 16);
+        foreach (string face in faces)
+        {
+            IPositioned tile = face[0] == 'T' ? new Mahjong.Brands.TubeBrand(face[1] - '0') : face[0] == 'R' ? new Mahjong.Brands.RopeBrand(face[1] - '0') : (IPositioned)new Mahjong.Brands.WordBrand(face[1] - '0');
+            players.getUp()[(int)location.East].AddBrand(tile);
+        }
+        using (ScoreForm score = new ScoreForm())
+        {
+            score.SetPlayers(players);
+            score.SetSeat(new Location(location.East), 1);
+            score.Show();
+            return Table.Field<TextBox>(score, "textBox1").Text;
+        }
+    }
+
+    [Fact]
+    public void ScoringCountsATripletOnceAndSeesAllPungsWithHonours()
+    {
+        Assert.DoesNotContain("Small three dragons", Score("Z5", "Z5", "Z5", "Z6", "Z6", "Z6", "T1", "T2", "T3", "T4", "T5", "T6", "T7", "T8", "T9", "R1", "R1"));
+        Assert.Contains("Small three dragons", Score("Z5", "Z5", "Z5", "Z6", "Z6", "Z6", "Z7", "Z7", "T1", "T2", "T3", "T4", "T5", "T6", "T7", "T8", "T9"));
+        Assert.DoesNotContain("Small four winds", Score("Z1", "Z1", "Z1", "Z2", "Z2", "Z2", "Z3", "Z3", "Z3", "T1", "T2", "T3", "T4", "T5", "T6", "R1", "R1"));
+        Assert.Contains("All pungs", Score("Z1", "Z1", "Z1", "Z5", "Z5", "Z5", "T1", "T1", "T1", "T2", "T2", "T2", "T3", "T3", "T3", "R1", "R1"));
+    }
+
     [Fact]
     public void ADrawnOutWallIsRedealtAndTheDealerStays()
     {

@@ -95,7 +95,7 @@ public sealed class ScoreForm : Form
         checkWestWind();
         checkNorthWind();
         finishCheckingWinds();
-        checkPlayersWind(hand);
+        checkPlayersWind(new HandArranger(hand).GetArrangedHand());//一份拷贝: 它把字牌拿出去
         checkKongs();
         checkHeavenlyHand();
         updateScores(calculateScoreEast(), calculateScoreSouth(), calculateScoreWest(), calculateScoreNorth());//计算玩家的金额
@@ -339,6 +339,10 @@ public sealed class ScoreForm : Form
                 {
                     i = i + 3;
                 }
+                else
+                {
+                    i = i + 2;
+                }
                 tai++;
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254820);
@@ -367,6 +371,10 @@ public sealed class ScoreForm : Form
                 {
                     i = i + 3;
                 }
+                else
+                {
+                    i = i + 2;
+                }
                 tai++;
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254798);
@@ -394,6 +402,10 @@ public sealed class ScoreForm : Form
                 if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 7)
                 {
                     i = i + 3;
+                }
+                else
+                {
+                    i = i + 2;
                 }
                 tai++;
                 count++;
@@ -442,6 +454,10 @@ public sealed class ScoreForm : Form
                 {
                     i = i + 3;
                 }
+                else
+                {
+                    i = i + 2;
+                }
                 count++;
 
                 if (allPlayer.getWind() == location.East)
@@ -478,6 +494,10 @@ public sealed class ScoreForm : Form
                 if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 2)
                 {
                     i = i + 3;
+                }
+                else
+                {
+                    i = i + 2;
                 }
                 count++;
 
@@ -516,6 +536,10 @@ public sealed class ScoreForm : Form
                 {
                     i = i + 3;
                 }
+                else
+                {
+                    i = i + 2;
+                }
                 count++;
 
                 if (allPlayer.getWind() == location.West)
@@ -552,6 +576,10 @@ public sealed class ScoreForm : Form
                 if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 4)
                 {
                     i = i + 3;
+                }
+                else
+                {
+                    i = i + 2;
                 }
                 count++;
 
