@@ -55,9 +55,13 @@ public class TileModelTests
         var deck = new TileDeck();
         deck.BuildDeck();
         deck.ShufflePlayer();
+        var shuffled = Tiles(deck.GetPlayer());
         var dealer = new PlayerDealer(16, deck.GetPlayer());
         dealer.DealTiles();
         var hands = dealer.GetPlayers();
+        // the first 64 tiles go round the four players; the wall keeps the rest in order
+        Assert.Equal(shuffled.Where((t, i) => i < 64 && i % 4 == 1), Tiles(hands[1]));
+        Assert.Equal(shuffled.Skip(64), Tiles(dealer.GetSourcePlayer()));
         Assert.Equal(4, hands.Length);
         Assert.All(hands, h => Assert.Equal(16, h.GetCount()));
         Assert.Equal(80, dealer.GetSourcePlayer().GetCount());
@@ -82,6 +86,9 @@ public class TileModelTests
         var lone = R(9);
         var scorer = new HandScorer();
         scorer.NotifyPlayer(Hand(T(5), W(1), Z(5), lone, W(2), T(5), W(3), Z(5)));
+        Assert.Same(lone, scorer.FindWeakestTile());
+        // a flower, arranged first with the lowest score, is never the one thrown
+        scorer.NotifyPlayer(Hand(T(5), W(1), Z(5), lone, W(2), T(5), W(3), Z(5), new FlowerBrand(3)));
         Assert.Same(lone, scorer.FindWeakestTile());
     }
 

@@ -60,7 +60,7 @@ sealed class PlayerDealer {
     public void DealTiles() {
         BrandPlayer tmpplayer = new BrandPlayer();
         for (int i = 0; i < playerTimes * brandyTimes; i++) {
-            IPositioned brand = sumBrands.GetBrand(i);
+            IPositioned brand = sumBrands.GetBrand(0);
             tmpplayer.AddBrand(brand);
             sumBrands.RemoveBrand(brand);
         }

@@ -55,7 +55,7 @@ internal sealed class HandScorer : IBrandRuleSet
         this.weakestTile = this.hand.xp(0);
         for (int index = 1; index < this.hand.xp(); ++index)
         {
-            if (this.hand.xp(index).GetColumn() < this.weakestTile.GetColumn() && this.hand.xp(index).GetBrand() != Settings.Default.Flower)
+            if ((this.hand.xp(index).GetColumn() < this.weakestTile.GetColumn() || this.weakestTile.GetBrand() == Settings.Default.Flower) && this.hand.xp(index).GetBrand() != Settings.Default.Flower)
                 this.weakestTile = this.hand.xp(index);
         }
         return this.weakestTile;
