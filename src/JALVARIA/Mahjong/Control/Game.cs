@@ -492,7 +492,7 @@ public class MahjongTableForm : Form
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_Class);
         sb.Append(StringDecoder.GetString(1049254396)
-                   + pic.Brand().getNumber()
+                   + pic.Brand().GetBrand()
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_Source);
         sb.Append(StringDecoder.GetString(1049254396)
@@ -504,7 +504,7 @@ public class MahjongTableForm : Form
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_IsCanSee);
         sb.Append(StringDecoder.GetString(1049254396)
-                   + pic.Brand().getNumber().ToString()
+                   + pic.Brand().IsVisible().ToString()
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.WhoPush);
         sb.Append(StringDecoder.GetString(1049254396)
@@ -840,6 +840,7 @@ public class MahjongTableForm : Form
             PlayerNamesForm form = new PlayerNamesForm();
             form.SetPlayers(players);
             form.ShowDialog();
+            form.Dispose();
         }
     }
 
@@ -850,7 +851,9 @@ public class MahjongTableForm : Form
 
     private void Game_TableColor_Click(object sender, EventArgs e)
     {
-        new ColorPickerForm(this).ShowDialog();
+        ColorPickerForm picker = new ColorPickerForm(this);
+        picker.ShowDialog();
+        picker.Dispose();
     }
 
     /// <summary>

@@ -51,6 +51,7 @@ namespace Mahjong.Control
             bool waiting = timer.Enabled;
             timer.Stop();
             dialog.ShowDialog();
+            dialog.Dispose();
             if (waiting)
             {
                 timer.Start();

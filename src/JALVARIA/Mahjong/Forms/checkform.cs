@@ -34,7 +34,7 @@ public sealed class ActionDialog : Form {
       this.Text = string.Concat(playerName, StringDecoder.GetString(1049251954), word.GetName());
       return;
     }
-    this.Text = string.Concat(playerName, StringDecoder.GetString(1049251954), checkUser.Brand.GetKind().ToString(), checkUser.Brand.GetKind());
+    this.Text = string.Concat(playerName, StringDecoder.GetString(1049251954), checkUser.Brand.GetNumber().ToString(), checkUser.Brand.GetKind());
   }
 
   public void SetResponding(bool new_useserver) {

@@ -60,7 +60,7 @@ public sealed class LocalGameController : GameController {
   }
 
   internal void HandleTile(IPositioned brand) {
-    if (IsMyTurn()) {
+    if (IsMyTurn() && checkUser != null) {
       ActionDialog dialog = new ActionDialog(this, checkUser);
       dialog.SetResponding(true);
       new WinCalculator(brand, HandOfPlayer());
@@ -68,6 +68,7 @@ public sealed class LocalGameController : GameController {
       dialog.SetButtonsEnabled(checkUser.Chow, checkUser.Pong, checkUser.Kong, checkUser.DarkKong, checkUser.Win);
       dialog.ShowDialog();
       table.SendCheckUser(dialog.GetCheckUser());
+      dialog.Dispose();
       return;
     }
     if (IsServer()) {
