@@ -455,7 +455,16 @@ public sealed class MahjongServerForm : Form
     {
         this.ShowMessage(StringDecoder.GetString(1049252349));
         server = new TcpListener(this.myIP, this.port);
-        server.Start();
+        try
+        {
+            server.Start();
+        }
+        catch (SocketException)
+        {
+            // another program is the host on this port already
+            this.ShowMessage(StringDecoder.GetString(1049252313));
+            return;
+        }
 
         threads[0] = new PlayerConnection(server.AcceptSocket(), this, 1);
         ts[0] = new Thread(new ThreadStart(threads[0].Run));

@@ -140,6 +140,13 @@ public class OnlineTests
             new BinaryWriter(cy.GetStream()).Write("Cy: again");
             Assert.True(host.WaitFor(() => Table.Field<TextBox>(host.Game.table, "statusText").Text.Contains("Cy: again"), 10000));
             cy.Close();
+            // a second host on the same port is told, and its program goes on
+            using (Table second = new Table())
+            {
+                second.Game.table.port = 50002;
+                Join(second, "Sy", "hostButton");
+                Assert.True(second.WaitFor(() => Table.Field<TextBox>(second.Game.table, "statusText").Text.Contains(StringDecoder.GetString(1049252313)), 10000));
+            }
             host.Game.table.isExiting = true;
         }
     }
