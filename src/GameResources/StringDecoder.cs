@@ -5,7 +5,7 @@ internal static class StringDecoder
     {
         switch (id)
         {
-            // ScoreForm (____.cs): tile kinds
+            // ScoreForm: tile kinds
             case 1049248790: return "Flower";
             case 1049248997: return "Word";
 
@@ -84,7 +84,7 @@ internal static class StringDecoder
             case 1049254373: return ": X=";        // picture: X=x, Y=y
             case 1049254376: return ", Y=";
 
-            // ActionDialog (checkform.cs)
+            // ActionDialog
             case 1049251877: return "ActionDialog";
             case 1049251960: return "chowButton";
             case 1049251951: return "pongButton";
@@ -93,7 +93,7 @@ internal static class StringDecoder
             case 1049251855: return "passButton";
             case 1049251890: return "darkKongButton";
 
-            // PlayerNamesForm (playerconfiger.cs)
+            // PlayerNamesForm
             case 1049255196: return "PlayerNamesForm";
             case 1049254972: return "eastLabel";
             case 1049254958: return "northLabel";
