@@ -26,8 +26,8 @@ public class GameTests
             Assert.All(new[] { location.North, location.West, location.South }, who => Assert.Equal(16, NonFlowers(table.Hand(who))));
             Assert.All(Table.Tiles(table.Hand(location.East)), t => Assert.True(t.IsVisible()));
             Assert.All(Table.Tiles(table.Hand(location.North)), t => Assert.Equal(t.GetBrand() == "Flower", t.IsVisible()));
-            Assert.Equal(table.Hand(location.East).size(), table.Panel("South").Controls.Count);
-            Assert.Equal(table.Hand(location.West).size(), table.Panel("North").Controls.Count);
+            Assert.Equal(table.Hand(location.East).GetCount(), table.Panel("South").Controls.Count);
+            Assert.Equal(table.Hand(location.West).GetCount(), table.Panel("North").Controls.Count);
         }
     }
 
@@ -66,16 +66,16 @@ public class GameTests
             if (flower != null)
             {
                 Table.Raise(flower, "OnClick", EventArgs.Empty);
-                Assert.Equal(0, table.Players.getOldUpDowns().size());
+                Assert.Equal(0, table.Players.getOldUpDowns().GetCount());
             }
             TilePictureBox tile = table.Panel("South").Controls.OfType<TilePictureBox>().First(p => p.Brand().GetBrand() == "Word");
             Table.Raise(tile, "OnClick", EventArgs.Empty);
             Assert.DoesNotContain(tile.Brand(), Table.Tiles(table.Hand(location.East)));
             Assert.Equal(location.East, tile.Brand().GetLocation());
             Assert.NotEqual(location.East, table.Players.getWho());
-            int held = table.Hand(location.East).size();
+            int held = table.Hand(location.East).GetCount();
             Table.Raise(table.Panel("South").Controls.OfType<TilePictureBox>().First(), "OnClick", EventArgs.Empty);
-            Assert.Equal(held, table.Hand(location.East).size());
+            Assert.Equal(held, table.Hand(location.East).GetCount());
             table.AssertEachTileInOnePlace();
         }
     }
@@ -158,7 +158,7 @@ public class GameTests
             IPositioned winning = table.SetHand(location.East, "Tube9")[0];
             table.Game.HandleClaim(winning);
             Assert.Equal(location.North, table.Players.getWho());
-            Assert.Same(winning, table.Players.getViewedPlayer().getIndex(table.Players.getViewedPlayer().Count() - 1));
+            Assert.Same(winning, table.Players.getViewedPlayer().GetBrand(table.Players.getViewedPlayer().GetCount() - 1));
             int[] money = table.Players.getStock().ToArray();
             Assert.True(money[(int)location.East] < 0);
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is ScoreForm);
@@ -203,18 +203,18 @@ public class GameTests
         {
             table.Game.NewGame();
             BrandPlayer wall = table.Players.getDeck();
-            while (wall.size() > 0)
+            while (wall.GetCount() > 0)
             {
-                IPositioned tile = wall.getBrick(0);
+                IPositioned tile = wall.GetBrand(0);
                 wall.RemoveBrand(tile);
                 table.Players.getOldUpDowns().AddBrand(tile);
             }
             table.Players.state = location.North;
             table.Game.ProcessTurn();
             Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.FlowEnd));
-            Assert.True(table.Players.getDeck().size() > 60);
+            Assert.True(table.Players.getDeck().GetCount() > 60);
             Assert.Equal("East East", table.Players.getWind() + " " + table.Players.getWho());
-            Assert.Equal(0, table.Players.getOldUpDowns().size());
+            Assert.Equal(0, table.Players.getOldUpDowns().GetCount());
             table.AssertEachTileInOnePlace();
         }
     }
@@ -234,7 +234,7 @@ public class GameTests
             Assert.NotEqual(saved, state());
             table.Game.LoadGame(file);
             Assert.Equal(saved, state());
-            Assert.Equal(table.Hand(location.East).size(), table.Panel("South").Controls.Count);
+            Assert.Equal(table.Hand(location.East).GetCount(), table.Panel("South").Controls.Count);
             table.Game.HandleClaim(table.Game.NextDiscard());
             Assert.True(table.WaitFor(() => table.Players.getWho() == location.East));
             table.AssertEachTileInOnePlace();
@@ -269,13 +269,13 @@ public class GameTests
             table.Key(Keys.F5);
             table.Key(Keys.F7);
             Assert.Contains(Mahjong.Properties.Settings.Default.Debug, table.Form.Text);
-            Assert.Equal(table.Players.getDeck().size(), table.Form.Controls.OfType<FlowLayoutPanel>().First(p => p.Name == "").Controls.Count);
+            Assert.Equal(table.Players.getDeck().GetCount(), table.Form.Controls.OfType<FlowLayoutPanel>().First(p => p.Name == "").Controls.Count);
             table.Key(Keys.F12);
             table.Key(Keys.F7);
             TilePictureBox picked = table.Panel("East").Controls.OfType<TilePictureBox>().First(p => p.Brand().GetRow() == 0);
-            IPositioned last = table.Players.getDeck().getBrick(table.Players.getDeck().size() - 1);
+            IPositioned last = table.Players.getDeck().GetBrand(table.Players.getDeck().GetCount() - 1);
             Table.Raise(picked, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Assert.Same(picked.Brand(), table.Players.getDeck().getBrick(table.Players.getDeck().size() - 1));
+            Assert.Same(picked.Brand(), table.Players.getDeck().GetBrand(table.Players.getDeck().GetCount() - 1));
             Assert.Contains(last, Table.Tiles(table.Hand(table.Form.seat.Right)));
             table.AssertEachTileInOnePlace();
         }
@@ -293,7 +293,7 @@ public class GameTests
             table.SetHand(location.South, Ready.Take(15).Concat(new[] { "Tube9" }).ToArray());
             table.Game.HandleClaim(nine);
             Assert.Equal(location.South, table.Players.getWho());
-            Assert.Same(nine, table.Players.getViewedPlayer().getIndex(table.Players.getViewedPlayer().Count() - 1));
+            Assert.Same(nine, table.Players.getViewedPlayer().GetBrand(table.Players.getViewedPlayer().GetCount() - 1));
         }
         using (Table table = new Table())
         {
@@ -324,10 +324,10 @@ public class GameTests
             table.SetHand(location.East, Enumerable.Range(1, 8).Select(n => "Flower" + n)
                 .Where(f => !Table.Tiles(table.Hand(location.East)).Any(t => Table.Face(t) == f)).Take(2).ToArray());
             int flowers = Table.Tiles(table.Hand(location.East)).Count(t => t.GetBrand() == "Flower");
-            int wall = table.Players.getDeck().size();
+            int wall = table.Players.getDeck().GetCount();
             table.Players.PrepareHand();
             Assert.Equal(17, NonFlowers(table.Hand(location.East)));
-            int drawn = wall - table.Players.getDeck().size();
+            int drawn = wall - table.Players.getDeck().GetCount();
             Assert.Equal(Table.Tiles(table.Hand(location.East)).Count(t => t.GetBrand() == "Flower") - flowers + 2, drawn);
         }
     }

@@ -26,7 +26,7 @@ internal sealed class HandArranger
         this.suitKinds[2] = new RopeBrand(0);
         this.suitKinds[3] = new TubeBrand(0);
         this.suitKinds[4] = new WordBrand(0);
-        this.Distribute(this.sourceHand.aap());
+        this.Distribute(this.sourceHand.GetIterator());
         this.SortSuitGroups();
         this.SortPositionedTiles();
         this.BuildArrangedHand();
@@ -45,7 +45,7 @@ internal sealed class HandArranger
         this.suitKinds[2] = thirdKind;
         this.suitKinds[3] = fourthKind;
         this.suitKinds[4] = fifthKind;
-        this.Distribute(this.sourceHand.aap());
+        this.Distribute(this.sourceHand.GetIterator());
         this.SortSuitGroups();
         this.SortPositionedTiles();
         this.BuildArrangedHand();
@@ -64,18 +64,18 @@ internal sealed class HandArranger
     {
         for (int index1 = 0; index1 < this.suitGroups.Length; ++index1)
         {
-            for (int index2 = 0; index2 < this.suitGroups[index1].xp(); ++index2)
+            for (int index2 = 0; index2 < this.suitGroups[index1].GetCount(); ++index2)
             {
-                this.arrangedHand.aan(this.suitGroups[index1].xp(index2));
+                this.arrangedHand.AddBrand(this.suitGroups[index1].GetBrand(index2));
             }
         }
-        for (int index = 0; index < this.positionedTiles.xp(); ++index)
+        for (int index = 0; index < this.positionedTiles.GetCount(); ++index)
         {
-            this.arrangedHand.xp(this.positionedTiles.xp(index));
+            this.arrangedHand.RemoveBrand(this.positionedTiles.GetBrand(index));
         }
-        for (int index = 0; index < this.positionedTiles.xp(); ++index)
+        for (int index = 0; index < this.positionedTiles.GetCount(); ++index)
         {
-            this.arrangedHand.aan(this.positionedTiles.xp(index));
+            this.arrangedHand.AddBrand(this.positionedTiles.GetBrand(index));
         }
     }
 
@@ -83,7 +83,7 @@ internal sealed class HandArranger
     {
         for (int index = 0; index < this.suitKinds.Length; ++index)
         {
-            if (this.suitGroups[index].xp() > 1)
+            if (this.suitGroups[index].GetCount() > 1)
             {
                 this.suitGroups[index] = this.SortByKind(this.suitGroups[index]);
             }
@@ -92,14 +92,14 @@ internal sealed class HandArranger
 
     private void SortPositionedTiles()
     {
-        if (this.positionedTiles.xp() > 1)
+        if (this.positionedTiles.GetCount() > 1)
         {
             int maxRow = 0;
-            for (int index = 0; index < this.positionedTiles.xp(); ++index)
+            for (int index = 0; index < this.positionedTiles.GetCount(); ++index)
             {
-                if (this.positionedTiles.xp(index).GetRow() > maxRow)
+                if (this.positionedTiles.GetBrand(index).GetRow() > maxRow)
                 {
-                    maxRow = this.positionedTiles.xp(index).GetRow();
+                    maxRow = this.positionedTiles.GetBrand(index).GetRow();
                 }
             }
 
@@ -108,20 +108,20 @@ internal sealed class HandArranger
             {
                 arr[index] = new BrandPlayer();
             }
-            for (int index = 0; index < this.positionedTiles.xp(); ++index)
+            for (int index = 0; index < this.positionedTiles.GetCount(); ++index)
             {
-                arr[this.positionedTiles.xp(index).GetRow() - 1].aan(this.positionedTiles.xp(index));
+                arr[this.positionedTiles.GetBrand(index).GetRow() - 1].AddBrand(this.positionedTiles.GetBrand(index));
             }
             for (int index = 0; index < arr.Length; ++index)
             {
                 arr[index] = this.SortByKind(arr[index]);
             }
-            this.positionedTiles.aao();
+            this.positionedTiles.Clear();
             for (int index1 = 0; index1 < arr.Length; ++index1)
             {
-                for (int index2 = 0; index2 < arr[index1].xp(); ++index2)
+                for (int index2 = 0; index2 < arr[index1].GetCount(); ++index2)
                 {
-                    this.positionedTiles.aan(arr[index1].xp(index2));
+                    this.positionedTiles.AddBrand(arr[index1].GetBrand(index2));
                 }
             }
         }
@@ -129,12 +129,12 @@ internal sealed class HandArranger
 
     private BrandPlayer SortByKind(BrandPlayer group)
     {
-        IPositioned[] tileArray = new IPositioned[group.xp()];
+        IPositioned[] tileArray = new IPositioned[group.GetCount()];
         for (int index = 0; index < tileArray.Length; ++index)
         {
-            tileArray[index] = group.xp(index);
+            tileArray[index] = group.GetBrand(index);
         }
-        for (int index1 = group.xp() - 1; index1 >= 0; --index1)
+        for (int index1 = group.GetCount() - 1; index1 >= 0; --index1)
         {
             for (int index2 = 1; index2 <= index1; ++index2)
             {
@@ -146,10 +146,10 @@ internal sealed class HandArranger
                 }
             }
         }
-        group.aao();
+        group.Clear();
         for (int index = 0; index < tileArray.Length; ++index)
         {
-            group.aan(tileArray[index]);
+            group.AddBrand(tileArray[index]);
         }
         return group;
     }
@@ -162,10 +162,10 @@ internal sealed class HandArranger
             for (int index = 0; index < this.suitGroups.Length; ++index)
             {
                 if (tile.GetBrand() == this.suitKinds[index].GetBrand())
-                    this.suitGroups[index].aan(tile);
+                    this.suitGroups[index].AddBrand(tile);
             }
             if (tile.GetRow() > 0)
-                this.positionedTiles.aan(tile);
+                this.positionedTiles.AddBrand(tile);
         }
     }
 }

@@ -52,11 +52,11 @@ internal sealed class HandScorer : IBrandRuleSet
 
     public IPositioned FindWeakestTile()
     {
-        this.weakestTile = this.hand.xp(0);
-        for (int index = 1; index < this.hand.xp(); ++index)
+        this.weakestTile = this.hand.GetBrand(0);
+        for (int index = 1; index < this.hand.GetCount(); ++index)
         {
-            if ((this.hand.xp(index).GetColumn() < this.weakestTile.GetColumn() || this.weakestTile.GetBrand() == Settings.Default.Flower) && this.hand.xp(index).GetBrand() != Settings.Default.Flower)
-                this.weakestTile = this.hand.xp(index);
+            if ((this.hand.GetBrand(index).GetColumn() < this.weakestTile.GetColumn() || this.weakestTile.GetBrand() == Settings.Default.Flower) && this.hand.GetBrand(index).GetBrand() != Settings.Default.Flower)
+                this.weakestTile = this.hand.GetBrand(index);
         }
         return this.weakestTile;
     }
@@ -88,19 +88,19 @@ internal sealed class HandScorer : IBrandRuleSet
 
     private void GroupBySuit()
     {
-        for (int index = 0; index < this.hand.xp(); ++index)
+        for (int index = 0; index < this.hand.GetCount(); ++index)
         {
-            if (this.hand.xp(index).GetBrand() == Settings.Default.Flower)
-                this.suitGroups[0].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).GetBrand() == Settings.Default.Characters)
-                this.suitGroups[1].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).GetBrand() == Settings.Default.Dots)
-                this.suitGroups[2].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).GetBrand() == Settings.Default.Bamboos)
-                this.suitGroups[3].aan(this.hand.xp(index));
-            else if (this.hand.xp(index).GetBrand() == Settings.Default.Wordtiles)
-                this.suitGroups[4].aan(this.hand.xp(index));
-            this.hand.xp(index).SetColumn(0);
+            if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Flower)
+                this.suitGroups[0].AddBrand(this.hand.GetBrand(index));
+            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Characters)
+                this.suitGroups[1].AddBrand(this.hand.GetBrand(index));
+            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Dots)
+                this.suitGroups[2].AddBrand(this.hand.GetBrand(index));
+            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Bamboos)
+                this.suitGroups[3].AddBrand(this.hand.GetBrand(index));
+            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Wordtiles)
+                this.suitGroups[4].AddBrand(this.hand.GetBrand(index));
+            this.hand.GetBrand(index).SetColumn(0);
         }
     }
 
@@ -108,31 +108,31 @@ internal sealed class HandScorer : IBrandRuleSet
     {
         for (int index1 = 0; index1 < 5; ++index1)
         {
-            for (int index2 = 0; index2 < this.suitGroups[index1].xp(); ++index2)
+            for (int index2 = 0; index2 < this.suitGroups[index1].GetCount(); ++index2)
             {
-                IPositioned tile = this.suitGroups[index1].xp(index2);
-                tile.SetColumn(tile.GetColumn() + this.suitGroups[index1].xp());
+                IPositioned tile = this.suitGroups[index1].GetBrand(index2);
+                tile.SetColumn(tile.GetColumn() + this.suitGroups[index1].GetCount());
             }
         }
     }
 
     private void WeightDragons()
     {
-        for (int index = 0; index < this.suitGroups[4].xp(); ++index)
+        for (int index = 0; index < this.suitGroups[4].GetCount(); ++index)
         {
-            if (this.suitGroups[4].xp(index).pk() == 5)
+            if (this.suitGroups[4].GetBrand(index).pk() == 5)
             {
-                IPositioned tile = this.suitGroups[4].xp(index);
+                IPositioned tile = this.suitGroups[4].GetBrand(index);
                 tile.SetColumn(tile.GetColumn() + 10);
             }
-            if (this.suitGroups[4].xp(index).pk() == 6)
+            if (this.suitGroups[4].GetBrand(index).pk() == 6)
             {
-                IPositioned tile = this.suitGroups[4].xp(index);
+                IPositioned tile = this.suitGroups[4].GetBrand(index);
                 tile.SetColumn(tile.GetColumn() + 10);
             }
-            if (this.suitGroups[4].xp(index).pk() == 7)
+            if (this.suitGroups[4].GetBrand(index).pk() == 7)
             {
-                IPositioned tile = this.suitGroups[4].xp(index);
+                IPositioned tile = this.suitGroups[4].GetBrand(index);
                 tile.SetColumn(tile.GetColumn() + 10);
             }
         }
@@ -162,21 +162,21 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             arr1[index] = new BrandPlayer();
         }
-        for (int index1 = 0; index1 < this.suitGroups[1].xp(); ++index1)
+        for (int index1 = 0; index1 < this.suitGroups[1].GetCount(); ++index1)
         {
             for (int index2 = 1; index2 <= arr1.Length; ++index2)
             {
-                if (this.suitGroups[1].xp(index1).pk() == index2)
-                    arr1[index2 - 1].aan(this.suitGroups[1].xp(index1));
+                if (this.suitGroups[1].GetBrand(index1).pk() == index2)
+                    arr1[index2 - 1].AddBrand(this.suitGroups[1].GetBrand(index1));
             }
         }
         for (int index = 0; index < arr1.Length; ++index)
         {
-            if (arr1[index].xp() >= 1)
+            if (arr1[index].GetCount() >= 1)
             {
-                for (int index1 = 0; index1 < arr1[index].xp(); ++index1)
+                for (int index1 = 0; index1 < arr1[index].GetCount(); ++index1)
                 {
-                    IPositioned tile = arr1[index].xp(index1);
+                    IPositioned tile = arr1[index].GetBrand(index1);
                     tile.SetColumn(tile.GetColumn() + positionBonus[index]);
                 }
             }
@@ -186,21 +186,21 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             arr2[index] = new BrandPlayer();
         }
-        for (int index1 = 0; index1 < this.suitGroups[2].xp(); ++index1)
+        for (int index1 = 0; index1 < this.suitGroups[2].GetCount(); ++index1)
         {
             for (int index2 = 1; index2 <= arr2.Length; ++index2)
             {
-                if (this.suitGroups[2].xp(index1).pk() == index2)
-                    arr2[index2 - 1].aan(this.suitGroups[2].xp(index1));
+                if (this.suitGroups[2].GetBrand(index1).pk() == index2)
+                    arr2[index2 - 1].AddBrand(this.suitGroups[2].GetBrand(index1));
             }
         }
         for (int index1 = 0; index1 < arr2.Length; ++index1)
         {
-            if (arr2[index1].xp() >= 1)
+            if (arr2[index1].GetCount() >= 1)
             {
-                for (int index2 = 0; index2 < arr2[index1].xp(); ++index2)
+                for (int index2 = 0; index2 < arr2[index1].GetCount(); ++index2)
                 {
-                    IPositioned tile = arr2[index1].xp(index2);
+                    IPositioned tile = arr2[index1].GetBrand(index2);
                     tile.SetColumn(tile.GetColumn() + positionBonus[index1]);
                 }
             }
@@ -210,21 +210,21 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             arr3[index] = new BrandPlayer();
         }
-        for (int index1 = 0; index1 < this.suitGroups[3].xp(); ++index1)
+        for (int index1 = 0; index1 < this.suitGroups[3].GetCount(); ++index1)
         {
             for (int index2 = 1; index2 <= arr3.Length; ++index2)
             {
-                if (this.suitGroups[3].xp(index1).pk() == index2)
-                    arr3[index2 - 1].aan(this.suitGroups[3].xp(index1));
+                if (this.suitGroups[3].GetBrand(index1).pk() == index2)
+                    arr3[index2 - 1].AddBrand(this.suitGroups[3].GetBrand(index1));
             }
         }
         for (int index1 = 0; index1 < arr3.Length; ++index1)
         {
-            if (arr3[index1].xp() >= 1)
+            if (arr3[index1].GetCount() >= 1)
             {
-                for (int index2 = 0; index2 < arr3[index1].xp(); ++index2)
+                for (int index2 = 0; index2 < arr3[index1].GetCount(); ++index2)
                 {
-                    IPositioned tile = arr3[index1].xp(index2);
+                    IPositioned tile = arr3[index1].GetBrand(index2);
                     tile.SetColumn(tile.GetColumn() + positionBonus[index1]);
                 }
             }
@@ -245,21 +245,21 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             arr[index] = new BrandPlayer();
         }
-        for (int index1 = 0; index1 < group.xp(); ++index1)
+        for (int index1 = 0; index1 < group.GetCount(); ++index1)
         {
             for (int index2 = 1; index2 <= arr.Length; ++index2)
             {
-                if (group.xp(index1).pk() == index2)
-                    arr[index2 - 1].aan(group.xp(index1));
+                if (group.GetBrand(index1).pk() == index2)
+                    arr[index2 - 1].AddBrand(group.GetBrand(index1));
             }
         }
         for (int index = 0; index < arr.Length; ++index)
         {
-            if (arr[index].xp() >= minimum)
+            if (arr[index].GetCount() >= minimum)
             {
-                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
                 {
-                    IPositioned tile = arr[index].xp(index1);
+                    IPositioned tile = arr[index].GetBrand(index1);
                     tile.SetColumn(tile.GetColumn() + bonus);
                 }
             }
@@ -273,87 +273,87 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             arr[index] = new BrandPlayer();
         }
-        for (int index1 = 0; index1 < group.xp(); ++index1)
+        for (int index1 = 0; index1 < group.GetCount(); ++index1)
         {
             for (int index2 = 1; index2 <= arr.Length; ++index2)
             {
-                if (group.xp(index1).pk() == index2)
-                    arr[index2 - 1].aan(group.xp(index1));
+                if (group.GetBrand(index1).pk() == index2)
+                    arr[index2 - 1].AddBrand(group.GetBrand(index1));
             }
         }
         for (int index1 = 1; index1 < arr.Length - 2; ++index1)
         {
-            if (arr[index1 - 1].xp() == 0 && arr[index1].xp() >= 1 && arr[index1 + 1].xp() >= 1 && arr[index1 + 2].xp() == 0)
+            if (arr[index1 - 1].GetCount() == 0 && arr[index1].GetCount() >= 1 && arr[index1 + 1].GetCount() >= 1 && arr[index1 + 2].GetCount() == 0)
             {
-                for (int index2 = 0; index2 < arr[index1].xp(); ++index2)
+                for (int index2 = 0; index2 < arr[index1].GetCount(); ++index2)
                 {
-                    IPositioned tile1 = arr[index1].xp(index2);
+                    IPositioned tile1 = arr[index1].GetBrand(index2);
                     tile1.SetColumn(tile1.GetColumn() + 40);
-                    IPositioned tile2 = arr[index1].xp(index2);
+                    IPositioned tile2 = arr[index1].GetBrand(index2);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
-                for (int index2 = 0; index2 < arr[index1 + 1].xp(); ++index2)
+                for (int index2 = 0; index2 < arr[index1 + 1].GetCount(); ++index2)
                 {
-                    IPositioned tile1 = arr[index1 + 1].xp(index2);
+                    IPositioned tile1 = arr[index1 + 1].GetBrand(index2);
                     tile1.SetColumn(tile1.GetColumn() + 40);
-                    IPositioned tile2 = arr[index1 + 1].xp(index2);
+                    IPositioned tile2 = arr[index1 + 1].GetBrand(index2);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }
         }
         for (int index = 0; index < arr.Length - 2; ++index)
         {
-            if (arr[index].xp() >= 1 && arr[index + 1].xp() == 0 && arr[index + 2].xp() == 1)
+            if (arr[index].GetCount() >= 1 && arr[index + 1].GetCount() == 0 && arr[index + 2].GetCount() == 1)
             {
-                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index].xp(index1);
+                    IPositioned tile1 = arr[index].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index].xp(index1);
+                    IPositioned tile2 = arr[index].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 10);
                 }
-                for (int index1 = 0; index1 < arr[index + 2].xp(); ++index1)
+                for (int index1 = 0; index1 < arr[index + 2].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index + 2].xp(index1);
+                    IPositioned tile1 = arr[index + 2].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index + 2].xp(index1);
+                    IPositioned tile2 = arr[index + 2].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 10);
                 }
             }
         }
         for (int index = 0; index < arr.Length - 1; index += 7)
         {
-            if (index <= 1 && arr[index].xp() >= 1 && (arr[index + 1].xp() >= 1 && arr[index + 2].xp() == 0))
+            if (index <= 1 && arr[index].GetCount() >= 1 && (arr[index + 1].GetCount() >= 1 && arr[index + 2].GetCount() == 0))
             {
-                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index].xp(index1);
+                    IPositioned tile1 = arr[index].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index].xp(index1);
+                    IPositioned tile2 = arr[index].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
-                for (int index1 = 0; index1 < arr[index + 1].xp(); ++index1)
+                for (int index1 = 0; index1 < arr[index + 1].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index + 1].xp(index1);
+                    IPositioned tile1 = arr[index + 1].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index + 1].xp(index1);
+                    IPositioned tile2 = arr[index + 1].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }
-            if (index >= 1 && arr[index - 1].xp() == 0 && arr[index].xp() >= 1 && arr[index + 1].xp() >= 1)
+            if (index >= 1 && arr[index - 1].GetCount() == 0 && arr[index].GetCount() >= 1 && arr[index + 1].GetCount() >= 1)
             {
-                for (int index1 = 0; index1 < arr[index].xp(); ++index1)
+                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index].xp(index1);
+                    IPositioned tile1 = arr[index].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index].xp(index1);
+                    IPositioned tile2 = arr[index].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
-                for (int index1 = 0; index1 < arr[index + 1].xp(); ++index1)
+                for (int index1 = 0; index1 < arr[index + 1].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index + 1].xp(index1);
+                    IPositioned tile1 = arr[index + 1].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index + 1].xp(index1);
+                    IPositioned tile2 = arr[index + 1].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }

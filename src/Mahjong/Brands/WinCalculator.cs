@@ -22,10 +22,10 @@ internal sealed class WinCalculator
         this.spare = new BrandPlayer();
         this.result = new BrandPlayer();
         this.sequenceGroups = new BrandPlayer[3];
-        for (int index = 0; index < hand.xp(); ++index)
+        for (int index = 0; index < hand.GetCount(); ++index)
         {
-            if (hand.xp(index).GetBrand() != Settings.Default.Flower)
-                this.tiles.aan(hand.xp(index));
+            if (hand.GetBrand(index).GetBrand() != Settings.Default.Flower)
+                this.tiles.AddBrand(hand.GetBrand(index));
         }
         for (int index = 0; index < this.sequenceGroups.Length; ++index)
         {
@@ -43,10 +43,10 @@ internal sealed class WinCalculator
         this.result = new BrandPlayer();
         this.sequenceGroups = new BrandPlayer[3];
 
-        for (int index = 0; index < hand.xp(); ++index)
+        for (int index = 0; index < hand.GetCount(); ++index)
         {
-            if (hand.xp(index).GetBrand() != Settings.Default.Flower)
-                this.tiles.aan(hand.xp(index));
+            if (hand.GetBrand(index).GetBrand() != Settings.Default.Flower)
+                this.tiles.AddBrand(hand.GetBrand(index));
         }
         this.claimedTile = tile;
         for (int index = 0; index < this.sequenceGroups.Length; ++index)
@@ -58,60 +58,60 @@ internal sealed class WinCalculator
     public bool TryAddSequence()
     {
         bool flag = false;
-        this.result.aao();
+        this.result.Clear();
         if (this.claimedTile != null && this.claimedTile.GetBrand() != Settings.Default.Wordtiles)
         {
-            for (int index1 = 0; index1 < this.tiles.xp() - 1; ++index1)
+            for (int index1 = 0; index1 < this.tiles.GetCount() - 1; ++index1)
             {
-                for (int index2 = index1 + 1; index2 < this.tiles.xp(); ++index2)
+                for (int index2 = index1 + 1; index2 < this.tiles.GetCount(); ++index2)
                 {
-                    if (this.claimedTile.GetBrand() == this.tiles.xp(index1).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.xp(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index2).GetBrand() && this.claimedTile.pk() + 2 == this.tiles.xp(index2).pk()))
+                    if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index1).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.GetBrand(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.claimedTile.pk() + 2 == this.tiles.GetBrand(index2).pk()))
                     {
-                        if (this.result.xp() < 3)
+                        if (this.result.GetCount() < 3)
                         {
-                            this.result.aan(this.tiles.xp(index1));
-                            this.result.aan(this.claimedTile);
-                            this.result.aan(this.tiles.xp(index2));
+                            this.result.AddBrand(this.tiles.GetBrand(index1));
+                            this.result.AddBrand(this.claimedTile);
+                            this.result.AddBrand(this.tiles.GetBrand(index2));
                         }
-                        if (this.sequenceGroups[0].xp() < 3)
+                        if (this.sequenceGroups[0].GetCount() < 3)
                         {
-                            this.sequenceGroups[0].aan(this.tiles.xp(index1));
-                            this.sequenceGroups[0].aan(this.claimedTile);
-                            this.sequenceGroups[0].aan(this.tiles.xp(index2));
+                            this.sequenceGroups[0].AddBrand(this.tiles.GetBrand(index1));
+                            this.sequenceGroups[0].AddBrand(this.claimedTile);
+                            this.sequenceGroups[0].AddBrand(this.tiles.GetBrand(index2));
                             ++this.sequenceCount;
                         }
                         flag = true;
                     }
-                    if (this.claimedTile.GetBrand() == this.tiles.xp(index1).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.xp(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index2).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.xp(index2).pk()))
+                    if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index1).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.GetBrand(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.GetBrand(index2).pk()))
                     {
-                        if (this.result.xp() < 3)
+                        if (this.result.GetCount() < 3)
                         {
-                            this.result.aan(this.tiles.xp(index1));
-                            this.result.aan(this.claimedTile);
-                            this.result.aan(this.tiles.xp(index2));
+                            this.result.AddBrand(this.tiles.GetBrand(index1));
+                            this.result.AddBrand(this.claimedTile);
+                            this.result.AddBrand(this.tiles.GetBrand(index2));
                         }
-                        if (this.sequenceGroups[1].xp() < 3)
+                        if (this.sequenceGroups[1].GetCount() < 3)
                         {
-                            this.sequenceGroups[1].aan(this.tiles.xp(index1));
-                            this.sequenceGroups[1].aan(this.claimedTile);
-                            this.sequenceGroups[1].aan(this.tiles.xp(index2));
+                            this.sequenceGroups[1].AddBrand(this.tiles.GetBrand(index1));
+                            this.sequenceGroups[1].AddBrand(this.claimedTile);
+                            this.sequenceGroups[1].AddBrand(this.tiles.GetBrand(index2));
                             ++this.sequenceCount;
                         }
                         flag = true;
                     }
-                    if (this.claimedTile.GetBrand() == this.tiles.xp(index1).GetBrand() && this.claimedTile.pk() - 2 == this.tiles.xp(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index2).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.xp(index2).pk()))
+                    if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index1).GetBrand() && this.claimedTile.pk() - 2 == this.tiles.GetBrand(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.GetBrand(index2).pk()))
                     {
-                        if (this.result.xp() < 3)
+                        if (this.result.GetCount() < 3)
                         {
-                            this.result.aan(this.tiles.xp(index1));
-                            this.result.aan(this.claimedTile);
-                            this.result.aan(this.tiles.xp(index2));
+                            this.result.AddBrand(this.tiles.GetBrand(index1));
+                            this.result.AddBrand(this.claimedTile);
+                            this.result.AddBrand(this.tiles.GetBrand(index2));
                         }
-                        if (this.sequenceGroups[2].xp() < 3)
+                        if (this.sequenceGroups[2].GetCount() < 3)
                         {
-                            this.sequenceGroups[2].aan(this.tiles.xp(index1));
-                            this.sequenceGroups[2].aan(this.claimedTile);
-                            this.sequenceGroups[2].aan(this.tiles.xp(index2));
+                            this.sequenceGroups[2].AddBrand(this.tiles.GetBrand(index1));
+                            this.sequenceGroups[2].AddBrand(this.claimedTile);
+                            this.sequenceGroups[2].AddBrand(this.tiles.GetBrand(index2));
                             ++this.sequenceCount;
                         }
                         flag = true;
@@ -134,16 +134,16 @@ internal sealed class WinCalculator
 
     public bool TryAddTriplet()
     {
-        this.result.aao();
+        this.result.Clear();
         if (this.claimedTile != null)
         {
-            for (int index = 0; index < this.tiles.xp() - 1; ++index)
+            for (int index = 0; index < this.tiles.GetCount() - 1; ++index)
             {
-                if (this.claimedTile.GetBrand() == this.tiles.xp(index).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index + 1).pk()))
+                if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index + 1).pk()))
                 {
-                    this.result.aan(this.claimedTile);
-                    this.result.aan(this.tiles.xp(index));
-                    this.result.aan(this.tiles.xp(index + 1));
+                    this.result.AddBrand(this.claimedTile);
+                    this.result.AddBrand(this.tiles.GetBrand(index));
+                    this.result.AddBrand(this.tiles.GetBrand(index + 1));
                     return true;
                 }
             }
@@ -153,15 +153,15 @@ internal sealed class WinCalculator
 
     public bool TryAddQuad()
     {
-        this.result.aao();
-        for (int index = 0; index < this.tiles.xp() - 3; ++index)
+        this.result.Clear();
+        for (int index = 0; index < this.tiles.GetCount() - 3; ++index)
         {
-            if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 3).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk()))
+            if (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 1).pk() && (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 2).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 2).pk()) && (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 3).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 3).pk()))
             {
-                this.result.aan(this.tiles.xp(index));
-                this.result.aan(this.tiles.xp(index + 1));
-                this.result.aan(this.tiles.xp(index + 2));
-                this.result.aan(this.tiles.xp(index + 3));
+                this.result.AddBrand(this.tiles.GetBrand(index));
+                this.result.AddBrand(this.tiles.GetBrand(index + 1));
+                this.result.AddBrand(this.tiles.GetBrand(index + 2));
+                this.result.AddBrand(this.tiles.GetBrand(index + 3));
                 return true;
             }
         }
@@ -170,17 +170,17 @@ internal sealed class WinCalculator
 
     public bool TryAddTripletFromTile()
     {
-        this.result.aao();
+        this.result.Clear();
         if (this.claimedTile != null)
         {
-            for (int index = 0; index < this.tiles.xp() - 2; ++index)
+            for (int index = 0; index < this.tiles.GetCount() - 2; ++index)
             {
-                if (this.claimedTile.GetBrand() == this.tiles.xp(index).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index).pk() && (this.claimedTile.GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index + 1).pk()) && (this.claimedTile.GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.claimedTile.pk() == this.tiles.xp(index + 2).pk()))
+                if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index + 1).pk()) && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index + 2).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index + 2).pk()))
                 {
-                    this.result.aan(this.claimedTile);
-                    this.result.aan(this.tiles.xp(index));
-                    this.result.aan(this.tiles.xp(index + 1));
-                    this.result.aan(this.tiles.xp(index + 2));
+                    this.result.AddBrand(this.claimedTile);
+                    this.result.AddBrand(this.tiles.GetBrand(index));
+                    this.result.AddBrand(this.tiles.GetBrand(index + 1));
+                    this.result.AddBrand(this.tiles.GetBrand(index + 2));
                     return true;
                 }
             }
@@ -198,19 +198,19 @@ internal sealed class WinCalculator
 
     private void FindPairs()
     {
-        for (int index = 0; index < this.tiles.xp() - 1; ++index)
+        for (int index = 0; index < this.tiles.GetCount() - 1; ++index)
         {
-            if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetRow() == 0 && this.tiles.xp(index + 1).GetRow() == 0))
+            if (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 1).pk() && (this.tiles.GetBrand(index).GetRow() == 0 && this.tiles.GetBrand(index + 1).GetRow() == 0))
             {
-                if (this.pairs.xp() == 0)
+                if (this.pairs.GetCount() == 0)
                 {
-                    this.pairs.aan(this.tiles.xp(index));
-                    this.pairs.aan(this.tiles.xp(index));
+                    this.pairs.AddBrand(this.tiles.GetBrand(index));
+                    this.pairs.AddBrand(this.tiles.GetBrand(index));
                 }
-                else if (this.tiles.xp(index + 1).GetBrand() != this.pairs.xp(this.pairs.xp() - 1).GetBrand() || this.tiles.xp(index + 1).pk() != this.pairs.xp(this.pairs.xp() - 1).pk())
+                else if (this.tiles.GetBrand(index + 1).GetBrand() != this.pairs.GetBrand(this.pairs.GetCount() - 1).GetBrand() || this.tiles.GetBrand(index + 1).pk() != this.pairs.GetBrand(this.pairs.GetCount() - 1).pk())
                 {
-                    this.pairs.aan(this.tiles.xp(index));
-                    this.pairs.aan(this.tiles.xp(index));
+                    this.pairs.AddBrand(this.tiles.GetBrand(index));
+                    this.pairs.AddBrand(this.tiles.GetBrand(index));
                 }
             }
         }
@@ -218,40 +218,40 @@ internal sealed class WinCalculator
 
     private void FindMelds()
     {
-        for (int index1 = 0; index1 < this.tiles.xp() - 2; ++index1)
+        for (int index1 = 0; index1 < this.tiles.GetCount() - 2; ++index1)
         {
-            for (int index2 = index1 + 1; index2 < this.tiles.xp() - 1; ++index2)
+            for (int index2 = index1 + 1; index2 < this.tiles.GetCount() - 1; ++index2)
             {
-                for (int index3 = index2 + 1; index3 < this.tiles.xp(); ++index3)
+                for (int index3 = index2 + 1; index3 < this.tiles.GetCount(); ++index3)
                 {
-                    if (this.tiles.xp(index3).GetBrand() != Settings.Default.Wordtiles && this.tiles.xp(index1).GetBrand() == this.tiles.xp(index2).GetBrand() && (this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() - 1 && this.tiles.xp(index2).GetBrand() == this.tiles.xp(index3).GetBrand()) && (this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk() - 1 && this.tiles.xp(index1).GetRow() == this.tiles.xp(index2).GetRow() && this.tiles.xp(index2).GetRow() == this.tiles.xp(index3).GetRow()))
+                    if (this.tiles.GetBrand(index3).GetBrand() != Settings.Default.Wordtiles && this.tiles.GetBrand(index1).GetBrand() == this.tiles.GetBrand(index2).GetBrand() && (this.tiles.GetBrand(index1).pk() == this.tiles.GetBrand(index2).pk() - 1 && this.tiles.GetBrand(index2).GetBrand() == this.tiles.GetBrand(index3).GetBrand()) && (this.tiles.GetBrand(index2).pk() == this.tiles.GetBrand(index3).pk() - 1 && this.tiles.GetBrand(index1).GetRow() == this.tiles.GetBrand(index2).GetRow() && this.tiles.GetBrand(index2).GetRow() == this.tiles.GetBrand(index3).GetRow()))
                     {
-                        if (this.melds.xp() == 0)
+                        if (this.melds.GetCount() == 0)
                         {
-                            this.melds.aan(this.tiles.xp(index1));
-                            this.melds.aan(this.tiles.xp(index2));
-                            this.melds.aan(this.tiles.xp(index3));
+                            this.melds.AddBrand(this.tiles.GetBrand(index1));
+                            this.melds.AddBrand(this.tiles.GetBrand(index2));
+                            this.melds.AddBrand(this.tiles.GetBrand(index3));
                         }
-                        else if (this.tiles.xp(index1) != this.melds.xp(this.melds.xp() - 3) && this.tiles.xp(index2) != this.melds.xp(this.melds.xp() - 2) && this.tiles.xp(index3) != this.melds.xp(this.melds.xp() - 1))
+                        else if (this.tiles.GetBrand(index1) != this.melds.GetBrand(this.melds.GetCount() - 3) && this.tiles.GetBrand(index2) != this.melds.GetBrand(this.melds.GetCount() - 2) && this.tiles.GetBrand(index3) != this.melds.GetBrand(this.melds.GetCount() - 1))
                         {
-                            this.melds.aan(this.tiles.xp(index1));
-                            this.melds.aan(this.tiles.xp(index2));
-                            this.melds.aan(this.tiles.xp(index3));
+                            this.melds.AddBrand(this.tiles.GetBrand(index1));
+                            this.melds.AddBrand(this.tiles.GetBrand(index2));
+                            this.melds.AddBrand(this.tiles.GetBrand(index3));
                         }
                     }
-                    else if (this.tiles.xp(index1).GetBrand() == this.tiles.xp(index2).GetBrand() && this.tiles.xp(index1).pk() == this.tiles.xp(index2).pk() && (this.tiles.xp(index2).GetBrand() == this.tiles.xp(index3).GetBrand() && this.tiles.xp(index2).pk() == this.tiles.xp(index3).pk()) && (this.tiles.xp(index1).GetRow() == this.tiles.xp(index2).GetRow() && this.tiles.xp(index2).GetRow() == this.tiles.xp(index3).GetRow()))
+                    else if (this.tiles.GetBrand(index1).GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.tiles.GetBrand(index1).pk() == this.tiles.GetBrand(index2).pk() && (this.tiles.GetBrand(index2).GetBrand() == this.tiles.GetBrand(index3).GetBrand() && this.tiles.GetBrand(index2).pk() == this.tiles.GetBrand(index3).pk()) && (this.tiles.GetBrand(index1).GetRow() == this.tiles.GetBrand(index2).GetRow() && this.tiles.GetBrand(index2).GetRow() == this.tiles.GetBrand(index3).GetRow()))
                     {
-                        if (this.melds.xp() == 0)
+                        if (this.melds.GetCount() == 0)
                         {
-                            this.melds.aan(this.tiles.xp(index1));
-                            this.melds.aan(this.tiles.xp(index2));
-                            this.melds.aan(this.tiles.xp(index3));
+                            this.melds.AddBrand(this.tiles.GetBrand(index1));
+                            this.melds.AddBrand(this.tiles.GetBrand(index2));
+                            this.melds.AddBrand(this.tiles.GetBrand(index3));
                         }
-                        else if (this.tiles.xp(index1) != this.melds.xp(this.melds.xp() - 3) && this.tiles.xp(index2) != this.melds.xp(this.melds.xp() - 2) && this.tiles.xp(index3) != this.melds.xp(this.melds.xp() - 1))
+                        else if (this.tiles.GetBrand(index1) != this.melds.GetBrand(this.melds.GetCount() - 3) && this.tiles.GetBrand(index2) != this.melds.GetBrand(this.melds.GetCount() - 2) && this.tiles.GetBrand(index3) != this.melds.GetBrand(this.melds.GetCount() - 1))
                         {
-                            this.melds.aan(this.tiles.xp(index1));
-                            this.melds.aan(this.tiles.xp(index2));
-                            this.melds.aan(this.tiles.xp(index3));
+                            this.melds.AddBrand(this.tiles.GetBrand(index1));
+                            this.melds.AddBrand(this.tiles.GetBrand(index2));
+                            this.melds.AddBrand(this.tiles.GetBrand(index3));
                         }
                     }
                 }
@@ -261,27 +261,27 @@ internal sealed class WinCalculator
 
     private void FindQuads()
     {
-        if (this.tiles.xp() > 31)
+        if (this.tiles.GetCount() > 31)
             throw new BrandPlayerException();
-        if (this.tiles.xp() >= 17)
+        if (this.tiles.GetCount() >= 17)
         {
-            for (int index = 0; index < this.tiles.xp() - 3; ++index)
+            for (int index = 0; index < this.tiles.GetCount() - 3; ++index)
             {
-                if (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 1).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 1).pk() && (this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 2).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 2).pk()) && ((this.tiles.xp(index).GetBrand() == this.tiles.xp(index + 3).GetBrand() && this.tiles.xp(index).pk() == this.tiles.xp(index + 3).pk() && (this.tiles.xp(index).GetRow() > 0 && this.tiles.xp(index).GetRow() == this.tiles.xp(index + 1).GetRow()) && this.tiles.xp(index + 1).GetRow() == this.tiles.xp(index + 2).GetRow()) && this.tiles.xp(index + 2).GetRow() == this.tiles.xp(index + 3).GetRow()))
+                if (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 1).pk() && (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 2).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 2).pk()) && ((this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 3).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 3).pk() && (this.tiles.GetBrand(index).GetRow() > 0 && this.tiles.GetBrand(index).GetRow() == this.tiles.GetBrand(index + 1).GetRow()) && this.tiles.GetBrand(index + 1).GetRow() == this.tiles.GetBrand(index + 2).GetRow()) && this.tiles.GetBrand(index + 2).GetRow() == this.tiles.GetBrand(index + 3).GetRow()))
                 {
-                    if (this.melds.xp() == 0)
+                    if (this.melds.GetCount() == 0)
                     {
-                        this.melds.aan(this.tiles.xp(index));
-                        this.melds.aan(this.tiles.xp(index + 1));
-                        this.melds.aan(this.tiles.xp(index + 2));
-                        this.tiles.xp(this.tiles.xp(index));
+                        this.melds.AddBrand(this.tiles.GetBrand(index));
+                        this.melds.AddBrand(this.tiles.GetBrand(index + 1));
+                        this.melds.AddBrand(this.tiles.GetBrand(index + 2));
+                        this.tiles.RemoveBrand(this.tiles.GetBrand(index));
                     }
-                    else if (this.tiles.xp(index) != this.melds.xp(this.melds.xp() - 3) && this.tiles.xp(index + 1) != this.melds.xp(this.melds.xp() - 2) && this.tiles.xp(index + 2) != this.melds.xp(this.melds.xp() - 1))
+                    else if (this.tiles.GetBrand(index) != this.melds.GetBrand(this.melds.GetCount() - 3) && this.tiles.GetBrand(index + 1) != this.melds.GetBrand(this.melds.GetCount() - 2) && this.tiles.GetBrand(index + 2) != this.melds.GetBrand(this.melds.GetCount() - 1))
                     {
-                        this.melds.aan(this.tiles.xp(index));
-                        this.melds.aan(this.tiles.xp(index + 1));
-                        this.melds.aan(this.tiles.xp(index + 2));
-                        this.tiles.xp(this.tiles.xp(index));
+                        this.melds.AddBrand(this.tiles.GetBrand(index));
+                        this.melds.AddBrand(this.tiles.GetBrand(index + 1));
+                        this.melds.AddBrand(this.tiles.GetBrand(index + 2));
+                        this.tiles.RemoveBrand(this.tiles.GetBrand(index));
                     }
                 }
             }
@@ -292,7 +292,7 @@ internal sealed class WinCalculator
     {
         if (this.claimedTile != null)
         {
-            this.tiles.aan(this.claimedTile);
+            this.tiles.AddBrand(this.claimedTile);
             var arranger = new HandArranger(this.tiles);
             this.tiles = arranger.GetArrangedHand();
         }
@@ -300,48 +300,48 @@ internal sealed class WinCalculator
         this.FindQuads();
         this.FindMelds();
         int num1 = 0;
-        for (int index1 = 0; index1 < this.melds.xp(); index1 += 3)
+        for (int index1 = 0; index1 < this.melds.GetCount(); index1 += 3)
         {
-            for (int index2 = index1 + 3; index2 < this.melds.xp(); index2 += 3)
+            for (int index2 = index1 + 3; index2 < this.melds.GetCount(); index2 += 3)
             {
-                for (int index3 = index2 + 3; index3 < this.melds.xp(); index3 += 3)
+                for (int index3 = index2 + 3; index3 < this.melds.GetCount(); index3 += 3)
                 {
-                    for (int index4 = index3 + 3; index4 < this.melds.xp(); index4 += 3)
+                    for (int index4 = index3 + 3; index4 < this.melds.GetCount(); index4 += 3)
                     {
-                        for (int index5 = index4 + 3; index5 < this.melds.xp(); index5 += 3)
+                        for (int index5 = index4 + 3; index5 < this.melds.GetCount(); index5 += 3)
                         {
-                            for (int index6 = 0; index6 < this.pairs.xp(); index6 += 2)
+                            for (int index6 = 0; index6 < this.pairs.GetCount(); index6 += 2)
                             {
-                                this.candidate.aao();
-                                this.candidate.aan(this.melds.xp(index1));
-                                this.candidate.aan(this.melds.xp(index1 + 1));
-                                this.candidate.aan(this.melds.xp(index1 + 2));
-                                this.candidate.aan(this.melds.xp(index2));
-                                this.candidate.aan(this.melds.xp(index2 + 1));
-                                this.candidate.aan(this.melds.xp(index2 + 2));
-                                this.candidate.aan(this.melds.xp(index3));
-                                this.candidate.aan(this.melds.xp(index3 + 1));
-                                this.candidate.aan(this.melds.xp(index3 + 2));
-                                this.candidate.aan(this.melds.xp(index4));
-                                this.candidate.aan(this.melds.xp(index4 + 1));
-                                this.candidate.aan(this.melds.xp(index4 + 2));
-                                this.candidate.aan(this.melds.xp(index5));
-                                this.candidate.aan(this.melds.xp(index5 + 1));
-                                this.candidate.aan(this.melds.xp(index5 + 2));
-                                this.candidate.aan(this.pairs.xp(index6));
-                                this.candidate.aan(this.pairs.xp(index6 + 1));
+                                this.candidate.Clear();
+                                this.candidate.AddBrand(this.melds.GetBrand(index1));
+                                this.candidate.AddBrand(this.melds.GetBrand(index1 + 1));
+                                this.candidate.AddBrand(this.melds.GetBrand(index1 + 2));
+                                this.candidate.AddBrand(this.melds.GetBrand(index2));
+                                this.candidate.AddBrand(this.melds.GetBrand(index2 + 1));
+                                this.candidate.AddBrand(this.melds.GetBrand(index2 + 2));
+                                this.candidate.AddBrand(this.melds.GetBrand(index3));
+                                this.candidate.AddBrand(this.melds.GetBrand(index3 + 1));
+                                this.candidate.AddBrand(this.melds.GetBrand(index3 + 2));
+                                this.candidate.AddBrand(this.melds.GetBrand(index4));
+                                this.candidate.AddBrand(this.melds.GetBrand(index4 + 1));
+                                this.candidate.AddBrand(this.melds.GetBrand(index4 + 2));
+                                this.candidate.AddBrand(this.melds.GetBrand(index5));
+                                this.candidate.AddBrand(this.melds.GetBrand(index5 + 1));
+                                this.candidate.AddBrand(this.melds.GetBrand(index5 + 2));
+                                this.candidate.AddBrand(this.pairs.GetBrand(index6));
+                                this.candidate.AddBrand(this.pairs.GetBrand(index6 + 1));
                                 this.candidate = new HandArranger(this.candidate).GetArrangedHand();
                                 int num2;
-                                for (num2 = 0; num2 < this.tiles.xp(); ++num2)
+                                for (num2 = 0; num2 < this.tiles.GetCount(); ++num2)
                                 {
-                                    if (this.candidate.xp(num2).GetBrand() != this.tiles.xp(num2).GetBrand() || this.candidate.xp(num2).pk() != this.tiles.xp(num2).pk())
+                                    if (this.candidate.GetBrand(num2).GetBrand() != this.tiles.GetBrand(num2).GetBrand() || this.candidate.GetBrand(num2).pk() != this.tiles.GetBrand(num2).pk())
                                         break;
                                     num1 = num2;
                                 }
-                                if (num1 == this.tiles.xp() - 1)
+                                if (num1 == this.tiles.GetCount() - 1)
                                 {
                                     if (this.claimedTile != null)
-                                        this.tiles.xp(this.claimedTile);
+                                        this.tiles.RemoveBrand(this.claimedTile);
                                     return true;
                                 }
                             }
@@ -351,7 +351,7 @@ internal sealed class WinCalculator
             }
         }
         if (this.claimedTile != null)
-            this.tiles.xp(this.claimedTile);
+            this.tiles.RemoveBrand(this.claimedTile);
         return false;
     }
 

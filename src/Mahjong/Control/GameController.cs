@@ -85,9 +85,9 @@ namespace Mahjong.Control
         private bool ShowFaces(BrandPlayer tiles, bool faceUp)
         {
             bool changed = false;
-            for (int i = 0; i < tiles.size(); i++)
+            for (int i = 0; i < tiles.GetCount(); i++)
             {
-                IPositioned brand = tiles.getBrick(i);
+                IPositioned brand = tiles.GetBrand(i);
                 bool visible = faceUp || mainForm.debugMode || brand.GetRow() > 0 || brand.GetBrand() == Settings.Default.Flower;
                 changed |= visible != brand.IsVisible();
                 brand.SetVisible(visible);
@@ -123,7 +123,7 @@ namespace Mahjong.Control
             }
             allPlayers.Draw();
             allPlayers.PrepareHand();
-            IPositioned drawn = allPlayers.GetCurrentPlayer().getBrick(allPlayers.GetCurrentPlayer().size() - 1);
+            IPositioned drawn = allPlayers.GetCurrentPlayer().GetBrand(allPlayers.GetCurrentPlayer().GetCount() - 1);
             allPlayers.ArrangeHand();
             claimed = false;
             bool win = CanWin(null, allPlayers.GetCurrentPlayer());
@@ -200,11 +200,11 @@ namespace Mahjong.Control
         private static BrandPlayer Concealed(BrandPlayer hand)
         {
             BrandPlayer concealed = new BrandPlayer();
-            for (int i = 0; i < hand.size(); i++)
+            for (int i = 0; i < hand.GetCount(); i++)
             {
-                if (hand.getBrick(i).GetRow() == 0 && hand.getBrick(i).GetBrand() != Settings.Default.Flower)
+                if (hand.GetBrand(i).GetRow() == 0 && hand.GetBrand(i).GetBrand() != Settings.Default.Flower)
                 {
-                    concealed.AddBrand(hand.getBrick(i));
+                    concealed.AddBrand(hand.GetBrand(i));
                 }
             }
             return concealed;
@@ -218,9 +218,9 @@ namespace Mahjong.Control
         {
             System.Collections.Generic.Dictionary<string, int[]> counts = new System.Collections.Generic.Dictionary<string, int[]>();
             int tiles = 0;
-            for (int i = 0; i <= hand.size(); i++)
+            for (int i = 0; i <= hand.GetCount(); i++)
             {
-                IPositioned tile = i < hand.size() ? hand.getBrick(i) : brand;
+                IPositioned tile = i < hand.GetCount() ? hand.GetBrand(i) : brand;
                 if (tile != null && tile.GetBrand() != Settings.Default.Flower)
                 {
                     if (!counts.ContainsKey(tile.GetBrand()))
@@ -421,18 +421,18 @@ namespace Mahjong.Control
             BrandPlayer hand = allPlayers.GetCurrentPlayer();
             BrandPlayer meld = calculator.GetResultHand();
             int row = 1;
-            for (int i = 0; i < hand.size(); i++)
+            for (int i = 0; i < hand.GetCount(); i++)
             {
-                row = Math.Max(row, hand.getBrick(i).GetRow() + 1);
+                row = Math.Max(row, hand.GetBrand(i).GetRow() + 1);
             }
-            for (int i = 0; i < meld.size(); i++)
+            for (int i = 0; i < meld.GetCount(); i++)
             {
-                if (!hand.isIn(meld.getBrick(i)))
+                if (!hand.isIn(meld.GetBrand(i)))
                 {
-                    allPlayers.getOldUpDowns().RemoveBrand(meld.getBrick(i));
+                    allPlayers.getOldUpDowns().RemoveBrand(meld.GetBrand(i));
                 }
-                meld.getBrick(i).SetRow(row);
-                hand.AddBrand(meld.getBrick(i));
+                meld.GetBrand(i).SetRow(row);
+                hand.AddBrand(meld.GetBrand(i));
             }
             allPlayers.ArrangeHand();
             claimed = true;

@@ -334,7 +334,7 @@ public class MahjongTableForm : Form
     /// <param name="flip">畫面的處理方式</param>
     private void setLocation(BrandPlayer b, location column, RotateFlipType flip)
     {
-        BrandEnumerable bcs = b.getBricks();
+        BrandEnumerable bcs = b.GetIterator();
         RenderTileList(bcs, column, flip);
         if (this.InvokeRequired)
         {
@@ -446,34 +446,34 @@ public class MahjongTableForm : Form
         TilePictureBox pic = (TilePictureBox)sender;
         if (players.getOldUpDowns().isIn(pic.Brand()))
         {
-            players.getOldUpDowns().setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
-            players.getOldUpDowns().getBrick(players.getOldUpDowns().size() - 1).SetVisible(true);
+            players.getOldUpDowns().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.getOldUpDowns().GetBrand(players.getOldUpDowns().GetCount() - 1).SetVisible(true);
         }
         else if (players.getTest().isIn(pic.Brand()))
         {
-            players.getTest().setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
-            players.getTest().getBrick(players.getTest().size() - 1).SetVisible(false);
+            players.getTest().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.getTest().GetBrand(players.getTest().GetCount() - 1).SetVisible(false);
         }
         else if (players.getUp()[0].isIn(pic.Brand()))
         {
-            players.getUp()[0].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+            players.getUp()[0].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
         else if (players.getUp()[1].isIn(pic.Brand()))
         {
-            players.getUp()[1].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+            players.getUp()[1].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
         else if (players.getUp()[2].isIn(pic.Brand()))
         {
-            players.getUp()[2].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+            players.getUp()[2].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
         else if (players.getUp()[3].isIn(pic.Brand()))
         {
-            players.getUp()[3].setBrick(players.getDeck().getBrick(players.getDeck().size() - 1));
+            players.getUp()[3].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
 
         players.getDeck().isIn(
-       players.getDeck().getBrick(players.getDeck().size() - 1));
-        players.getDeck().setBrick(pic.Brand());
+       players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+        players.getDeck().AddBrand(pic.Brand());
         ClearPanels();
         RenderAll();
     }

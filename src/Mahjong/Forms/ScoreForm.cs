@@ -100,11 +100,11 @@ public sealed class ScoreForm : Form
         checkHeavenlyHand();
         updateScores(calculateScoreEast(), calculateScoreSouth(), calculateScoreWest(), calculateScoreNorth());//计算玩家的金额
 
-        if (seat.getWinner() == allPlayer.getWind() || seat.getWinner() == allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation())
+        if (seat.getWinner() == allPlayer.getWind() || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
         {
             tai = tai + 2 * kazoo - 1;//记录拉子的台数
         }
-        if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             tai++;
         }
@@ -127,19 +127,19 @@ public sealed class ScoreForm : Form
     private void checkKongs()
     {
         int count16 = 0;
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == hand.getIndex(i + 1).GetBrand() && hand.getIndex(i).GetNumber() == hand.getIndex(i + 1).GetNumber()
-                && hand.getIndex(i).GetBrand() == hand.getIndex(i + 2).GetBrand() && hand.getIndex(i).GetNumber() == hand.getIndex(i + 2).GetNumber())
+            if (hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber()
+                && hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 2).GetBrand() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 2).GetNumber())
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == hand.getIndex(i).GetBrand() && hand.getIndex(i + 3).GetNumber() == hand.getIndex(i).GetNumber())
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == hand.GetBrand(i).GetBrand() && hand.GetBrand(i + 3).GetNumber() == hand.GetBrand(i).GetNumber())
                 {
                     i++;
                 }
                 count16++;
             }
 
-            if (count16 == 5 && hand.getIndex(i).GetBrand() == hand.getIndex(i + 1).GetBrand() && hand.getIndex(i).GetNumber() == hand.getIndex(i + 1).GetNumber())
+            if (count16 == 5 && hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber())
             {
                 textBox1.Text += StringDecoder.GetString(1049254909);
                 tai += 4;
@@ -156,30 +156,30 @@ public sealed class ScoreForm : Form
     {
         int countAz = 0;
 
-        for (int i = 0; i < hand.Count(); i++)
+        for (int i = 0; i < hand.GetCount(); i++)
         {
-            if (hand.getIndex(i).GetBrand() == StringDecoder.GetString(1049248997))
+            if (hand.GetBrand(i).GetBrand() == StringDecoder.GetString(1049248997))
             {
                 countAz++;
             }
         }
 
-        if (countAz == hand.Count())
+        if (countAz == hand.GetCount())
         {
             textBox1.Text += StringDecoder.GetString(1049249002);
             tai += 8;
         }
 
         countAz = 0;//归0
-        for (int i = 0; i < hand.Count() - 1; i++)
+        for (int i = 0; i < hand.GetCount() - 1; i++)
         {
-            if (hand.getIndex(i).GetBrand() == hand.getIndex(i + 1).GetBrand() && hand.getIndex(i).GetBrand() != StringDecoder.GetString(1049248997))
+            if (hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetBrand() != StringDecoder.GetString(1049248997))
             {
                 countAz++;
             }
         }
 
-        if (countAz == hand.Count() - 1)
+        if (countAz == hand.GetCount() - 1)
         {
             textBox1.Text += StringDecoder.GetString(1049248925);
             tai += 8;
@@ -187,27 +187,27 @@ public sealed class ScoreForm : Form
 
         countAz = 0;//归0
 
-        for (int i = 0; i < hand.Count(); i++)
+        for (int i = 0; i < hand.GetCount(); i++)
         {
-            if (hand.getIndex(i).GetBrand() == StringDecoder.GetString(1049248997))
+            if (hand.GetBrand(i).GetBrand() == StringDecoder.GetString(1049248997))
             {
                 exit = true;
-                hand.TakeOutBrand(hand.getIndex(i));
+                hand.RemoveBrand(hand.GetBrand(i));
                 i = i - 1;
             }
         }
 
         if (exit)
         {
-            for (int i = 0; i < hand.Count() - 1; i++)
+            for (int i = 0; i < hand.GetCount() - 1; i++)
             {
-                if (hand.getIndex(i).GetBrand() == hand.getIndex(i + 1).GetBrand() && hand.getIndex(i).GetBrand() != StringDecoder.GetString(1049248997))
+                if (hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetBrand() != StringDecoder.GetString(1049248997))
                 {
                     countAz++;
                 }
             }
 
-            if (countAz == hand.Count() - 1)
+            if (countAz == hand.GetCount() - 1)
             {
                 textBox1.Text += StringDecoder.GetString(1049248908);
                 tai += 4;
@@ -244,15 +244,15 @@ public sealed class ScoreForm : Form
     /// </summary>
     private void takeCards()
     {
-        for (int i = 0; i < brandPlayer.Count(); i++)
+        for (int i = 0; i < brandPlayer.GetCount(); i++)
         {
-            if (brandPlayer.getIndex(i).GetBrand() != StringDecoder.GetString(1049248790))
+            if (brandPlayer.GetBrand(i).GetBrand() != StringDecoder.GetString(1049248790))
             {
-                hand.PutIn(brandPlayer.getIndex(i));
+                hand.AddBrand(brandPlayer.GetBrand(i));
             }
             else
             {
-                fhand.PutIn(brandPlayer.getIndex(i));
+                fhand.AddBrand(brandPlayer.GetBrand(i));
             }
         }
     }
@@ -262,16 +262,16 @@ public sealed class ScoreForm : Form
     /// </summary>
     private void checkFlower()
     {
-        for (int k = 0; k < fhand.Count(); k++)
+        for (int k = 0; k < fhand.GetCount(); k++)
         {
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 1)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 1)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248799);
                     tai += 1;
                 }
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 5)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 5)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248770);
                     tai += 1;
@@ -280,12 +280,12 @@ public sealed class ScoreForm : Form
             seat.AnotherLocationRight();
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 2)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 2)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248777);
                     tai += 1;
                 }
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 6)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 6)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248828);
                     tai += 1;
@@ -294,12 +294,12 @@ public sealed class ScoreForm : Form
             seat.AnotherLocationRight();
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 3)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 3)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248803);
                     tai += 1;
                 }
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 7)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 7)
                 {
                     textBox1.Text += StringDecoder.GetString(1049249238);
                     tai += 1;
@@ -308,12 +308,12 @@ public sealed class ScoreForm : Form
             seat.AnotherLocationRight();
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 4)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 4)
                 {
                     textBox1.Text += StringDecoder.GetString(1049249245);
                     tai += 1;
                 }
-                if (fhand.getIndex(k).GetBrand() == Settings.Default.Flower && fhand.getIndex(k).GetNumber() == 8)
+                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 8)
                 {
                     textBox1.Text += StringDecoder.GetString(1049249216);
                     tai += 1;
@@ -329,13 +329,13 @@ public sealed class ScoreForm : Form
     private void checkRedDragon()
     {
         WordBrand word = new WordBrand(0);
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 5
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 5
-                && hand.getIndex(i + 2).GetBrand() == word.GetBrand() && hand.getIndex(i + 2).GetNumber() == 5)
+            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 5
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 5
+                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 5)
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 5)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 5)
                 {
                     i = i + 3;
                 }
@@ -347,8 +347,8 @@ public sealed class ScoreForm : Form
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254820);
             }
-            else if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 5
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 5)
+            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 5
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 5)
             {
                 exit = true;
             }
@@ -361,13 +361,13 @@ public sealed class ScoreForm : Form
     private void checkGreenDragon()
     {
         WordBrand word = new WordBrand(0);
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 6
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 6
-                && hand.getIndex(i + 2).GetBrand() == word.GetBrand() && hand.getIndex(i + 2).GetNumber() == 6)
+            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 6
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 6
+                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 6)
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 6)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 6)
                 {
                     i = i + 3;
                 }
@@ -379,8 +379,8 @@ public sealed class ScoreForm : Form
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254798);
             }
-            else if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 6
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 6)
+            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 6
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 6)
             {
                 exit = true;
             }
@@ -393,13 +393,13 @@ public sealed class ScoreForm : Form
     private void checkWhiteDragon()
     {
         WordBrand word = new WordBrand(0);
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 7
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 7
-                && hand.getIndex(i + 2).GetBrand() == word.GetBrand() && hand.getIndex(i + 2).GetNumber() == 7)
+            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 7
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 7
+                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 7)
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 7)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 7)
                 {
                     i = i + 3;
                 }
@@ -411,8 +411,8 @@ public sealed class ScoreForm : Form
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254835);
             }
-            else if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 7
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 7)
+            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 7
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 7)
             {
                 exit = true;
             }
@@ -444,13 +444,13 @@ public sealed class ScoreForm : Form
     private void checkEastWind()
     {
         WordBrand word = new WordBrand(0);
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 1
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 1
-                && hand.getIndex(i + 2).GetBrand() == word.GetBrand() && hand.getIndex(i + 2).GetNumber() == 1)
+            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 1
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 1
+                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 1)
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 1)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 1)
                 {
                     i = i + 3;
                 }
@@ -471,8 +471,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 1
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 1)
+            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 1
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 1)
             {
                 exit = true;
             }
@@ -485,13 +485,13 @@ public sealed class ScoreForm : Form
     private void checkSouthWind()
     {
         WordBrand word = new WordBrand(0);
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 2
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 2
-                && hand.getIndex(i + 2).GetBrand() == word.GetBrand() && hand.getIndex(i + 2).GetNumber() == 2)
+            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 2
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 2
+                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 2)
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 2)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 2)
                 {
                     i = i + 3;
                 }
@@ -512,8 +512,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 2
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 2)
+            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 2
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 2)
             {
                 exit = true;
             }
@@ -526,13 +526,13 @@ public sealed class ScoreForm : Form
     private void checkWestWind()
     {
         WordBrand word = new WordBrand(0);
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 3
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 3
-                && hand.getIndex(i + 2).GetBrand() == word.GetBrand() && hand.getIndex(i + 2).GetNumber() == 3)
+            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 3
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 3
+                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 3)
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 3)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 3)
                 {
                     i = i + 3;
                 }
@@ -553,8 +553,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 3
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 3)
+            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 3
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 3)
             {
                 exit = true;
             }
@@ -567,13 +567,13 @@ public sealed class ScoreForm : Form
     private void checkNorthWind()
     {
         WordBrand word = new WordBrand(0);
-        for (int i = 0; i < hand.Count() - 2; i++)
+        for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 4
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 4
-                && hand.getIndex(i + 2).GetBrand() == word.GetBrand() && hand.getIndex(i + 2).GetNumber() == 4)
+            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 4
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 4
+                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 4)
             {
-                if (i < hand.Count() - 3 && hand.getIndex(i + 3).GetBrand() == word.GetBrand() && hand.getIndex(i + 3).GetNumber() == 4)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 4)
                 {
                     i = i + 3;
                 }
@@ -594,8 +594,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.getIndex(i).GetBrand() == word.GetBrand() && hand.getIndex(i).GetNumber() == 4
-                && hand.getIndex(i + 1).GetBrand() == word.GetBrand() && hand.getIndex(i + 1).GetNumber() == 4)
+            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 4
+                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 4)
             {
                 exit = true;
             }
@@ -661,7 +661,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreEast()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.East && allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.East && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.East)
@@ -679,7 +679,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.East)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.East)
         {
             if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.getWind())
             {
@@ -692,7 +692,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.East)
         {
-            if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation())
+            if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -707,7 +707,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.getWind())
             {
@@ -728,7 +728,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreSouth()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.South && allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.South && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.South)
@@ -746,7 +746,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.South)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.South)
         {
             if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.getWind())
             {
@@ -759,7 +759,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.South)
         {
-            if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation())
+            if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -774,7 +774,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.getWind())
             {
@@ -795,7 +795,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreWest()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.West && allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.West && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.West)
@@ -813,7 +813,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.West)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.West)
         {
             if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.getWind())
             {
@@ -826,7 +826,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.West)
         {
-            if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation())
+            if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -841,7 +841,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.getWind())
             {
@@ -862,7 +862,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreNorth()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.North && allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.North && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.North)
@@ -880,7 +880,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.North)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.North)
         {
             if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.getWind())
             {
@@ -893,7 +893,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.North)
         {
-            if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation())
+            if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -908,7 +908,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().getIndex(allPlayer.getViewedPlayer().Count() - 1).GetLocation() == location.Table)
+        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.getWind())
             {

@@ -64,7 +64,7 @@ sealed class PlayerDealer {
             tmpplayer.AddBrand(brand);
             sumBrands.RemoveBrand(brand);
         }
-        for (int i = 0; i < tmpplayer.GetBrandCount(); i++) {
+        for (int i = 0; i < tmpplayer.GetCount(); i++) {
             players[i % playerTimes].AddBrand(tmpplayer.GetBrand(i));
         }
     }
@@ -148,7 +148,7 @@ public sealed class AllPlayers {
     /// index番目の捨て牌を誰が捨てたか
     /// </summary>
     public location whoPush(int index) {
-        return index < discards.size() ? discards.getBrick(index).GetLocation() : location.Table;
+        return index < discards.GetCount() ? discards.GetBrand(index).GetLocation() : location.Table;
     }
 
     public void AddDiscard(IPositioned brand) {
@@ -173,10 +173,10 @@ public sealed class AllPlayers {
     /// 牌山の最後の一枚を手番のプレイヤーに引かせる
     /// </summary>
     internal IPositioned Draw() {
-        if (deck.size() == 0) {
+        if (deck.GetCount() == 0) {
             throw new GameException();
         }
-        IPositioned brand = deck.getBrick(deck.size() - 1);
+        IPositioned brand = deck.GetBrand(deck.GetCount() - 1);
         deck.RemoveBrand(brand);
         GetCurrentPlayer().AddBrand(brand);
         return brand;
@@ -187,8 +187,8 @@ public sealed class AllPlayers {
     /// </summary>
     public void PrepareHand() {
         int shown = 0;
-        for (int i = 0; i < GetCurrentPlayer().size(); i++) {
-            if (GetCurrentPlayer().getBrick(i).GetBrand() == Mahjong.Properties.Settings.Default.Flower) {
+        for (int i = 0; i < GetCurrentPlayer().GetCount(); i++) {
+            if (GetCurrentPlayer().GetBrand(i).GetBrand() == Mahjong.Properties.Settings.Default.Flower) {
                 shown++;
             }
         }
