@@ -10,7 +10,7 @@ public class GameTests
     static readonly string[] Ready = { "TenThousand1", "TenThousand2", "TenThousand3", "TenThousand4", "TenThousand5", "TenThousand6",
         "Tube1", "Tube1", "Tube1", "Rope7", "Rope8", "Rope9", "Word1", "Word1", "Word1", "Tube9" };
 
-    static int NonFlowers(BrandPlayer hand) { return Table.Tiles(hand).Count(t => t.GetBrand() != "Flower"); }
+    static int NonFlowers(BrandPlayer hand) { return Table.Tiles(hand).Count(t => t.GetKind() != "Flower"); }
 
     [Fact]
     public void NewGameKeyDealsAndTheDealerDrawsFirst()
@@ -25,7 +25,7 @@ public class GameTests
             Assert.Equal(17, NonFlowers(table.Hand(location.East)));
             Assert.All(new[] { location.North, location.West, location.South }, who => Assert.Equal(16, NonFlowers(table.Hand(who))));
             Assert.All(Table.Tiles(table.Hand(location.East)), t => Assert.True(t.IsVisible()));
-            Assert.All(Table.Tiles(table.Hand(location.North)), t => Assert.Equal(t.GetBrand() == "Flower", t.IsVisible()));
+            Assert.All(Table.Tiles(table.Hand(location.North)), t => Assert.Equal(t.GetKind() == "Flower", t.IsVisible()));
             Assert.Equal(table.Hand(location.East).GetCount(), table.Panel("South").Controls.Count);
             Assert.Equal(table.Hand(location.West).GetCount(), table.Panel("North").Controls.Count);
         }
@@ -62,13 +62,13 @@ public class GameTests
             table.Game.NewGame();
             table.SetHand(location.East, "Word5");
             TilePictureBox[] pictures = table.Panel("South").Controls.OfType<TilePictureBox>().ToArray();
-            TilePictureBox flower = pictures.FirstOrDefault(p => p.Brand().GetBrand() == "Flower");
+            TilePictureBox flower = pictures.FirstOrDefault(p => p.Brand().GetKind() == "Flower");
             if (flower != null)
             {
                 Table.Raise(flower, "OnClick", EventArgs.Empty);
                 Assert.Equal(0, table.Players.getOldUpDowns().GetCount());
             }
-            TilePictureBox tile = table.Panel("South").Controls.OfType<TilePictureBox>().First(p => p.Brand().GetBrand() == "Word");
+            TilePictureBox tile = table.Panel("South").Controls.OfType<TilePictureBox>().First(p => p.Brand().GetKind() == "Word");
             Table.Raise(tile, "OnClick", EventArgs.Empty);
             Assert.DoesNotContain(tile.Brand(), Table.Tiles(table.Hand(location.East)));
             Assert.Equal(location.East, tile.Brand().GetLocation());
@@ -88,7 +88,7 @@ public class GameTests
             table.Game.NewGame();
             TilePictureBox[] before = table.Form.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<TilePictureBox>()).ToArray();
             System.Drawing.Image[] pictures = before.Select(p => p.Image).ToArray();
-            Table.Raise(before.First(p => p.Parent.Name == "South" && p.Brand().GetBrand() != "Flower"), "OnClick", EventArgs.Empty);
+            Table.Raise(before.First(p => p.Parent.Name == "South" && p.Brand().GetKind() != "Flower"), "OnClick", EventArgs.Empty);
             Assert.NotEqual(location.East, table.Players.getWho());
             Assert.All(before, p => Assert.True(p.IsDisposed));
             Assert.All(pictures, picture => Assert.Throws<ArgumentException>(() => picture.Width));
@@ -323,12 +323,12 @@ public class GameTests
             table.Game.NewGame();
             table.SetHand(location.East, Enumerable.Range(1, 8).Select(n => "Flower" + n)
                 .Where(f => !Table.Tiles(table.Hand(location.East)).Any(t => Table.Face(t) == f)).Take(2).ToArray());
-            int flowers = Table.Tiles(table.Hand(location.East)).Count(t => t.GetBrand() == "Flower");
+            int flowers = Table.Tiles(table.Hand(location.East)).Count(t => t.GetKind() == "Flower");
             int wall = table.Players.getDeck().GetCount();
             table.Players.PrepareHand();
             Assert.Equal(17, NonFlowers(table.Hand(location.East)));
             int drawn = wall - table.Players.getDeck().GetCount();
-            Assert.Equal(Table.Tiles(table.Hand(location.East)).Count(t => t.GetBrand() == "Flower") - flowers + 2, drawn);
+            Assert.Equal(Table.Tiles(table.Hand(location.East)).Count(t => t.GetKind() == "Flower") - flowers + 2, drawn);
         }
     }
 }

@@ -64,7 +64,7 @@ public class OnlineTests
                     // a tile the client sends while its claim question is open is dropped by the host
                     sizes = host.Players.getUp().Select(hand => hand.GetCount()).ToArray();
                     north = Table.Tiles(host.Hand(location.North)).ToArray();
-                    client.Game.table.playCardFromPlayers(Table.Tiles(client.Hand(location.North)).First(t => t.GetRow() == 0 && t.GetBrand() != "Flower" && Table.Face(t) != "Word5"));
+                    client.Game.table.playCardFromPlayers(Table.Tiles(client.Hand(location.North)).First(t => t.GetRow() == 0 && t.GetKind() != "Flower" && Table.Face(t) != "Word5"));
                     System.Threading.Thread.Sleep(500);
                 }
                 ((Button)dialog.Controls["pongButton"]).PerformClick();
@@ -78,7 +78,7 @@ public class OnlineTests
             host.AssertEachTileInOnePlace();
             Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 30000), "step 6");
             host.Game.SetTimerInterval(int.MaxValue);
-            IPositioned[] mine = Table.Tiles(client.Players.getUp()[(int)location.North]).Where(t => t.GetRow() == 0 && t.GetBrand() != "Flower").ToArray();
+            IPositioned[] mine = Table.Tiles(client.Players.getUp()[(int)location.North]).Where(t => t.GetRow() == 0 && t.GetKind() != "Flower").ToArray();
             client.Game.table.playCardFromPlayers(mine[0]);
             Assert.True(host.WaitFor(() => host.AllTiles().Except(Table.Tiles(host.Hand(location.North)))
                 .Any(t => t.GetLocation() == location.North && Table.Face(t) == Table.Face(mine[0])), 10000), "step 7");

@@ -108,7 +108,7 @@ internal sealed class Table : IDisposable
                 BrandPlayer from = new[] { Players.getDeck() }.Concat(Players.getUp().Where(h => h != hand))
                     .First(h => Tiles(h).Any(t => Face(t) == face && t.GetRow() == 0 && !reserved.Contains(t)));
                 tile = Tiles(from).First(t => Face(t) == face && t.GetRow() == 0 && !reserved.Contains(t));
-                IPositioned given = Tiles(hand).First(t => !placed.Contains(t) && !reserved.Contains(t) && t.GetRow() == 0 && t.GetBrand() != "Flower");
+                IPositioned given = Tiles(hand).First(t => !placed.Contains(t) && !reserved.Contains(t) && t.GetRow() == 0 && t.GetKind() != "Flower");
                 hand.RemoveBrand(given);
                 from.RemoveBrand(tile);
                 from.AddBrand(given);
@@ -121,7 +121,7 @@ internal sealed class Table : IDisposable
         return placed;
     }
 
-    internal static string Face(IPositioned tile) { return tile.GetBrand() + tile.GetNumber(); }
+    internal static string Face(IPositioned tile) { return tile.GetKind() + tile.GetNumber(); }
 
     internal FlowLayoutPanel Panel(string name)
     {

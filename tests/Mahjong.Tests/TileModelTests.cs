@@ -20,7 +20,7 @@ public class TileModelTests
 
     static string Names(BrandPlayer hand)
     {
-        return string.Join(" ", Tiles(hand).Select(t => t.GetBrand() + t.GetNumber()));
+        return string.Join(" ", Tiles(hand).Select(t => t.GetKind() + t.GetNumber()));
     }
 
     static IPositioned W(int n) { return new TenThousandBrand(n); }
@@ -36,7 +36,7 @@ public class TileModelTests
         deck.BuildDeck();
         var built = Tiles(deck.GetPlayer());
         Assert.Equal(144, built.Count);
-        var kinds = built.GroupBy(t => t.GetBrand() + t.GetNumber()).ToDictionary(g => g.Key, g => g.Count());
+        var kinds = built.GroupBy(t => t.GetKind() + t.GetNumber()).ToDictionary(g => g.Key, g => g.Count());
         Assert.Equal(8 + 27 + 7, kinds.Count);
         Assert.All(Enumerable.Range(1, 8), n => Assert.Equal(1, kinds["Flower" + n]));
         Assert.All(Enumerable.Range(1, 9), n => Assert.Equal(new[] { 4, 4, 4 }, new[] { kinds["TenThousand" + n], kinds["Rope" + n], kinds["Tube" + n] }));
@@ -144,7 +144,7 @@ public class TileModelTests
     {
         // an exposed pong still counts as a meld of the winning hand
         var hand = ReadyHand();
-        foreach (var tile in Tiles(hand).Where(t => t.GetBrand() == "Tube" && t.GetNumber() == 1)) tile.SetRow(1);
+        foreach (var tile in Tiles(hand).Where(t => t.GetKind() == "Tube" && t.GetNumber() == 1)) tile.SetRow(1);
         Assert.True(new WinCalculator(T(9), hand).IsComplete());
         // a discard takes the concealed tile, not the exposed one of the same face
         var exposed = Meld(T(4), 1);

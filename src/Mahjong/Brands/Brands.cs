@@ -20,29 +20,14 @@ namespace Mahjong.Brands
             this.number = number;
         }
 
-        public abstract string GetBrand();
-
-        public string GetKind()
-        {
-            return GetBrand();
-        }
+        public abstract string GetKind();
 
         public virtual string GetName()
         {
-            return GetBrand();
-        }
-
-        public int pk()
-        {
-            return number;
+            return GetKind();
         }
 
         public int GetNumber()
-        {
-            return number;
-        }
-
-        public int getNumber()
         {
             return number;
         }
@@ -93,7 +78,7 @@ namespace Mahjong.Brands
     public sealed class FlowerBrand : Brand
     {
         public FlowerBrand(int number) : base(number) { }
-        public override string GetBrand() { return Settings.Default.Flower; }
+        public override string GetKind() { return Settings.Default.Flower; }
     }
 
     /// <summary>萬子 1-9</summary>
@@ -101,7 +86,7 @@ namespace Mahjong.Brands
     public sealed class TenThousandBrand : Brand
     {
         public TenThousandBrand(int number) : base(number) { }
-        public override string GetBrand() { return Settings.Default.Characters; }
+        public override string GetKind() { return Settings.Default.Characters; }
     }
 
     /// <summary>索子 1-9</summary>
@@ -109,7 +94,7 @@ namespace Mahjong.Brands
     public sealed class RopeBrand : Brand
     {
         public RopeBrand(int number) : base(number) { }
-        public override string GetBrand() { return Settings.Default.Bamboos; }
+        public override string GetKind() { return Settings.Default.Bamboos; }
     }
 
     /// <summary>筒子 1-9</summary>
@@ -117,7 +102,7 @@ namespace Mahjong.Brands
     public sealed class TubeBrand : Brand
     {
         public TubeBrand(int number) : base(number) { }
-        public override string GetBrand() { return Settings.Default.Dots; }
+        public override string GetKind() { return Settings.Default.Dots; }
     }
 
     /// <summary>字牌 1-7: 東 南 西 北 中 發 白</summary>
@@ -126,7 +111,7 @@ namespace Mahjong.Brands
     {
         private static readonly string[] names = { "", "East", "South", "West", "North", "Red", "Green", "White" };
         public WordBrand(int number) : base(number) { }
-        public override string GetBrand() { return Settings.Default.Wordtiles; }
+        public override string GetKind() { return Settings.Default.Wordtiles; }
         public override string GetName() { return names[GetNumber()]; }
     }
 }

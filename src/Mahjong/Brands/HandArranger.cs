@@ -138,7 +138,7 @@ internal sealed class HandArranger
         {
             for (int index2 = 1; index2 <= index1; ++index2)
             {
-                if (tileArray[index2 - 1].pk() > tileArray[index2].pk())
+                if (tileArray[index2 - 1].GetNumber() > tileArray[index2].GetNumber())
                 {
                     IPositioned swap = tileArray[index2 - 1];
                     tileArray[index2 - 1] = tileArray[index2];
@@ -161,7 +161,7 @@ internal sealed class HandArranger
             IPositioned tile = (IPositioned)tiles.getNext();
             for (int index = 0; index < this.suitGroups.Length; ++index)
             {
-                if (tile.GetBrand() == this.suitKinds[index].GetBrand())
+                if (tile.GetKind() == this.suitKinds[index].GetKind())
                     this.suitGroups[index].AddBrand(tile);
             }
             if (tile.GetRow() > 0)

@@ -55,7 +55,7 @@ internal sealed class HandScorer : IBrandRuleSet
         this.weakestTile = this.hand.GetBrand(0);
         for (int index = 1; index < this.hand.GetCount(); ++index)
         {
-            if ((this.hand.GetBrand(index).GetColumn() < this.weakestTile.GetColumn() || this.weakestTile.GetBrand() == Settings.Default.Flower) && this.hand.GetBrand(index).GetBrand() != Settings.Default.Flower)
+            if ((this.hand.GetBrand(index).GetColumn() < this.weakestTile.GetColumn() || this.weakestTile.GetKind() == Settings.Default.Flower) && this.hand.GetBrand(index).GetKind() != Settings.Default.Flower)
                 this.weakestTile = this.hand.GetBrand(index);
         }
         return this.weakestTile;
@@ -90,15 +90,15 @@ internal sealed class HandScorer : IBrandRuleSet
     {
         for (int index = 0; index < this.hand.GetCount(); ++index)
         {
-            if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Flower)
+            if (this.hand.GetBrand(index).GetKind() == Settings.Default.Flower)
                 this.suitGroups[0].AddBrand(this.hand.GetBrand(index));
-            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Characters)
+            else if (this.hand.GetBrand(index).GetKind() == Settings.Default.Characters)
                 this.suitGroups[1].AddBrand(this.hand.GetBrand(index));
-            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Dots)
+            else if (this.hand.GetBrand(index).GetKind() == Settings.Default.Dots)
                 this.suitGroups[2].AddBrand(this.hand.GetBrand(index));
-            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Bamboos)
+            else if (this.hand.GetBrand(index).GetKind() == Settings.Default.Bamboos)
                 this.suitGroups[3].AddBrand(this.hand.GetBrand(index));
-            else if (this.hand.GetBrand(index).GetBrand() == Settings.Default.Wordtiles)
+            else if (this.hand.GetBrand(index).GetKind() == Settings.Default.Wordtiles)
                 this.suitGroups[4].AddBrand(this.hand.GetBrand(index));
             this.hand.GetBrand(index).SetColumn(0);
         }
@@ -120,17 +120,17 @@ internal sealed class HandScorer : IBrandRuleSet
     {
         for (int index = 0; index < this.suitGroups[4].GetCount(); ++index)
         {
-            if (this.suitGroups[4].GetBrand(index).pk() == 5)
+            if (this.suitGroups[4].GetBrand(index).GetNumber() == 5)
             {
                 IPositioned tile = this.suitGroups[4].GetBrand(index);
                 tile.SetColumn(tile.GetColumn() + 10);
             }
-            if (this.suitGroups[4].GetBrand(index).pk() == 6)
+            if (this.suitGroups[4].GetBrand(index).GetNumber() == 6)
             {
                 IPositioned tile = this.suitGroups[4].GetBrand(index);
                 tile.SetColumn(tile.GetColumn() + 10);
             }
-            if (this.suitGroups[4].GetBrand(index).pk() == 7)
+            if (this.suitGroups[4].GetBrand(index).GetNumber() == 7)
             {
                 IPositioned tile = this.suitGroups[4].GetBrand(index);
                 tile.SetColumn(tile.GetColumn() + 10);
@@ -166,7 +166,7 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             for (int index2 = 1; index2 <= arr1.Length; ++index2)
             {
-                if (this.suitGroups[1].GetBrand(index1).pk() == index2)
+                if (this.suitGroups[1].GetBrand(index1).GetNumber() == index2)
                     arr1[index2 - 1].AddBrand(this.suitGroups[1].GetBrand(index1));
             }
         }
@@ -190,7 +190,7 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             for (int index2 = 1; index2 <= arr2.Length; ++index2)
             {
-                if (this.suitGroups[2].GetBrand(index1).pk() == index2)
+                if (this.suitGroups[2].GetBrand(index1).GetNumber() == index2)
                     arr2[index2 - 1].AddBrand(this.suitGroups[2].GetBrand(index1));
             }
         }
@@ -214,7 +214,7 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             for (int index2 = 1; index2 <= arr3.Length; ++index2)
             {
-                if (this.suitGroups[3].GetBrand(index1).pk() == index2)
+                if (this.suitGroups[3].GetBrand(index1).GetNumber() == index2)
                     arr3[index2 - 1].AddBrand(this.suitGroups[3].GetBrand(index1));
             }
         }
@@ -249,7 +249,7 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             for (int index2 = 1; index2 <= arr.Length; ++index2)
             {
-                if (group.GetBrand(index1).pk() == index2)
+                if (group.GetBrand(index1).GetNumber() == index2)
                     arr[index2 - 1].AddBrand(group.GetBrand(index1));
             }
         }
@@ -277,7 +277,7 @@ internal sealed class HandScorer : IBrandRuleSet
         {
             for (int index2 = 1; index2 <= arr.Length; ++index2)
             {
-                if (group.GetBrand(index1).pk() == index2)
+                if (group.GetBrand(index1).GetNumber() == index2)
                     arr[index2 - 1].AddBrand(group.GetBrand(index1));
             }
         }

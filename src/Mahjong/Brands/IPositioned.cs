@@ -5,12 +5,9 @@ using System;
 /// </summary>
 public interface IPositioned
 {
-    string GetBrand();
     string GetKind();
     string GetName();
-    int pk();
     int GetNumber();
-    int getNumber();
     int GetRow();
     void SetRow(int row);
     int GetColumn();

@@ -319,7 +319,7 @@ internal static class BrandImages
 			}
 			g.Clear(System.Drawing.Color.Ivory);
 			g.DrawRectangle(System.Drawing.Pens.DimGray, 0, 0, w - 1, h - 1);
-			string kind = mybrand.GetBrand();
+			string kind = mybrand.GetKind();
 			string text;
 			System.Drawing.Brush brush;
 			if (kind == Mahjong.Properties.Settings.Default.Flower)

@@ -24,7 +24,7 @@ internal sealed class WinCalculator
         this.sequenceGroups = new BrandPlayer[3];
         for (int index = 0; index < hand.GetCount(); ++index)
         {
-            if (hand.GetBrand(index).GetBrand() != Settings.Default.Flower)
+            if (hand.GetBrand(index).GetKind() != Settings.Default.Flower)
                 this.tiles.AddBrand(hand.GetBrand(index));
         }
         for (int index = 0; index < this.sequenceGroups.Length; ++index)
@@ -45,7 +45,7 @@ internal sealed class WinCalculator
 
         for (int index = 0; index < hand.GetCount(); ++index)
         {
-            if (hand.GetBrand(index).GetBrand() != Settings.Default.Flower)
+            if (hand.GetBrand(index).GetKind() != Settings.Default.Flower)
                 this.tiles.AddBrand(hand.GetBrand(index));
         }
         this.claimedTile = tile;
@@ -59,13 +59,13 @@ internal sealed class WinCalculator
     {
         bool flag = false;
         this.result.Clear();
-        if (this.claimedTile != null && this.claimedTile.GetBrand() != Settings.Default.Wordtiles)
+        if (this.claimedTile != null && this.claimedTile.GetKind() != Settings.Default.Wordtiles)
         {
             for (int index1 = 0; index1 < this.tiles.GetCount() - 1; ++index1)
             {
                 for (int index2 = index1 + 1; index2 < this.tiles.GetCount(); ++index2)
                 {
-                    if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index1).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.GetBrand(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.claimedTile.pk() + 2 == this.tiles.GetBrand(index2).pk()))
+                    if (this.claimedTile.GetKind() == this.tiles.GetBrand(index1).GetKind() && this.claimedTile.GetNumber() + 1 == this.tiles.GetBrand(index1).GetNumber() && (this.claimedTile.GetKind() == this.tiles.GetBrand(index2).GetKind() && this.claimedTile.GetNumber() + 2 == this.tiles.GetBrand(index2).GetNumber()))
                     {
                         if (this.result.GetCount() < 3)
                         {
@@ -82,7 +82,7 @@ internal sealed class WinCalculator
                         }
                         flag = true;
                     }
-                    if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index1).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.GetBrand(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.claimedTile.pk() + 1 == this.tiles.GetBrand(index2).pk()))
+                    if (this.claimedTile.GetKind() == this.tiles.GetBrand(index1).GetKind() && this.claimedTile.GetNumber() - 1 == this.tiles.GetBrand(index1).GetNumber() && (this.claimedTile.GetKind() == this.tiles.GetBrand(index2).GetKind() && this.claimedTile.GetNumber() + 1 == this.tiles.GetBrand(index2).GetNumber()))
                     {
                         if (this.result.GetCount() < 3)
                         {
@@ -99,7 +99,7 @@ internal sealed class WinCalculator
                         }
                         flag = true;
                     }
-                    if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index1).GetBrand() && this.claimedTile.pk() - 2 == this.tiles.GetBrand(index1).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.claimedTile.pk() - 1 == this.tiles.GetBrand(index2).pk()))
+                    if (this.claimedTile.GetKind() == this.tiles.GetBrand(index1).GetKind() && this.claimedTile.GetNumber() - 2 == this.tiles.GetBrand(index1).GetNumber() && (this.claimedTile.GetKind() == this.tiles.GetBrand(index2).GetKind() && this.claimedTile.GetNumber() - 1 == this.tiles.GetBrand(index2).GetNumber()))
                     {
                         if (this.result.GetCount() < 3)
                         {
@@ -139,7 +139,7 @@ internal sealed class WinCalculator
         {
             for (int index = 0; index < this.tiles.GetCount() - 1; ++index)
             {
-                if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index + 1).pk()))
+                if (this.claimedTile.GetKind() == this.tiles.GetBrand(index).GetKind() && this.claimedTile.GetNumber() == this.tiles.GetBrand(index).GetNumber() && (this.claimedTile.GetKind() == this.tiles.GetBrand(index + 1).GetKind() && this.claimedTile.GetNumber() == this.tiles.GetBrand(index + 1).GetNumber()))
                 {
                     this.result.AddBrand(this.claimedTile);
                     this.result.AddBrand(this.tiles.GetBrand(index));
@@ -156,7 +156,7 @@ internal sealed class WinCalculator
         this.result.Clear();
         for (int index = 0; index < this.tiles.GetCount() - 3; ++index)
         {
-            if (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 1).pk() && (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 2).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 2).pk()) && (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 3).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 3).pk()))
+            if (this.tiles.GetBrand(index).GetKind() == this.tiles.GetBrand(index + 1).GetKind() && this.tiles.GetBrand(index).GetNumber() == this.tiles.GetBrand(index + 1).GetNumber() && (this.tiles.GetBrand(index).GetKind() == this.tiles.GetBrand(index + 2).GetKind() && this.tiles.GetBrand(index).GetNumber() == this.tiles.GetBrand(index + 2).GetNumber()) && (this.tiles.GetBrand(index).GetKind() == this.tiles.GetBrand(index + 3).GetKind() && this.tiles.GetBrand(index).GetNumber() == this.tiles.GetBrand(index + 3).GetNumber()))
             {
                 this.result.AddBrand(this.tiles.GetBrand(index));
                 this.result.AddBrand(this.tiles.GetBrand(index + 1));
@@ -175,7 +175,7 @@ internal sealed class WinCalculator
         {
             for (int index = 0; index < this.tiles.GetCount() - 2; ++index)
             {
-                if (this.claimedTile.GetBrand() == this.tiles.GetBrand(index).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index).pk() && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index + 1).pk()) && (this.claimedTile.GetBrand() == this.tiles.GetBrand(index + 2).GetBrand() && this.claimedTile.pk() == this.tiles.GetBrand(index + 2).pk()))
+                if (this.claimedTile.GetKind() == this.tiles.GetBrand(index).GetKind() && this.claimedTile.GetNumber() == this.tiles.GetBrand(index).GetNumber() && (this.claimedTile.GetKind() == this.tiles.GetBrand(index + 1).GetKind() && this.claimedTile.GetNumber() == this.tiles.GetBrand(index + 1).GetNumber()) && (this.claimedTile.GetKind() == this.tiles.GetBrand(index + 2).GetKind() && this.claimedTile.GetNumber() == this.tiles.GetBrand(index + 2).GetNumber()))
                 {
                     this.result.AddBrand(this.claimedTile);
                     this.result.AddBrand(this.tiles.GetBrand(index));
@@ -200,14 +200,14 @@ internal sealed class WinCalculator
     {
         for (int index = 0; index < this.tiles.GetCount() - 1; ++index)
         {
-            if (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 1).pk() && (this.tiles.GetBrand(index).GetRow() == 0 && this.tiles.GetBrand(index + 1).GetRow() == 0))
+            if (this.tiles.GetBrand(index).GetKind() == this.tiles.GetBrand(index + 1).GetKind() && this.tiles.GetBrand(index).GetNumber() == this.tiles.GetBrand(index + 1).GetNumber() && (this.tiles.GetBrand(index).GetRow() == 0 && this.tiles.GetBrand(index + 1).GetRow() == 0))
             {
                 if (this.pairs.GetCount() == 0)
                 {
                     this.pairs.AddBrand(this.tiles.GetBrand(index));
                     this.pairs.AddBrand(this.tiles.GetBrand(index));
                 }
-                else if (this.tiles.GetBrand(index + 1).GetBrand() != this.pairs.GetBrand(this.pairs.GetCount() - 1).GetBrand() || this.tiles.GetBrand(index + 1).pk() != this.pairs.GetBrand(this.pairs.GetCount() - 1).pk())
+                else if (this.tiles.GetBrand(index + 1).GetKind() != this.pairs.GetBrand(this.pairs.GetCount() - 1).GetKind() || this.tiles.GetBrand(index + 1).GetNumber() != this.pairs.GetBrand(this.pairs.GetCount() - 1).GetNumber())
                 {
                     this.pairs.AddBrand(this.tiles.GetBrand(index));
                     this.pairs.AddBrand(this.tiles.GetBrand(index));
@@ -224,7 +224,7 @@ internal sealed class WinCalculator
             {
                 for (int index3 = index2 + 1; index3 < this.tiles.GetCount(); ++index3)
                 {
-                    if (this.tiles.GetBrand(index3).GetBrand() != Settings.Default.Wordtiles && this.tiles.GetBrand(index1).GetBrand() == this.tiles.GetBrand(index2).GetBrand() && (this.tiles.GetBrand(index1).pk() == this.tiles.GetBrand(index2).pk() - 1 && this.tiles.GetBrand(index2).GetBrand() == this.tiles.GetBrand(index3).GetBrand()) && (this.tiles.GetBrand(index2).pk() == this.tiles.GetBrand(index3).pk() - 1 && this.tiles.GetBrand(index1).GetRow() == this.tiles.GetBrand(index2).GetRow() && this.tiles.GetBrand(index2).GetRow() == this.tiles.GetBrand(index3).GetRow()))
+                    if (this.tiles.GetBrand(index3).GetKind() != Settings.Default.Wordtiles && this.tiles.GetBrand(index1).GetKind() == this.tiles.GetBrand(index2).GetKind() && (this.tiles.GetBrand(index1).GetNumber() == this.tiles.GetBrand(index2).GetNumber() - 1 && this.tiles.GetBrand(index2).GetKind() == this.tiles.GetBrand(index3).GetKind()) && (this.tiles.GetBrand(index2).GetNumber() == this.tiles.GetBrand(index3).GetNumber() - 1 && this.tiles.GetBrand(index1).GetRow() == this.tiles.GetBrand(index2).GetRow() && this.tiles.GetBrand(index2).GetRow() == this.tiles.GetBrand(index3).GetRow()))
                     {
                         if (this.melds.GetCount() == 0)
                         {
@@ -239,7 +239,7 @@ internal sealed class WinCalculator
                             this.melds.AddBrand(this.tiles.GetBrand(index3));
                         }
                     }
-                    else if (this.tiles.GetBrand(index1).GetBrand() == this.tiles.GetBrand(index2).GetBrand() && this.tiles.GetBrand(index1).pk() == this.tiles.GetBrand(index2).pk() && (this.tiles.GetBrand(index2).GetBrand() == this.tiles.GetBrand(index3).GetBrand() && this.tiles.GetBrand(index2).pk() == this.tiles.GetBrand(index3).pk()) && (this.tiles.GetBrand(index1).GetRow() == this.tiles.GetBrand(index2).GetRow() && this.tiles.GetBrand(index2).GetRow() == this.tiles.GetBrand(index3).GetRow()))
+                    else if (this.tiles.GetBrand(index1).GetKind() == this.tiles.GetBrand(index2).GetKind() && this.tiles.GetBrand(index1).GetNumber() == this.tiles.GetBrand(index2).GetNumber() && (this.tiles.GetBrand(index2).GetKind() == this.tiles.GetBrand(index3).GetKind() && this.tiles.GetBrand(index2).GetNumber() == this.tiles.GetBrand(index3).GetNumber()) && (this.tiles.GetBrand(index1).GetRow() == this.tiles.GetBrand(index2).GetRow() && this.tiles.GetBrand(index2).GetRow() == this.tiles.GetBrand(index3).GetRow()))
                     {
                         if (this.melds.GetCount() == 0)
                         {
@@ -267,7 +267,7 @@ internal sealed class WinCalculator
         {
             for (int index = 0; index < this.tiles.GetCount() - 3; ++index)
             {
-                if (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 1).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 1).pk() && (this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 2).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 2).pk()) && ((this.tiles.GetBrand(index).GetBrand() == this.tiles.GetBrand(index + 3).GetBrand() && this.tiles.GetBrand(index).pk() == this.tiles.GetBrand(index + 3).pk() && (this.tiles.GetBrand(index).GetRow() > 0 && this.tiles.GetBrand(index).GetRow() == this.tiles.GetBrand(index + 1).GetRow()) && this.tiles.GetBrand(index + 1).GetRow() == this.tiles.GetBrand(index + 2).GetRow()) && this.tiles.GetBrand(index + 2).GetRow() == this.tiles.GetBrand(index + 3).GetRow()))
+                if (this.tiles.GetBrand(index).GetKind() == this.tiles.GetBrand(index + 1).GetKind() && this.tiles.GetBrand(index).GetNumber() == this.tiles.GetBrand(index + 1).GetNumber() && (this.tiles.GetBrand(index).GetKind() == this.tiles.GetBrand(index + 2).GetKind() && this.tiles.GetBrand(index).GetNumber() == this.tiles.GetBrand(index + 2).GetNumber()) && ((this.tiles.GetBrand(index).GetKind() == this.tiles.GetBrand(index + 3).GetKind() && this.tiles.GetBrand(index).GetNumber() == this.tiles.GetBrand(index + 3).GetNumber() && (this.tiles.GetBrand(index).GetRow() > 0 && this.tiles.GetBrand(index).GetRow() == this.tiles.GetBrand(index + 1).GetRow()) && this.tiles.GetBrand(index + 1).GetRow() == this.tiles.GetBrand(index + 2).GetRow()) && this.tiles.GetBrand(index + 2).GetRow() == this.tiles.GetBrand(index + 3).GetRow()))
                 {
                     if (this.melds.GetCount() == 0)
                     {
@@ -334,7 +334,7 @@ internal sealed class WinCalculator
                                 int num2;
                                 for (num2 = 0; num2 < this.tiles.GetCount(); ++num2)
                                 {
-                                    if (this.candidate.GetBrand(num2).GetBrand() != this.tiles.GetBrand(num2).GetBrand() || this.candidate.GetBrand(num2).pk() != this.tiles.GetBrand(num2).pk())
+                                    if (this.candidate.GetBrand(num2).GetKind() != this.tiles.GetBrand(num2).GetKind() || this.candidate.GetBrand(num2).GetNumber() != this.tiles.GetBrand(num2).GetNumber())
                                         break;
                                     num1 = num2;
                                 }

@@ -88,7 +88,7 @@ namespace Mahjong.Control
             for (int i = 0; i < tiles.GetCount(); i++)
             {
                 IPositioned brand = tiles.GetBrand(i);
-                bool visible = faceUp || mainForm.debugMode || brand.GetRow() > 0 || brand.GetBrand() == Settings.Default.Flower;
+                bool visible = faceUp || mainForm.debugMode || brand.GetRow() > 0 || brand.GetKind() == Settings.Default.Flower;
                 changed |= visible != brand.IsVisible();
                 brand.SetVisible(visible);
             }
@@ -202,7 +202,7 @@ namespace Mahjong.Control
             BrandPlayer concealed = new BrandPlayer();
             for (int i = 0; i < hand.GetCount(); i++)
             {
-                if (hand.GetBrand(i).GetRow() == 0 && hand.GetBrand(i).GetBrand() != Settings.Default.Flower)
+                if (hand.GetBrand(i).GetRow() == 0 && hand.GetBrand(i).GetKind() != Settings.Default.Flower)
                 {
                     concealed.AddBrand(hand.GetBrand(i));
                 }
@@ -221,13 +221,13 @@ namespace Mahjong.Control
             for (int i = 0; i <= hand.GetCount(); i++)
             {
                 IPositioned tile = i < hand.GetCount() ? hand.GetBrand(i) : brand;
-                if (tile != null && tile.GetBrand() != Settings.Default.Flower)
+                if (tile != null && tile.GetKind() != Settings.Default.Flower)
                 {
-                    if (!counts.ContainsKey(tile.GetBrand()))
+                    if (!counts.ContainsKey(tile.GetKind()))
                     {
-                        counts[tile.GetBrand()] = new int[12];
+                        counts[tile.GetKind()] = new int[12];
                     }
-                    counts[tile.GetBrand()][tile.GetNumber()]++;
+                    counts[tile.GetKind()][tile.GetNumber()]++;
                     tiles++;
                 }
             }

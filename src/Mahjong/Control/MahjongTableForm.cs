@@ -377,7 +377,7 @@ public class MahjongTableForm : Form
         {
             pic.Click += new EventHandler(OnTileDebugClick);
         }
-        if (column == location.South && brick.GetBrand() != Settings.Default.Flower
+        if (column == location.South && brick.GetKind() != Settings.Default.Flower
             && (brick.GetRow() < 1))
         {
             pic.MouseMove += new MouseEventHandler(OnTileMouseMove);
@@ -483,16 +483,16 @@ public class MahjongTableForm : Form
         StringBuilder sb;
         TilePictureBox pic = (TilePictureBox)sender;
         sb = new StringBuilder();
-        sb.Append(pic.Brand().getNumber().ToString()
-                   + StringDecoder.GetString(1049254348) + pic.Brand().getNumber()
+        sb.Append(pic.Brand().GetNumber().ToString()
+                   + StringDecoder.GetString(1049254348) + pic.Brand().GetNumber()
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_Number);
         sb.Append(StringDecoder.GetString(1049254396)
-                   + pic.Brand().getNumber().ToString()
+                   + pic.Brand().GetNumber().ToString()
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_Class);
         sb.Append(StringDecoder.GetString(1049254396)
-                   + pic.Brand().GetBrand()
+                   + pic.Brand().GetKind()
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_Source);
         sb.Append(StringDecoder.GetString(1049254396)
@@ -508,7 +508,7 @@ public class MahjongTableForm : Form
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.WhoPush);
         sb.Append(StringDecoder.GetString(1049254396)
-                   + players.getHistory().whoPush(pic.Brand().getNumber())
+                   + players.getHistory().whoPush(pic.Brand().GetNumber())
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_Picture);
         sb.Append(StringDecoder.GetString(1049254373)
@@ -529,16 +529,16 @@ public class MahjongTableForm : Form
     {
         StringBuilder sbStrip;
         sbStrip = new StringBuilder();
-        sbStrip.Append(brick.getNumber().ToString()
-                   + StringDecoder.GetString(1049254348) + brick.getNumber()
+        sbStrip.Append(brick.GetNumber().ToString()
+                   + StringDecoder.GetString(1049254348) + brick.GetNumber()
                    + StringDecoder.GetString(1049254388));
         sbStrip.Append(Settings.Default.Debug_Number);
         sbStrip.Append(StringDecoder.GetString(1049254396)
-                   + brick.getNumber().ToString()
+                   + brick.GetNumber().ToString()
                    + StringDecoder.GetString(1049254388));
         sbStrip.Append(Settings.Default.Debug_Class);
         sbStrip.Append(StringDecoder.GetString(1049254396)
-                   + brick.getNumber()
+                   + brick.GetNumber()
                    + StringDecoder.GetString(1049254388));
         sbStrip.Append(Settings.Default.Debug_Source);
         sbStrip.Append(StringDecoder.GetString(1049254396)
@@ -550,11 +550,11 @@ public class MahjongTableForm : Form
                    + StringDecoder.GetString(1049254388));
         sbStrip.Append(Settings.Default.Debug_IsCanSee);
         sbStrip.Append(StringDecoder.GetString(1049254396)
-                   + brick.getNumber().ToString()
+                   + brick.GetNumber().ToString()
                    + StringDecoder.GetString(1049254388));
         sbStrip.Append(Settings.Default.WhoPush);
         sbStrip.Append(StringDecoder.GetString(1049254396)
-                   + players.getHistory().whoPush(brick.getNumber())
+                   + players.getHistory().whoPush(brick.GetNumber())
                    + StringDecoder.GetString(1049254388));
         MessageBox.Show(sbStrip.ToString(), Settings.Default.Debug);
     }

@@ -129,17 +129,17 @@ public sealed class ScoreForm : Form
         int count16 = 0;
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber()
-                && hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 2).GetBrand() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 2).GetNumber())
+            if (hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber()
+                && hand.GetBrand(i).GetKind() == hand.GetBrand(i + 2).GetKind() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 2).GetNumber())
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == hand.GetBrand(i).GetBrand() && hand.GetBrand(i + 3).GetNumber() == hand.GetBrand(i).GetNumber())
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == hand.GetBrand(i).GetKind() && hand.GetBrand(i + 3).GetNumber() == hand.GetBrand(i).GetNumber())
                 {
                     i++;
                 }
                 count16++;
             }
 
-            if (count16 == 5 && hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber())
+            if (count16 == 5 && hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber())
             {
                 textBox1.Text += StringDecoder.GetString(1049254909);
                 tai += 4;
@@ -158,7 +158,7 @@ public sealed class ScoreForm : Form
 
         for (int i = 0; i < hand.GetCount(); i++)
         {
-            if (hand.GetBrand(i).GetBrand() == StringDecoder.GetString(1049248997))
+            if (hand.GetBrand(i).GetKind() == StringDecoder.GetString(1049248997))
             {
                 countAz++;
             }
@@ -173,7 +173,7 @@ public sealed class ScoreForm : Form
         countAz = 0;//归0
         for (int i = 0; i < hand.GetCount() - 1; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetBrand() != StringDecoder.GetString(1049248997))
+            if (hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetKind() != StringDecoder.GetString(1049248997))
             {
                 countAz++;
             }
@@ -189,7 +189,7 @@ public sealed class ScoreForm : Form
 
         for (int i = 0; i < hand.GetCount(); i++)
         {
-            if (hand.GetBrand(i).GetBrand() == StringDecoder.GetString(1049248997))
+            if (hand.GetBrand(i).GetKind() == StringDecoder.GetString(1049248997))
             {
                 exit = true;
                 hand.RemoveBrand(hand.GetBrand(i));
@@ -201,7 +201,7 @@ public sealed class ScoreForm : Form
         {
             for (int i = 0; i < hand.GetCount() - 1; i++)
             {
-                if (hand.GetBrand(i).GetBrand() == hand.GetBrand(i + 1).GetBrand() && hand.GetBrand(i).GetBrand() != StringDecoder.GetString(1049248997))
+                if (hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetKind() != StringDecoder.GetString(1049248997))
                 {
                     countAz++;
                 }
@@ -246,7 +246,7 @@ public sealed class ScoreForm : Form
     {
         for (int i = 0; i < brandPlayer.GetCount(); i++)
         {
-            if (brandPlayer.GetBrand(i).GetBrand() != StringDecoder.GetString(1049248790))
+            if (brandPlayer.GetBrand(i).GetKind() != StringDecoder.GetString(1049248790))
             {
                 hand.AddBrand(brandPlayer.GetBrand(i));
             }
@@ -266,12 +266,12 @@ public sealed class ScoreForm : Form
         {
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 1)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 1)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248799);
                     tai += 1;
                 }
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 5)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 5)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248770);
                     tai += 1;
@@ -280,12 +280,12 @@ public sealed class ScoreForm : Form
             seat.AnotherLocationRight();
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 2)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 2)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248777);
                     tai += 1;
                 }
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 6)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 6)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248828);
                     tai += 1;
@@ -294,12 +294,12 @@ public sealed class ScoreForm : Form
             seat.AnotherLocationRight();
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 3)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 3)
                 {
                     textBox1.Text += StringDecoder.GetString(1049248803);
                     tai += 1;
                 }
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 7)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 7)
                 {
                     textBox1.Text += StringDecoder.GetString(1049249238);
                     tai += 1;
@@ -308,12 +308,12 @@ public sealed class ScoreForm : Form
             seat.AnotherLocationRight();
             if (allPlayer.getWind() == seat.getCurrent())
             {
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 4)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 4)
                 {
                     textBox1.Text += StringDecoder.GetString(1049249245);
                     tai += 1;
                 }
-                if (fhand.GetBrand(k).GetBrand() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 8)
+                if (fhand.GetBrand(k).GetKind() == Settings.Default.Flower && fhand.GetBrand(k).GetNumber() == 8)
                 {
                     textBox1.Text += StringDecoder.GetString(1049249216);
                     tai += 1;
@@ -331,11 +331,11 @@ public sealed class ScoreForm : Form
         WordBrand word = new WordBrand(0);
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 5
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 5
-                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 5)
+            if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 5
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 5
+                && hand.GetBrand(i + 2).GetKind() == word.GetKind() && hand.GetBrand(i + 2).GetNumber() == 5)
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 5)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == word.GetKind() && hand.GetBrand(i + 3).GetNumber() == 5)
                 {
                     i = i + 3;
                 }
@@ -347,8 +347,8 @@ public sealed class ScoreForm : Form
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254820);
             }
-            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 5
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 5)
+            else if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 5
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 5)
             {
                 exit = true;
             }
@@ -363,11 +363,11 @@ public sealed class ScoreForm : Form
         WordBrand word = new WordBrand(0);
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 6
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 6
-                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 6)
+            if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 6
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 6
+                && hand.GetBrand(i + 2).GetKind() == word.GetKind() && hand.GetBrand(i + 2).GetNumber() == 6)
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 6)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == word.GetKind() && hand.GetBrand(i + 3).GetNumber() == 6)
                 {
                     i = i + 3;
                 }
@@ -379,8 +379,8 @@ public sealed class ScoreForm : Form
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254798);
             }
-            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 6
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 6)
+            else if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 6
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 6)
             {
                 exit = true;
             }
@@ -395,11 +395,11 @@ public sealed class ScoreForm : Form
         WordBrand word = new WordBrand(0);
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 7
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 7
-                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 7)
+            if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 7
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 7
+                && hand.GetBrand(i + 2).GetKind() == word.GetKind() && hand.GetBrand(i + 2).GetNumber() == 7)
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 7)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == word.GetKind() && hand.GetBrand(i + 3).GetNumber() == 7)
                 {
                     i = i + 3;
                 }
@@ -411,8 +411,8 @@ public sealed class ScoreForm : Form
                 count++;
                 textBox1.Text += StringDecoder.GetString(1049254835);
             }
-            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 7
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 7)
+            else if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 7
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 7)
             {
                 exit = true;
             }
@@ -446,11 +446,11 @@ public sealed class ScoreForm : Form
         WordBrand word = new WordBrand(0);
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 1
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 1
-                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 1)
+            if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 1
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 1
+                && hand.GetBrand(i + 2).GetKind() == word.GetKind() && hand.GetBrand(i + 2).GetNumber() == 1)
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 1)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == word.GetKind() && hand.GetBrand(i + 3).GetNumber() == 1)
                 {
                     i = i + 3;
                 }
@@ -471,8 +471,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 1
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 1)
+            else if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 1
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 1)
             {
                 exit = true;
             }
@@ -487,11 +487,11 @@ public sealed class ScoreForm : Form
         WordBrand word = new WordBrand(0);
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 2
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 2
-                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 2)
+            if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 2
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 2
+                && hand.GetBrand(i + 2).GetKind() == word.GetKind() && hand.GetBrand(i + 2).GetNumber() == 2)
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 2)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == word.GetKind() && hand.GetBrand(i + 3).GetNumber() == 2)
                 {
                     i = i + 3;
                 }
@@ -512,8 +512,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 2
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 2)
+            else if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 2
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 2)
             {
                 exit = true;
             }
@@ -528,11 +528,11 @@ public sealed class ScoreForm : Form
         WordBrand word = new WordBrand(0);
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 3
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 3
-                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 3)
+            if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 3
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 3
+                && hand.GetBrand(i + 2).GetKind() == word.GetKind() && hand.GetBrand(i + 2).GetNumber() == 3)
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 3)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == word.GetKind() && hand.GetBrand(i + 3).GetNumber() == 3)
                 {
                     i = i + 3;
                 }
@@ -553,8 +553,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 3
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 3)
+            else if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 3
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 3)
             {
                 exit = true;
             }
@@ -569,11 +569,11 @@ public sealed class ScoreForm : Form
         WordBrand word = new WordBrand(0);
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
-            if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 4
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 4
-                && hand.GetBrand(i + 2).GetBrand() == word.GetBrand() && hand.GetBrand(i + 2).GetNumber() == 4)
+            if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 4
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 4
+                && hand.GetBrand(i + 2).GetKind() == word.GetKind() && hand.GetBrand(i + 2).GetNumber() == 4)
             {
-                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetBrand() == word.GetBrand() && hand.GetBrand(i + 3).GetNumber() == 4)
+                if (i < hand.GetCount() - 3 && hand.GetBrand(i + 3).GetKind() == word.GetKind() && hand.GetBrand(i + 3).GetNumber() == 4)
                 {
                     i = i + 3;
                 }
@@ -594,8 +594,8 @@ public sealed class ScoreForm : Form
                     tai++;
                 }
             }
-            else if (hand.GetBrand(i).GetBrand() == word.GetBrand() && hand.GetBrand(i).GetNumber() == 4
-                && hand.GetBrand(i + 1).GetBrand() == word.GetBrand() && hand.GetBrand(i + 1).GetNumber() == 4)
+            else if (hand.GetBrand(i).GetKind() == word.GetKind() && hand.GetBrand(i).GetNumber() == 4
+                && hand.GetBrand(i + 1).GetKind() == word.GetKind() && hand.GetBrand(i + 1).GetNumber() == 4)
             {
                 exit = true;
             }

@@ -188,13 +188,13 @@ public sealed class AllPlayers {
     public void PrepareHand() {
         int shown = 0;
         for (int i = 0; i < GetCurrentPlayer().GetCount(); i++) {
-            if (GetCurrentPlayer().GetBrand(i).GetBrand() == Mahjong.Properties.Settings.Default.Flower) {
+            if (GetCurrentPlayer().GetBrand(i).GetKind() == Mahjong.Properties.Settings.Default.Flower) {
                 shown++;
             }
         }
         while (flowers[(int)state] < shown) {
             flowers[(int)state]++;
-            if (Draw().GetBrand() == Mahjong.Properties.Settings.Default.Flower) {
+            if (Draw().GetKind() == Mahjong.Properties.Settings.Default.Flower) {
                 shown++;
             }
         }

@@ -44,7 +44,7 @@ namespace Mahjong.Players
             }
             foreach (IPositioned held in brands)
             {
-                if (held.GetRow() == 0 && held.GetBrand() == brand.GetBrand() && held.GetNumber() == brand.GetNumber())
+                if (held.GetRow() == 0 && held.GetKind() == brand.GetKind() && held.GetNumber() == brand.GetNumber())
                 {
                     brands.Remove(held);
                     return held;
