@@ -47,7 +47,7 @@ internal sealed class PlayerConnection
                 {
                     IPositioned brand = (IPositioned)form.DeserializeObject(reader.ReadBytes(int.Parse(line.Remove(0, 7))));
                     // a tile clicked before the client's table heard that its turn was over, or while it is asked to claim, is dropped
-                    if (form.roomState.allPlayers.getWho() == seats[number] && !form.roomState.awaitingAnswer)
+                    if (form.roomState.allPlayers.GetCurrentLocation() == seats[number] && !form.roomState.awaitingAnswer)
                     {
                         form.Invoke(new Action<IPositioned>(form.roomState.HandleTile), brand);
                     }

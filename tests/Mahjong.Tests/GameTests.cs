@@ -20,7 +20,7 @@ public class GameTests
             table.Key(Keys.F2);
             AllPlayers players = table.Players;
             table.AssertEachTileInOnePlace();
-            Assert.Equal(location.East, players.getWho());
+            Assert.Equal(location.East, players.GetCurrentLocation());
             Assert.Equal(location.East, table.Form.seat.Down);
             Assert.Equal(17, NonFlowers(table.Hand(location.East)));
             Assert.All(new[] { location.North, location.West, location.South }, who => Assert.Equal(16, NonFlowers(table.Hand(who))));
@@ -66,13 +66,13 @@ public class GameTests
             if (flower != null)
             {
                 Table.Raise(flower, "OnClick", EventArgs.Empty);
-                Assert.Equal(0, table.Players.getOldUpDowns().GetCount());
+                Assert.Equal(0, table.Players.GetDiscards().GetCount());
             }
             TilePictureBox tile = table.Panel("South").Controls.OfType<TilePictureBox>().First(p => p.Brand().GetKind() == "Word");
             Table.Raise(tile, "OnClick", EventArgs.Empty);
             Assert.DoesNotContain(tile.Brand(), Table.Tiles(table.Hand(location.East)));
             Assert.Equal(location.East, tile.Brand().GetLocation());
-            Assert.NotEqual(location.East, table.Players.getWho());
+            Assert.NotEqual(location.East, table.Players.GetCurrentLocation());
             int held = table.Hand(location.East).GetCount();
             Table.Raise(table.Panel("South").Controls.OfType<TilePictureBox>().First(), "OnClick", EventArgs.Empty);
             Assert.Equal(held, table.Hand(location.East).GetCount());
@@ -89,7 +89,7 @@ public class GameTests
             TilePictureBox[] before = table.Form.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<TilePictureBox>()).ToArray();
             System.Drawing.Image[] pictures = before.Select(p => p.Image).ToArray();
             Table.Raise(before.First(p => p.Parent.Name == "South" && p.Brand().GetKind() != "Flower"), "OnClick", EventArgs.Empty);
-            Assert.NotEqual(location.East, table.Players.getWho());
+            Assert.NotEqual(location.East, table.Players.GetCurrentLocation());
             Assert.All(before, p => Assert.True(p.IsDisposed));
             Assert.All(pictures, picture => Assert.Throws<ArgumentException>(() => picture.Width));
             Assert.All(table.Panel("South").Controls.OfType<TilePictureBox>(), p => Assert.True(p.Image.Width > 0));
@@ -106,9 +106,9 @@ public class GameTests
             table.SetHand(location.West, "Word5", "Word5");
             table.Game.SetTimerInterval(500);
             table.Game.HandleClaim(red);
-            Assert.Equal(location.West, table.Players.getWho());
+            Assert.Equal(location.West, table.Players.GetCurrentLocation());
             Assert.Equal(3, Table.Tiles(table.Hand(location.West)).Count(t => Table.Face(t) == "Word5" && t.GetRow() == 1));
-            Assert.DoesNotContain(red, Table.Tiles(table.Players.getOldUpDowns()));
+            Assert.DoesNotContain(red, Table.Tiles(table.Players.GetDiscards()));
             Assert.True(table.WaitFor(() => table.Players.getLastDiscard() != red));
             Assert.Equal(location.West, table.Players.getLastDiscard().GetLocation());
             table.AssertEachTileInOnePlace();
@@ -134,7 +134,7 @@ public class GameTests
             table.Players.state = location.South;
             table.Game.HandleClaim(red);
             Assert.Equal(new[] { false, true, false, false, false, true }, enabled);
-            Assert.Equal(location.East, table.Players.getWho());
+            Assert.Equal(location.East, table.Players.GetCurrentLocation());
             Assert.Contains(red, Table.Tiles(table.Hand(location.East)));
             Assert.Equal(1, red.GetRow());
             Assert.Equal(Color(table, red), System.Drawing.Color.DarkGreen);
@@ -157,8 +157,8 @@ public class GameTests
             table.SetHand(location.North, Ready);
             IPositioned winning = table.SetHand(location.East, "Tube9")[0];
             table.Game.HandleClaim(winning);
-            Assert.Equal(location.North, table.Players.getWho());
-            Assert.Same(winning, table.Players.getViewedPlayer().GetBrand(table.Players.getViewedPlayer().GetCount() - 1));
+            Assert.Equal(location.North, table.Players.GetCurrentLocation());
+            Assert.Same(winning, table.Players.GetCurrentPlayer().GetBrand(table.Players.GetCurrentPlayer().GetCount() - 1));
             int[] money = table.Players.getStock().ToArray();
             Assert.True(money[(int)location.East] < 0);
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is ScoreForm);
@@ -176,7 +176,7 @@ public class GameTests
         foreach (string face in faces)
         {
             IPositioned tile = face[0] == 'T' ? new Mahjong.Brands.TubeBrand(face[1] - '0') : face[0] == 'R' ? new Mahjong.Brands.RopeBrand(face[1] - '0') : (IPositioned)new Mahjong.Brands.WordBrand(face[1] - '0');
-            players.getUp()[(int)location.East].AddBrand(tile);
+            players.GetHands()[(int)location.East].AddBrand(tile);
         }
         using (ScoreForm score = new ScoreForm())
         {
@@ -207,14 +207,14 @@ public class GameTests
             {
                 IPositioned tile = wall.GetBrand(0);
                 wall.RemoveBrand(tile);
-                table.Players.getOldUpDowns().AddBrand(tile);
+                table.Players.GetDiscards().AddBrand(tile);
             }
             table.Players.state = location.North;
             table.Game.ProcessTurn();
             Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.FlowEnd));
             Assert.True(table.Players.getDeck().GetCount() > 60);
-            Assert.Equal("East East", table.Players.getWind() + " " + table.Players.getWho());
-            Assert.Equal(0, table.Players.getOldUpDowns().GetCount());
+            Assert.Equal("East East", table.Players.getWind() + " " + table.Players.GetCurrentLocation());
+            Assert.Equal(0, table.Players.GetDiscards().GetCount());
             table.AssertEachTileInOnePlace();
         }
     }
@@ -226,8 +226,8 @@ public class GameTests
         using (Table table = new Table())
         {
             table.Game.NewGame();
-            Func<string> state = () => string.Join("|", table.Players.getUp().Select(h => string.Join(" ", Table.Tiles(h).Select(Table.Face))))
-                + table.Players.getWho() + string.Join(" ", Table.Tiles(table.Players.getDeck()).Select(Table.Face));
+            Func<string> state = () => string.Join("|", table.Players.GetHands().Select(h => string.Join(" ", Table.Tiles(h).Select(Table.Face))))
+                + table.Players.GetCurrentLocation() + string.Join(" ", Table.Tiles(table.Players.getDeck()).Select(Table.Face));
             string saved = state();
             table.Game.SaveGame(file);
             table.Game.HandleClaim(table.Game.NextDiscard());
@@ -236,7 +236,7 @@ public class GameTests
             Assert.Equal(saved, state());
             Assert.Equal(table.Hand(location.East).GetCount(), table.Panel("South").Controls.Count);
             table.Game.HandleClaim(table.Game.NextDiscard());
-            Assert.True(table.WaitFor(() => table.Players.getWho() == location.East));
+            Assert.True(table.WaitFor(() => table.Players.GetCurrentLocation() == location.East));
             table.AssertEachTileInOnePlace();
         }
         File.Delete(file);
@@ -292,8 +292,8 @@ public class GameTests
             table.SetHand(location.West, "Tube9", "Tube9");
             table.SetHand(location.South, Ready.Take(15).Concat(new[] { "Tube9" }).ToArray());
             table.Game.HandleClaim(nine);
-            Assert.Equal(location.South, table.Players.getWho());
-            Assert.Same(nine, table.Players.getViewedPlayer().GetBrand(table.Players.getViewedPlayer().GetCount() - 1));
+            Assert.Equal(location.South, table.Players.GetCurrentLocation());
+            Assert.Same(nine, table.Players.GetCurrentPlayer().GetBrand(table.Players.GetCurrentPlayer().GetCount() - 1));
         }
         using (Table table = new Table())
         {
@@ -302,7 +302,7 @@ public class GameTests
             table.SetHand(location.North, "Tube7", "Tube8");
             table.SetHand(location.West, "Tube9", "Tube9");
             table.Game.HandleClaim(nine);
-            Assert.Equal(location.West, table.Players.getWho());
+            Assert.Equal(location.West, table.Players.GetCurrentLocation());
         }
     }
 
@@ -314,7 +314,7 @@ public class GameTests
         for (int i = 0; i < 4; i++)
         {
             players.NextPlayer();
-            order[i] = players.getWho();
+            order[i] = players.GetCurrentLocation();
         }
         Assert.Equal(new[] { location.North, location.West, location.South, location.East }, order);
 

@@ -44,10 +44,10 @@ public class OnlineTests
 
             host.Game.table.startGameButton.PerformClick();
             host.Game.NewGame();
-            Assert.True(client.WaitFor(() => client.Game.allPlayers != null && client.Game.allPlayers.getUp()[0].GetCount() > 0, 10000), "step 4");
+            Assert.True(client.WaitFor(() => client.Game.allPlayers != null && client.Game.allPlayers.GetHands()[0].GetCount() > 0, 10000), "step 4");
             Assert.Equal(location.North, client.Form.seat.Down);
             Assert.True(host.Players.isPlayer[(int)location.North]);
-            Assert.All(Table.Tiles(client.Players.getUp()[(int)location.North]), t => Assert.True(t.IsVisible()));
+            Assert.All(Table.Tiles(client.Players.GetHands()[(int)location.North]), t => Assert.True(t.IsVisible()));
 
             host.Players.isPlayer[(int)location.East] = false;
             IPositioned red = host.SetHand(location.East, "Word5")[0];
@@ -62,7 +62,7 @@ public class OnlineTests
                 if (sizes == null)
                 {
                     // a tile the client sends while its claim question is open is dropped by the host
-                    sizes = host.Players.getUp().Select(hand => hand.GetCount()).ToArray();
+                    sizes = host.Players.GetHands().Select(hand => hand.GetCount()).ToArray();
                     north = Table.Tiles(host.Hand(location.North)).ToArray();
                     client.Game.table.playCardFromPlayers(Table.Tiles(client.Hand(location.North)).First(t => t.GetRow() == 0 && t.GetKind() != "Flower" && Table.Face(t) != "Word5"));
                     System.Threading.Thread.Sleep(500);
@@ -74,11 +74,11 @@ public class OnlineTests
             Assert.Equal(new[] { false, true, false }, offered);
             Assert.All(north.Concat(new[] { red }), t => Assert.Contains(t, Table.Tiles(host.Hand(location.North))));
             sizes[(int)location.North]++;
-            Assert.Equal(sizes, host.Players.getUp().Select(hand => hand.GetCount()));
+            Assert.Equal(sizes, host.Players.GetHands().Select(hand => hand.GetCount()));
             host.AssertEachTileInOnePlace();
-            Assert.True(client.WaitFor(() => client.Players.getWho() == location.North && host.Players.getWho() == location.North, 30000), "step 6");
+            Assert.True(client.WaitFor(() => client.Players.GetCurrentLocation() == location.North && host.Players.GetCurrentLocation() == location.North, 30000), "step 6");
             host.Game.SetTimerInterval(int.MaxValue);
-            IPositioned[] mine = Table.Tiles(client.Players.getUp()[(int)location.North]).Where(t => t.GetRow() == 0 && t.GetKind() != "Flower").ToArray();
+            IPositioned[] mine = Table.Tiles(client.Players.GetHands()[(int)location.North]).Where(t => t.GetRow() == 0 && t.GetKind() != "Flower").ToArray();
             client.Game.table.playCardFromPlayers(mine[0]);
             Assert.True(host.WaitFor(() => host.AllTiles().Except(Table.Tiles(host.Hand(location.North)))
                 .Any(t => t.GetLocation() == location.North && Table.Face(t) == Table.Face(mine[0])), 10000), "step 7");

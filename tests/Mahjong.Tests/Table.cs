@@ -56,13 +56,13 @@ internal sealed class Table : IDisposable
 
     internal AllPlayers Players { get { return Game.allPlayers; } }
 
-    internal BrandPlayer Hand(location who) { return Players.getUp()[(int)who]; }
+    internal BrandPlayer Hand(location who) { return Players.GetHands()[(int)who]; }
 
     internal static List<IPositioned> Tiles(BrandPlayer tiles) { return TileModelTests.Tiles(tiles); }
 
     internal List<IPositioned> AllTiles()
     {
-        return Players.getUp().SelectMany(Tiles).Concat(Tiles(Players.getDeck())).Concat(Tiles(Players.getOldUpDowns())).ToList();
+        return Players.GetHands().SelectMany(Tiles).Concat(Tiles(Players.getDeck())).Concat(Tiles(Players.GetDiscards())).ToList();
     }
 
     internal void AssertEachTileInOnePlace()
@@ -105,7 +105,7 @@ internal sealed class Table : IDisposable
             IPositioned tile = Tiles(hand).FirstOrDefault(t => Face(t) == face && t.GetRow() == 0 && !placed.Contains(t));
             if (tile == null)
             {
-                BrandPlayer from = new[] { Players.getDeck() }.Concat(Players.getUp().Where(h => h != hand))
+                BrandPlayer from = new[] { Players.getDeck() }.Concat(Players.GetHands().Where(h => h != hand))
                     .First(h => Tiles(h).Any(t => Face(t) == face && t.GetRow() == 0 && !reserved.Contains(t)));
                 tile = Tiles(from).First(t => Face(t) == face && t.GetRow() == 0 && !reserved.Contains(t));
                 IPositioned given = Tiles(hand).First(t => !placed.Contains(t) && !reserved.Contains(t) && t.GetRow() == 0 && t.GetKind() != "Flower");
@@ -117,7 +117,7 @@ internal sealed class Table : IDisposable
             placed.Add(tile);
             reserved.Add(tile);
         }
-        Players.getUp()[(int)who] = new HandArranger(hand).GetArrangedHand();
+        Players.GetHands()[(int)who] = new HandArranger(hand).GetArrangedHand();
         return placed;
     }
 

@@ -71,10 +71,10 @@ namespace Mahjong.Control
             bool changed = false;
             for (int i = 0; i < allPlayers.getplayers(); i++)
             {
-                changed |= ShowFaces(allPlayers.getUp()[i], (location)i == mainForm.seat.Down);
+                changed |= ShowFaces(allPlayers.GetHands()[i], (location)i == mainForm.seat.Down);
             }
             changed |= ShowFaces(allPlayers.getDeck(), false);
-            changed |= ShowFaces(allPlayers.getOldUpDowns(), true);
+            changed |= ShowFaces(allPlayers.GetDiscards(), true);
             if (changed)
             {
                 mainForm.ClearPanels();
@@ -128,7 +128,7 @@ namespace Mahjong.Control
             claimed = false;
             bool win = CanWin(null, allPlayers.GetCurrentPlayer());
             bool darkKong = new WinCalculator(Concealed(allPlayers.GetCurrentPlayer())).TryAddQuad();
-            if (allPlayers.isPlayer[(int)allPlayers.getWho()])
+            if (allPlayers.isPlayer[(int)allPlayers.GetCurrentLocation()])
             {
                 if (win || darkKong)
                 {
@@ -157,12 +157,12 @@ namespace Mahjong.Control
         /// </summary>
         internal bool IsPlayerTurn()
         {
-            return roundOver || moving || allPlayers.isPlayer[(int)allPlayers.getWho()];
+            return roundOver || moving || allPlayers.isPlayer[(int)allPlayers.GetCurrentLocation()];
         }
 
         private void MoveLater()
         {
-            if (!roundOver && !allPlayers.isPlayer[(int)allPlayers.getWho()])
+            if (!roundOver && !allPlayers.isPlayer[(int)allPlayers.GetCurrentLocation()])
             {
                 moving = true;
                 timer.Start();
@@ -194,7 +194,7 @@ namespace Mahjong.Control
 
         internal BrandPlayer HandOfPlayer()
         {
-            return allPlayers.getUp()[(int)mainForm.seat.Down];
+            return allPlayers.GetHands()[(int)mainForm.seat.Down];
         }
 
         private static BrandPlayer Concealed(BrandPlayer hand)
@@ -285,7 +285,7 @@ namespace Mahjong.Control
         /// </summary>
         internal virtual bool CanAct(IPositioned brand)
         {
-            location discarder = allPlayers.getWho();
+            location discarder = allPlayers.GetCurrentLocation();
             bool[] asked = new bool[allPlayers.getplayers()];
             claimed = false;
             for (int level = 0; level < 3 && !claimed; level++)
@@ -294,7 +294,7 @@ namespace Mahjong.Control
                 for (int i = 1; i < allPlayers.getplayers() && !claimed; i++)
                 {
                     who = AllPlayers.Next(who);
-                    BrandPlayer hand = allPlayers.getUp()[(int)who];
+                    BrandPlayer hand = allPlayers.GetHands()[(int)who];
                     BrandPlayer concealed = Concealed(hand);
                     CheckUser options = new CheckUser(i == 1 && new WinCalculator(brand, concealed).TryAddSequence(),
                         new WinCalculator(brand, concealed).TryAddTriplet(), new WinCalculator(brand, concealed).TryAddTripletFromTile(),
@@ -340,7 +340,7 @@ namespace Mahjong.Control
         private void AskPlayer(CheckUser options)
         {
             answer = null;
-            awaitingAnswer = allPlayers.getWho() != mainForm.seat.Down;
+            awaitingAnswer = allPlayers.GetCurrentLocation() != mainForm.seat.Down;
             ShowClaimDialog(options);
             if (awaitingAnswer)
             {
@@ -429,7 +429,7 @@ namespace Mahjong.Control
             {
                 if (!hand.isIn(meld.GetBrand(i)))
                 {
-                    allPlayers.getOldUpDowns().RemoveBrand(meld.GetBrand(i));
+                    allPlayers.GetDiscards().RemoveBrand(meld.GetBrand(i));
                 }
                 meld.GetBrand(i).SetRow(row);
                 hand.AddBrand(meld.GetBrand(i));
@@ -445,7 +445,7 @@ namespace Mahjong.Control
         /// </summary>
         internal virtual void DoWin(IPositioned brand)
         {
-            allPlayers.getOldUpDowns().RemoveBrand(brand);
+            allPlayers.GetDiscards().RemoveBrand(brand);
             allPlayers.GetCurrentPlayer().RemoveBrand(brand);
             allPlayers.ArrangeHand();
             allPlayers.GetCurrentPlayer().AddBrand(brand);
@@ -457,7 +457,7 @@ namespace Mahjong.Control
             Message(Settings.Default.Win);
             ScoreForm score = new ScoreForm();
             score.SetPlayers(allPlayers);
-            score.SetSeat(new Location(allPlayers.getWho()), allPlayers.kazoo);
+            score.SetSeat(new Location(allPlayers.GetCurrentLocation()), allPlayers.kazoo);
             score.Show();
             allPlayers.NextDealer();
             mainForm.ResetGame();
@@ -466,9 +466,9 @@ namespace Mahjong.Control
 
         private void Message(string text)
         {
-            if (showMessages && allPlayers.getWho() != mainForm.seat.Down)
+            if (showMessages && allPlayers.GetCurrentLocation() != mainForm.seat.Down)
             {
-                MessageBox.Show(allPlayers.GetPlayerNames()[(int)allPlayers.getWho()] + StringDecoder.GetString(1049252304) + text);
+                MessageBox.Show(allPlayers.GetPlayerNames()[(int)allPlayers.GetCurrentLocation()] + StringDecoder.GetString(1049252304) + text);
             }
         }
 

@@ -288,17 +288,17 @@ public class MahjongTableForm : Form
 
     protected void RenderNorthHand()
     {
-        setLocation(players.getUp()[(int)seat.Up], location.North, RotateFlipType.Rotate180FlipNone);
+        setLocation(players.GetHands()[(int)seat.Up], location.North, RotateFlipType.Rotate180FlipNone);
     }
 
     protected void RenderEastHand()
     {
-        setLocation(players.getUp()[(int)seat.Right], location.East, RotateFlipType.Rotate270FlipNone);
+        setLocation(players.GetHands()[(int)seat.Right], location.East, RotateFlipType.Rotate270FlipNone);
     }
 
     protected void RenderWestHand()
     {
-        setLocation(players.getUp()[(int)seat.Left], location.West, RotateFlipType.Rotate90FlipNone);
+        setLocation(players.GetHands()[(int)seat.Left], location.West, RotateFlipType.Rotate90FlipNone);
     }
 
     /// <summary>
@@ -306,7 +306,7 @@ public class MahjongTableForm : Form
     /// </summary>
     protected void RenderSouthHand()
     {
-        setLocation(players.getUp()[(int)seat.Down], location.South, RotateFlipType.RotateNoneFlipNone);
+        setLocation(players.GetHands()[(int)seat.Down], location.South, RotateFlipType.RotateNoneFlipNone);
     }
 
     protected void RenderBlankHand()
@@ -315,7 +315,7 @@ public class MahjongTableForm : Form
 
     protected virtual void RenderTable()
     {
-        setLocation(players.getOldUpDowns(), location.Table, RotateFlipType.RotateNoneFlipNone);
+        setLocation(players.GetDiscards(), location.Table, RotateFlipType.RotateNoneFlipNone);
     }
 
     /// <summary>
@@ -323,7 +323,7 @@ public class MahjongTableForm : Form
     /// </summary>
     protected virtual void RenderHiddenTiles()
     {
-        setLocation(players.getTest(), location.Table, RotateFlipType.RotateNoneFlipNone);
+        setLocation(players.getDeck(), location.Table, RotateFlipType.RotateNoneFlipNone);
     }
 
     /// <summary>
@@ -426,7 +426,7 @@ public class MahjongTableForm : Form
     protected void OnTileMouseMove(object sender, MouseEventArgs e)
     {
         TilePictureBox pic = (TilePictureBox)sender;
-        if (Game.IsPlayerTurn() && players.getWho() == seat.Down) 
+        if (Game.IsPlayerTurn() && players.GetCurrentLocation() == seat.Down) 
         { 
             //player 是現在出牌的人
             pic.BackColor = Color.Blue;
@@ -444,31 +444,31 @@ public class MahjongTableForm : Form
     protected void OnTileMouseClick(object sender, MouseEventArgs e)
     {
         TilePictureBox pic = (TilePictureBox)sender;
-        if (players.getOldUpDowns().isIn(pic.Brand()))
+        if (players.GetDiscards().isIn(pic.Brand()))
         {
-            players.getOldUpDowns().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
-            players.getOldUpDowns().GetBrand(players.getOldUpDowns().GetCount() - 1).SetVisible(true);
+            players.GetDiscards().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetDiscards().GetBrand(players.GetDiscards().GetCount() - 1).SetVisible(true);
         }
-        else if (players.getTest().isIn(pic.Brand()))
+        else if (players.getDeck().isIn(pic.Brand()))
         {
-            players.getTest().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
-            players.getTest().GetBrand(players.getTest().GetCount() - 1).SetVisible(false);
+            players.getDeck().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.getDeck().GetBrand(players.getDeck().GetCount() - 1).SetVisible(false);
         }
-        else if (players.getUp()[0].isIn(pic.Brand()))
+        else if (players.GetHands()[0].isIn(pic.Brand()))
         {
-            players.getUp()[0].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[0].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
-        else if (players.getUp()[1].isIn(pic.Brand()))
+        else if (players.GetHands()[1].isIn(pic.Brand()))
         {
-            players.getUp()[1].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[1].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
-        else if (players.getUp()[2].isIn(pic.Brand()))
+        else if (players.GetHands()[2].isIn(pic.Brand()))
         {
-            players.getUp()[2].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[2].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
-        else if (players.getUp()[3].isIn(pic.Brand()))
+        else if (players.GetHands()[3].isIn(pic.Brand()))
         {
-            players.getUp()[3].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[3].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
 
         players.getDeck().isIn(
@@ -508,7 +508,7 @@ public class MahjongTableForm : Form
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.WhoPush);
         sb.Append(StringDecoder.GetString(1049254396)
-                   + players.getHistory().whoPush(pic.Brand().GetNumber())
+                   + players.whoPush(pic.Brand().GetNumber())
                    + StringDecoder.GetString(1049254388));
         sb.Append(Settings.Default.Debug_Picture);
         sb.Append(StringDecoder.GetString(1049254373)
@@ -554,7 +554,7 @@ public class MahjongTableForm : Form
                    + StringDecoder.GetString(1049254388));
         sbStrip.Append(Settings.Default.WhoPush);
         sbStrip.Append(StringDecoder.GetString(1049254396)
-                   + players.getHistory().whoPush(brick.GetNumber())
+                   + players.whoPush(brick.GetNumber())
                    + StringDecoder.GetString(1049254388));
         MessageBox.Show(sbStrip.ToString(), Settings.Default.Debug);
     }
@@ -574,7 +574,7 @@ public class MahjongTableForm : Form
     protected void OnTileClick(object sender, EventArgs e)
     {
         TilePictureBox pic = (TilePictureBox)sender;
-        if (Game.IsPlayerTurn() && players.getWho() == seat.Down)
+        if (Game.IsPlayerTurn() && players.GetCurrentLocation() == seat.Down)
         {
             if (Game.autoDiscard)
             {
@@ -671,7 +671,7 @@ public class MahjongTableForm : Form
         {
             OnRefreshing();
         }
-        switch (seat.getRealPlace(players.getWho()))
+        switch (seat.getRealPlace(players.GetCurrentLocation()))
         {
             case location.East:
                 RenderEastHand();
@@ -719,7 +719,7 @@ public class MahjongTableForm : Form
         {
             OnRefreshing();    
         }
-        switch (seat.getRealPlace(players.getWho()))
+        switch (seat.getRealPlace(players.GetCurrentLocation()))
         {
             case location.East:
                 RenderEastHand();

@@ -61,7 +61,7 @@ public sealed class ScoreForm : Form
     /// 把当前牌桌上的玩家传进来
     /// </summary>
     /// <param name="player">当前牌桌上的玩家</param>
-    public void SetPlayers(AllPlayers player) { allPlayer = player; brandPlayer = player.getViewedPlayer(); }
+    public void SetPlayers(AllPlayers player) { allPlayer = player; brandPlayer = player.GetCurrentPlayer(); }
     /// <summary>
     /// 把赢家的牌传进来
     /// </summary>
@@ -100,11 +100,11 @@ public sealed class ScoreForm : Form
         checkHeavenlyHand();
         updateScores(calculateScoreEast(), calculateScoreSouth(), calculateScoreWest(), calculateScoreNorth());//计算玩家的金额
 
-        if (seat.getWinner() == allPlayer.getWind() || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
+        if (seat.getWinner() == allPlayer.getWind() || seat.getWinner() == allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation())
         {
             tai = tai + 2 * kazoo - 1;//记录拉子的台数
         }
-        if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             tai++;
         }
@@ -626,10 +626,10 @@ public sealed class ScoreForm : Form
     /// </summary>
     private void getNameP()
     {
-        label8.Text = allPlayer.getNameP()[1];//东方玩家的名字
-        label9.Text = allPlayer.getNameP()[2];//南方玩家的名字
-        label10.Text = allPlayer.getNameP()[3];//西方玩家的名字
-        label11.Text = allPlayer.getNameP()[0];//北方玩家的名字
+        label8.Text = allPlayer.GetPlayerNames()[1];//东方玩家的名字
+        label9.Text = allPlayer.GetPlayerNames()[2];//南方玩家的名字
+        label10.Text = allPlayer.GetPlayerNames()[3];//西方玩家的名字
+        label11.Text = allPlayer.GetPlayerNames()[0];//北方玩家的名字
     }
 
     /// <summary>
@@ -661,7 +661,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreEast()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.East && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.East && allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.East)
@@ -679,7 +679,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.East)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.East)
         {
             if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.getWind())
             {
@@ -692,7 +692,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.East)
         {
-            if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
+            if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -707,7 +707,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.East || seat.getWinner() == allPlayer.getWind())
             {
@@ -728,7 +728,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreSouth()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.South && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.South && allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.South)
@@ -746,7 +746,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.South)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.South)
         {
             if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.getWind())
             {
@@ -759,7 +759,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.South)
         {
-            if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
+            if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -774,7 +774,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.South || seat.getWinner() == allPlayer.getWind())
             {
@@ -795,7 +795,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreWest()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.West && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.West && allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.West)
@@ -813,7 +813,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.West)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.West)
         {
             if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.getWind())
             {
@@ -826,7 +826,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.West)
         {
-            if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
+            if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -841,7 +841,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.West || seat.getWinner() == allPlayer.getWind())
             {
@@ -862,7 +862,7 @@ public sealed class ScoreForm : Form
     private int calculateScoreNorth()
     {
         int score = 0;
-        if (allPlayer.getWind() == location.North && allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        if (allPlayer.getWind() == location.North && allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             textBox1.Text += StringDecoder.GetString(1049249271);
             if (seat.getWinner() == location.North)
@@ -880,7 +880,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai + 1) * 30 + (2 * kazoo - 1) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.North)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.North)
         {
             if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.getWind())
             {
@@ -893,7 +893,7 @@ public sealed class ScoreForm : Form
         }
         else if (allPlayer.getWind() == location.North)
         {
-            if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation())
+            if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation())
             {
                 score = (allPlayer.basic_tai + tai + 2 * kazoo - 1) * 10;
                 textBox1.Text += StringDecoder.GetString(1049249272);
@@ -908,7 +908,7 @@ public sealed class ScoreForm : Form
                 score = (allPlayer.basic_tai + tai) * 10;
             }
         }
-        else if (allPlayer.getViewedPlayer().GetBrand(allPlayer.getViewedPlayer().GetCount() - 1).GetLocation() == location.Table)
+        else if (allPlayer.GetCurrentPlayer().GetBrand(allPlayer.GetCurrentPlayer().GetCount() - 1).GetLocation() == location.Table)
         {
             if (seat.getWinner() == location.North || seat.getWinner() == allPlayer.getWind())
             {

@@ -128,18 +128,13 @@ public sealed class AllPlayers {
         this.isPlayer = new bool[players];
     }
 
-    public BrandPlayer[] getUp() { return hands; }
+    public BrandPlayer[] GetHands() { return hands; }
     public BrandPlayer getDeck() { return deck; }
-    public BrandPlayer getTest() { return deck; }
-    public BrandPlayer getOldUpDowns() { return discards; }
-    public AllPlayers getHistory() { return this; }
+    public BrandPlayer GetDiscards() { return discards; }
     public IPositioned getLastDiscard() { return lastDiscard; }
-    public location getWho() { return state; }
     public location GetCurrentLocation() { return state; }
     public BrandPlayer GetCurrentPlayer() { return hands[(int)state]; }
-    public BrandPlayer getViewedPlayer() { return hands[(int)state]; }
     public string[] GetPlayerNames() { return names; }
-    public string[] getNameP() { return names; }
     public int[] getStock() { return stock; }
     public location getWind() { return wind; }
     public int getplayers() { return players; }
