@@ -249,7 +249,7 @@ public class GameTests
         {
             table.Game.NewGame();
             table.Menu("Game_setPlaySound").PerformClick();
-            Assert.False(table.Game.autoDiscard);
+            Assert.False(table.Game.playSound);
             table.Form.SetShowMessageBox(true);
             IPositioned red = table.SetHand(location.East, "Word5")[0];
             table.SetHand(location.West, "Word5", "Word5");

@@ -19,7 +19,7 @@ namespace Mahjong.Control
         internal bool skipTurn;
         internal bool claimed;
         internal IPositioned currentBrand;
-        internal bool autoDiscard = true;
+        internal bool playSound = true;
         internal CheckUser answer;
         internal bool awaitingAnswer;
         private IBrandRuleSet ruleSet = new HandScorer();
@@ -472,7 +472,7 @@ namespace Mahjong.Control
             }
         }
 
-        internal void SetSound(bool show)
+        internal void SetShowMessages(bool show)
         {
             showMessages = show;
         }

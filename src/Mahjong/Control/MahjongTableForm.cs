@@ -54,18 +54,18 @@ public class MahjongTableForm : Form
         busy = false;
         pickMode = false;
         KeyUp += new KeyEventHandler(game_KeyUp);
-        showMessageBoxItem.CheckedChanged += new EventHandler(game_showMessage_Click);
-        Game_setPlaySound.CheckedChanged += new EventHandler(game_KeyUp);
+        showMessageBoxItem.CheckedChanged += new EventHandler(showMessageBoxItem_CheckedChanged);
+        Game_setPlaySound.CheckedChanged += new EventHandler(Game_setPlaySound_CheckedChanged);
     }
 
-    private void game_KeyUp(object sender, EventArgs e)
+    private void Game_setPlaySound_CheckedChanged(object sender, EventArgs e)
     {
-        Game.autoDiscard = Game_setPlaySound.Checked;
+        Game.playSound = Game_setPlaySound.Checked;
     }
 
-    private void game_showMessage_Click(object sender, EventArgs e)
+    private void showMessageBoxItem_CheckedChanged(object sender, EventArgs e)
     {
-        Game.SetSound(showMessageBoxItem.Checked);
+        Game.SetShowMessages(showMessageBoxItem.Checked);
     }
 
     /// <summary>
@@ -150,7 +150,7 @@ public class MahjongTableForm : Form
     {
         players = p;
         seat = p.place;
-        Game.SetSound(p.showMessageBox = showMessageBoxItem.Checked);
+        Game.SetShowMessages(p.showMessageBox = showMessageBoxItem.Checked);
         createBrickFrame();
         UpdateTitle();
     }
@@ -181,7 +181,7 @@ public class MahjongTableForm : Form
             this.Invoke(new SetPanelsDelegate(initialBrickFrame), new object[] { panels });
             this.Invoke(new LayoutDelegate(resizeBricks));
             this.Invoke(new LayoutDelegate(lockFrameToParents));
-            this.Invoke(new LayoutDelegate(resizeBrickFrame));
+            this.Invoke(new LayoutDelegate(setBrickFrameDirection));
             this.Invoke(new LayoutDelegate(flexFrameContainer));
             this.Invoke(new LayoutDelegate(locationBrickFrame));
             return;
@@ -204,7 +204,7 @@ public class MahjongTableForm : Form
         { 
         resizeBricks();
         lockFrameToParents();
-        resizeBrickFrame();
+        setBrickFrameDirection();
         flexFrameContainer();
         locationBrickFrame();
         }
@@ -212,7 +212,7 @@ public class MahjongTableForm : Form
         modifyBrickFrameMargin(10);
     }
 
-    private void resizeBrickFrame()
+    private void setBrickFrameDirection()
     {
         flowLayoutBricks[0].FlowDirection = FlowDirection.RightToLeft;
         flowLayoutBricks[1].FlowDirection = FlowDirection.BottomUp;
@@ -288,17 +288,17 @@ public class MahjongTableForm : Form
 
     protected void RenderNorthHand()
     {
-        setLocation(players.GetHands()[(int)seat.Up], location.North, RotateFlipType.Rotate180FlipNone);
+        renderTiles(players.GetHands()[(int)seat.Up], location.North, RotateFlipType.Rotate180FlipNone);
     }
 
     protected void RenderEastHand()
     {
-        setLocation(players.GetHands()[(int)seat.Right], location.East, RotateFlipType.Rotate270FlipNone);
+        renderTiles(players.GetHands()[(int)seat.Right], location.East, RotateFlipType.Rotate270FlipNone);
     }
 
     protected void RenderWestHand()
     {
-        setLocation(players.GetHands()[(int)seat.Left], location.West, RotateFlipType.Rotate90FlipNone);
+        renderTiles(players.GetHands()[(int)seat.Left], location.West, RotateFlipType.Rotate90FlipNone);
     }
 
     /// <summary>
@@ -306,7 +306,7 @@ public class MahjongTableForm : Form
     /// </summary>
     protected void RenderSouthHand()
     {
-        setLocation(players.GetHands()[(int)seat.Down], location.South, RotateFlipType.RotateNoneFlipNone);
+        renderTiles(players.GetHands()[(int)seat.Down], location.South, RotateFlipType.RotateNoneFlipNone);
     }
 
     protected void RenderBlankHand()
@@ -315,7 +315,7 @@ public class MahjongTableForm : Form
 
     protected virtual void RenderTable()
     {
-        setLocation(players.GetDiscards(), location.Table, RotateFlipType.RotateNoneFlipNone);
+        renderTiles(players.GetDiscards(), location.Table, RotateFlipType.RotateNoneFlipNone);
     }
 
     /// <summary>
@@ -323,7 +323,7 @@ public class MahjongTableForm : Form
     /// </summary>
     protected virtual void RenderHiddenTiles()
     {
-        setLocation(players.getDeck(), location.Table, RotateFlipType.RotateNoneFlipNone);
+        renderTiles(players.getDeck(), location.Table, RotateFlipType.RotateNoneFlipNone);
     }
 
     /// <summary>
@@ -332,10 +332,10 @@ public class MahjongTableForm : Form
     /// <param name="b">玩家資訊</param>
     /// <param name="column">要在哪個地方繪畫</param>
     /// <param name="flip">畫面的處理方式</param>
-    private void setLocation(BrandPlayer b, location column, RotateFlipType flip)
+    private void renderTiles(BrandPlayer b, location column, RotateFlipType flip)
     {
-        BrandEnumerable bcs = b.GetIterator();
-        RenderTileList(bcs, column, flip);
+        BrandEnumerable bricks = b.GetIterator();
+        RenderTileList(bricks, column, flip);
         if (this.InvokeRequired)
         {
             this.Invoke(new UpdateDelegate(this.Update));
@@ -563,12 +563,12 @@ public class MahjongTableForm : Form
     {
         int width = Convert.ToInt16(bmp.Width * bmpSize);
         int height = Convert.ToInt16(bmp.Height * bmpSize);
-        Bitmap adbamp = new Bitmap(width, height);
-        using (Graphics grp = System.Drawing.Graphics.FromImage(adbamp))
+        Bitmap resized = new Bitmap(width, height);
+        using (Graphics grp = System.Drawing.Graphics.FromImage(resized))
         {
             grp.DrawImage(bmp, 0, 0, width, height);
         }
-        return adbamp;
+        return resized;
     }
 
     protected void OnTileClick(object sender, EventArgs e)
@@ -576,7 +576,7 @@ public class MahjongTableForm : Form
         TilePictureBox pic = (TilePictureBox)sender;
         if (Game.IsPlayerTurn() && players.GetCurrentLocation() == seat.Down)
         {
-            if (Game.autoDiscard)
+            if (Game.playSound)
             {
                 //***播放滑鼠點音樂***
                 PlayTileSound(pic.Brand());
@@ -650,13 +650,13 @@ public class MahjongTableForm : Form
     {
         if (this.InvokeRequired)
         {
-            this.Invoke(new ResetDelegate(clearAfterFlower2));
+            this.Invoke(new ResetDelegate(clearControls));
             return;
         }
-        clearAfterFlower2();
+        clearControls();
     }
 
-    private void clearAfterFlower2()
+    private void clearControls()
     {
         DisposeControls(this.Controls);
     }
@@ -783,7 +783,7 @@ public class MahjongTableForm : Form
         Game.ExitApplication();
     }
 
-    private void Game_showMesssage_Click(object sender, EventArgs e)
+    private void Game_showMessage_Click(object sender, EventArgs e)
     {
         if (showMessageBoxItem.Checked)
             showMessageBoxItem.Checked = false;
@@ -980,7 +980,7 @@ public class MahjongTableForm : Form
         this.showMessageBoxItem.Name = "Game_setShowMessage";
         this.showMessageBoxItem.Size = new System.Drawing.Size(122, 22);
         this.showMessageBoxItem.Text = Settings.Default.ShowMessageBox;
-        this.showMessageBoxItem.Click += new System.EventHandler(this.Game_showMesssage_Click);
+        this.showMessageBoxItem.Click += new System.EventHandler(this.Game_showMessage_Click);
         // 
         // Game_RunRoundTime
         // 
