@@ -37,8 +37,8 @@ public sealed class ActionDialog : Form {
     this.Text = string.Concat(playerName, StringDecoder.GetString(1049251954), checkUser.Brand.GetNumber().ToString(), checkUser.Brand.GetKind());
   }
 
-  public void SetResponding(bool new_useserver) {
-    responding = new_useserver;
+  public void SetResponding(bool new_responding) {
+    responding = new_responding;
   }
 
   public bool IsResponding() {
@@ -53,21 +53,21 @@ public sealed class ActionDialog : Form {
     return checkUser;
   }
 
-  public void SetButtonsEnabled(bool st3, bool st4, bool st5, bool st6, bool st7) {
-    chowButton.Enabled = st3;
-    pongButton.Enabled = st4;
-    kongButton.Enabled = st5;
-    winButton.Enabled = st7;
-    darkKongButton.Enabled = st6;
+  public void SetButtonsEnabled(bool chow, bool pong, bool kong, bool darkKong, bool win) {
+    chowButton.Enabled = chow;
+    pongButton.Enabled = pong;
+    kongButton.Enabled = kong;
+    winButton.Enabled = win;
+    darkKongButton.Enabled = darkKong;
   }
 
-  public void EnableButtons(CheckUser st) {
-    chowButton.Enabled = st.Chow;
-    pongButton.Enabled = st.Pong;
-    kongButton.Enabled = st.Kong;
-    winButton.Enabled = st.Win;
-    darkKongButton.Enabled = st.DarkKong;
-    passButton.Enabled = st.Pass;
+  public void EnableButtons(CheckUser checker) {
+    chowButton.Enabled = checker.Chow;
+    pongButton.Enabled = checker.Pong;
+    kongButton.Enabled = checker.Kong;
+    winButton.Enabled = checker.Win;
+    darkKongButton.Enabled = checker.DarkKong;
+    passButton.Enabled = checker.Pass;
   }
 
   private void SendChoice(bool chow, bool pong, bool kong, bool darkKong, bool win, bool pass) {

@@ -16,11 +16,11 @@ public sealed class ColorPickerForm : Form
 	}
 	
 	//Constructor
-	public ColorPickerForm(MahjongTableForm robot)
+	public ColorPickerForm(MahjongTableForm table)
 	{
         InitializeComponent();
-        this.robot = robot;
-        buttonColorSelect.BackColor = robot.BackColor;
+        this.table = table;
+        buttonColorSelect.BackColor = table.BackColor;
 	}
 	
     void buttonColorSelect_Click(object sender, EventArgs e)
@@ -34,7 +34,7 @@ public sealed class ColorPickerForm : Form
 
     void buttonOk_Click(object sender, EventArgs e)
     {
-        robot.BackColor = buttonColorSelect.BackColor;
+        table.BackColor = buttonColorSelect.BackColor;
     	Close();
     }
     private void InitializeComponent()
@@ -107,7 +107,7 @@ public sealed class ColorPickerForm : Form
         this.Controls.Add(this.SpeedBox);
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "Aao";
+        this.Name = "ColorPickerForm";
         this.Text = "Ok";
         this.groupBox1.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.SpeedBox)).EndInit();
@@ -115,7 +115,7 @@ public sealed class ColorPickerForm : Form
         this.PerformLayout();
     }
     private IContainer components;
-	private MahjongTableForm robot;
+	private MahjongTableForm table;
 	private Label label1;
 	private ColorDialog colorDialog1;
 	private Button buttonOk;

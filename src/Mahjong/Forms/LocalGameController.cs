@@ -6,8 +6,8 @@ public sealed class LocalGameController : GameController {
   private CheckUser checkUser;
   private bool pendingAction;
 
-  public LocalGameController(Form jalvaria) : base(jalvaria) {
-    mainForm = (MahjongTableForm)jalvaria;
+  public LocalGameController(Form form) : base(form) {
+    mainForm = (MahjongTableForm)form;
     mainForm.Game = this;
     table.roomState = this;
     table.AddStartRequested(delegate { isStarted = false; });
@@ -40,16 +40,16 @@ public sealed class LocalGameController : GameController {
     StartRound();
   }
 
-  internal void HandleNewPlayers(AllPlayers new_alplayers) {
-    allPlayers = new_alplayers;
+  internal void HandleNewPlayers(AllPlayers new_players) {
+    allPlayers = new_players;
     if (!isStarted) {
-      mainForm.StartGame(new_alplayers);
+      mainForm.StartGame(new_players);
       isStarted = true;
       OnLoaded();
       RefreshTable();
       return;
     }
-    mainForm.SetPlayers(new_alplayers);
+    mainForm.SetPlayers(new_players);
     mainForm.ClearPanels();
     mainForm.RenderAll();
     RefreshTable();
@@ -63,8 +63,6 @@ public sealed class LocalGameController : GameController {
     if (IsMyTurn() && checkUser != null) {
       ActionDialog dialog = new ActionDialog(this, checkUser);
       dialog.SetResponding(true);
-      new WinCalculator(brand, HandOfPlayer());
-      new WinCalculator(brand, allPlayers.GetCurrentPlayer());
       dialog.SetButtonsEnabled(checkUser.Chow, checkUser.Pong, checkUser.Kong, checkUser.DarkKong, checkUser.Win);
       dialog.ShowDialog();
       table.SendCheckUser(dialog.GetCheckUser());

@@ -22,8 +22,8 @@ public sealed class PlayerNamesForm : Form {
     InitializeComponent();
   }
 
-  public void SetPlayers(AllPlayers new_setter) {
-    players = new_setter;
+  public void SetPlayers(AllPlayers new_players) {
+    players = new_players;
   }
 
   public AllPlayers GetPlayers() {
