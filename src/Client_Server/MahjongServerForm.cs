@@ -16,18 +16,18 @@ public sealed class MahjongServerForm : Form
 
     public int port = 50000;
 
-    private PlayerConnection[] threads;
+    private PlayerConnection[] connections;
 
-    private Thread t1;
-    private Thread t2;
+    private Thread listenThread;
+    private Thread receiveThread;
 
     private TcpListener server;
     private NetworkStream output;
     private BinaryWriter writer = new BinaryWriter(Stream.Null);
     private BinaryReader reader;
 
-    private Thread[] ts;
-    private string msg;
+    private Thread[] connectionThreads;
+    private string lastMessage;
 
     internal string[] playerNames = new string[4];
 
@@ -217,23 +217,23 @@ public sealed class MahjongServerForm : Form
 
     public int PlayerCount()
     {
-        return this.connection;
+        return this.connectionCount;
     }
 
     public string GetRole()
     {
-        return this.main;
+        return this.mode;
     }
 
     // a game that is not online counts as the host's
     public string GetMode()
     {
-        return this.main == string.Empty ? StringDecoder.GetString(1049253419) : this.main;
+        return this.mode == string.Empty ? StringDecoder.GetString(1049253419) : this.mode;
     }
 
     public string getWhatHint()
     {
-        return this.GetMode() == StringDecoder.GetString(1049253419) ? "正常" : this.main;
+        return this.GetMode() == StringDecoder.GetString(1049253419) ? "正常" : this.mode;
     }
 
     // a client's clicked tile goes to the host
@@ -308,7 +308,7 @@ public sealed class MahjongServerForm : Form
         }
     }
 
-    private void siteStatus(object sender, System.EventArgs e)
+    private void MahjongServerForm_Load(object sender, System.EventArgs e)
     {
         if (Dns.GetHostEntry(Dns.GetHostName()).AddressList.Length < 2)
         {
@@ -322,10 +322,10 @@ public sealed class MahjongServerForm : Form
 
     public void StartListening()
     {
-        this.threads = new PlayerConnection[3];
-        ts = new Thread[3];
-        t1 = new Thread(new ThreadStart(AcceptPlayers));
-        t1.Start();
+        this.connections = new PlayerConnection[3];
+        connectionThreads = new Thread[3];
+        listenThread = new Thread(new ThreadStart(AcceptPlayers));
+        listenThread.Start();
     }
 
     public void ConnectToServer()
@@ -335,11 +335,11 @@ public sealed class MahjongServerForm : Form
         this.stream = client.GetStream();
         this.writer = new BinaryWriter(stream);
         this.reader = new BinaryReader(stream);
-        t2 = new Thread(new ThreadStart(ReceiveLoop));
-        t2.Start();
+        receiveThread = new Thread(new ThreadStart(ReceiveLoop));
+        receiveThread.Start();
     }
 
-    private void MyForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+    private void MahjongServerForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
         System.Environment.Exit(System.Environment.ExitCode);
     }
@@ -351,8 +351,8 @@ public sealed class MahjongServerForm : Form
         if (waitForStart)
         {
             userName = userField.Text;
-            main = text;
-            writer.Write(main + StringDecoder.GetString(1049253586) + userName);
+            mode = text;
+            writer.Write(mode + StringDecoder.GetString(1049253586) + userName);
             waitForStart = false;
         }
         if (statusText.InvokeRequired)
@@ -360,10 +360,10 @@ public sealed class MahjongServerForm : Form
             this.Invoke(new MahjongServerForm.UpdateTextHandler(this.ShowMessage), new object[] { text });
             return;
         }
-        if (msg != text)
+        if (lastMessage != text)
         {
             statusText.AppendText(StringDecoder.GetString(1049251883) + text);
-            msg = text;
+            lastMessage = text;
         }
     }
 
@@ -381,9 +381,9 @@ public sealed class MahjongServerForm : Form
 
     private delegate void UpdateTextHandler(string text);
     internal bool waitForStart = false;
-    private int connection = 0;
+    private int connectionCount = 0;
     private string userName = string.Empty;
-    internal string main = string.Empty;
+    internal string mode = string.Empty;
     private NetworkStream stream;
     private NetworkStream receiveStream;
     private TcpClient client;
@@ -392,9 +392,9 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            for (int i = 0; i < connection; i++)
+            for (int i = 0; i < connectionCount; i++)
             {
-                output = new NetworkStream(threads[i].socket);
+                output = new NetworkStream(connections[i].socket);
                 writer = new BinaryWriter(output);
                 reader = new BinaryReader(output);
                 writer.Write(text);
@@ -408,9 +408,9 @@ public sealed class MahjongServerForm : Form
 
     internal void BroadcastBytes(byte[] text)
     {
-        for (int i = 0; i < connection; i++)
+        for (int i = 0; i < connectionCount; i++)
         {
-            output = new NetworkStream(threads[i].socket);
+            output = new NetworkStream(connections[i].socket);
             writer = new BinaryWriter(output);
             reader = new BinaryReader(output);
             writer.Write(text);
@@ -421,13 +421,13 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            if (main == StringDecoder.GetString(1049253419) && e.KeyCode == Keys.Return && userMsg.ReadOnly == false)
+            if (mode == StringDecoder.GetString(1049253419) && e.KeyCode == Keys.Return && userMsg.ReadOnly == false)
             {
                 statusText.AppendText(StringDecoder.GetString(1049251883) + userName + StringDecoder.GetString(1049252304) + userMsg.Text);
-                msg = userName + StringDecoder.GetString(1049252304) + userMsg.Text;
-                for (int i = 0; i < connection; i++)
+                lastMessage = userName + StringDecoder.GetString(1049252304) + userMsg.Text;
+                for (int i = 0; i < connectionCount; i++)
                 {
-                    output = new NetworkStream(threads[i].socket);
+                    output = new NetworkStream(connections[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
                     writer.Write(userName + StringDecoder.GetString(1049252304) + userMsg.Text);
@@ -440,7 +440,7 @@ public sealed class MahjongServerForm : Form
                 {
                     writer.Write(userName + StringDecoder.GetString(1049252304) + userMsg.Text);
                     statusText.AppendText(StringDecoder.GetString(1049251883) + userName + StringDecoder.GetString(1049252304) + userMsg.Text);
-                    msg = userName + StringDecoder.GetString(1049252304) + userMsg.Text;
+                    lastMessage = userName + StringDecoder.GetString(1049252304) + userMsg.Text;
                     userMsg.Clear();
                 }
             }
@@ -466,47 +466,47 @@ public sealed class MahjongServerForm : Form
             return;
         }
 
-        threads[0] = new PlayerConnection(server.AcceptSocket(), this, 1);
-        ts[0] = new Thread(new ThreadStart(threads[0].Run));
-        ts[0].Start();
+        connections[0] = new PlayerConnection(server.AcceptSocket(), this, 1);
+        connectionThreads[0] = new Thread(new ThreadStart(connections[0].Run));
+        connectionThreads[0].Start();
         if (!server.Server.Connected)
-            connection++;
+            connectionCount++;
         else
-            connection--;
+            connectionCount--;
 
-        lock (threads[0])
+        lock (connections[0])
         {
-            threads[0].waiting = false;
-            Monitor.Pulse(threads[0]);
+            connections[0].waiting = false;
+            Monitor.Pulse(connections[0]);
         }
 
 
-        threads[1] = new PlayerConnection(server.AcceptSocket(), this, 2);
-        ts[1] = new Thread(new ThreadStart(threads[1].Run));
-        ts[1].Start();
+        connections[1] = new PlayerConnection(server.AcceptSocket(), this, 2);
+        connectionThreads[1] = new Thread(new ThreadStart(connections[1].Run));
+        connectionThreads[1].Start();
         if (!server.Server.Connected)
-            connection++;
+            connectionCount++;
         else
-            connection--;
+            connectionCount--;
 
-        lock (threads[1])
+        lock (connections[1])
         {
-            threads[1].waiting = false;
-            Monitor.Pulse(threads[1]);
+            connections[1].waiting = false;
+            Monitor.Pulse(connections[1]);
         }
 
-        threads[2] = new PlayerConnection(server.AcceptSocket(), this, 3);
-        ts[2] = new Thread(new ThreadStart(threads[2].Run));
-        ts[2].Start();
+        connections[2] = new PlayerConnection(server.AcceptSocket(), this, 3);
+        connectionThreads[2] = new Thread(new ThreadStart(connections[2].Run));
+        connectionThreads[2].Start();
         if (!server.Server.Connected)
-            connection++;
+            connectionCount++;
         else
-            connection--;
+            connectionCount--;
 
-        lock (threads[2])
+        lock (connections[2])
         {
-            threads[2].waiting = false;
-            Monitor.Pulse(threads[2]);
+            connections[2].waiting = false;
+            Monitor.Pulse(connections[2]);
         }
     }
 
@@ -514,10 +514,10 @@ public sealed class MahjongServerForm : Form
     {
     }
 
-    private void button1_Click(object sender, System.EventArgs e)
+    private void hostButton_Click(object sender, System.EventArgs e)
     {
         userName = userField.Text;
-        main = StringDecoder.GetString(1049253419);
+        mode = StringDecoder.GetString(1049253419);
         userField.ReadOnly = true;
         IPField.ReadOnly = true;
         playerNames[0] = userField.Text;
@@ -528,15 +528,15 @@ public sealed class MahjongServerForm : Form
         StartListening();
     }
 
-    private void button2_Click(object sender, System.EventArgs e)
+    private void connectButton_Click(object sender, System.EventArgs e)
     {
         this.Text = this.Text + StringDecoder.GetString(1049252236);
         hostButton.Enabled = false;
         startGameButton.Enabled = false;
         connectButton.Enabled = false;
 
-        // if user is not the admin -> join the connection
-        if (main != StringDecoder.GetString(1049253419))
+        // if user is not the admin -> join the connectionCount
+        if (mode != StringDecoder.GetString(1049253419))
         {
             userField.ReadOnly = true;
             IPField.ReadOnly = true;
@@ -575,15 +575,15 @@ public sealed class MahjongServerForm : Form
         reader.Close();
         this.receiveStream.Close();
         client.Close();
-        t2.Abort();
-        t1.Abort();
+        receiveThread.Abort();
+        listenThread.Abort();
     }
 
     private void processMessage(string returnMessage)
     {
         if (returnMessage.Contains(StringDecoder.GetString(1049252284)))
         {
-            if (main != StringDecoder.GetString(1049253419))
+            if (mode != StringDecoder.GetString(1049253419))
             {
                 startRequested.Invoke(this, null);
                 return;
@@ -629,12 +629,12 @@ public sealed class MahjongServerForm : Form
         }
     }
 
-    private void button3_Click(object sender, System.EventArgs e)
+    private void hideButton_Click(object sender, System.EventArgs e)
     {
         this.Hide();
     }
 
-    private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
+    private void host1_CheckedChanged(object sender, System.EventArgs e)
     {
         if (host1.Checked == true && Dns.GetHostEntry(Dns.GetHostName()).AddressList.Length != 0)
         {
@@ -644,7 +644,7 @@ public sealed class MahjongServerForm : Form
         }
     }
 
-    private void radioButton2_CheckedChanged(object sender, System.EventArgs e)
+    private void host2_CheckedChanged(object sender, System.EventArgs e)
     {
         if (host2.Checked == true && Dns.GetHostEntry(Dns.GetHostName()).AddressList.Length > 1)
         {
@@ -654,15 +654,15 @@ public sealed class MahjongServerForm : Form
         }
     }
 
-    private void button4_Click(object sender, System.EventArgs e)
+    private void startGameButton_Click(object sender, System.EventArgs e)
     {
         hostButton.Enabled = false;
         startGameButton.Enabled = false;
         try
         {
-            for (int i = 0; i < connection; i++)
+            for (int i = 0; i < connectionCount; i++)
             {
-                output = new NetworkStream(threads[i].socket);
+                output = new NetworkStream(connections[i].socket);
                 writer = new BinaryWriter(output);
                 reader = new BinaryReader(output);
                 writer.Write(StringDecoder.GetString(1049252284));
@@ -679,11 +679,11 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            if (main == StringDecoder.GetString(1049253419))
+            if (mode == StringDecoder.GetString(1049253419))
             {
-                for (int i = 0; i < connection; i++)
+                for (int i = 0; i < connectionCount; i++)
                 {
-                    output = new NetworkStream(threads[i].socket);
+                    output = new NetworkStream(connections[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
                     writer.Write(StringDecoder.GetString(1049253192) + this.SerializeAllPlayers(players).Length.ToString());
@@ -707,11 +707,11 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            if (main == StringDecoder.GetString(1049253419))
+            if (mode == StringDecoder.GetString(1049253419))
             {
-                for (int i = 0; i < connection; i++)
+                for (int i = 0; i < connectionCount; i++)
                 {
-                    output = new NetworkStream(threads[i].socket);
+                    output = new NetworkStream(connections[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
                     writer.Write(StringDecoder.GetString(1049253142) + this.SerializePlayerRecord(record).Length.ToString());
@@ -735,11 +735,11 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            if (main == StringDecoder.GetString(1049253419))
+            if (mode == StringDecoder.GetString(1049253419))
             {
-                for (int i = 0; i < connection; i++)
+                for (int i = 0; i < connectionCount; i++)
                 {
-                    output = new NetworkStream(threads[i].socket);
+                    output = new NetworkStream(connections[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
                     writer.Write(StringDecoder.GetString(1049253220) + this.SerializeCheckUser(check).Length.ToString());
@@ -763,11 +763,11 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            if (main == StringDecoder.GetString(1049253419))
+            if (mode == StringDecoder.GetString(1049253419))
             {
-                for (int i = 0; i < connection; i++)
+                for (int i = 0; i < connectionCount; i++)
                 {
-                    output = new NetworkStream(threads[i].socket);
+                    output = new NetworkStream(connections[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
                     writer.Write(StringDecoder.GetString(1049253144) + this.SerializeBrandPlayers(players).Length.ToString());
@@ -791,11 +791,11 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            if (main == StringDecoder.GetString(1049253419))
+            if (mode == StringDecoder.GetString(1049253419))
             {
-                for (int i = 0; i < connection; i++)
+                for (int i = 0; i < connectionCount; i++)
                 {
-                    output = new NetworkStream(threads[i].socket);
+                    output = new NetworkStream(connections[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
                     writer.Write(StringDecoder.GetString(1049253169) + this.SerializeBrandPlayer(player).Length.ToString());
@@ -820,11 +820,11 @@ public sealed class MahjongServerForm : Form
     {
         try
         {
-            if (main == StringDecoder.GetString(1049253419))
+            if (mode == StringDecoder.GetString(1049253419))
             {
-                for (int i = 0; i < connection; i++)
+                for (int i = 0; i < connectionCount; i++)
                 {
-                    output = new NetworkStream(threads[i].socket);
+                    output = new NetworkStream(connections[i].socket);
                     writer = new BinaryWriter(output);
                     reader = new BinaryReader(output);
                     writer.Write(msg.ToString());
@@ -907,7 +907,7 @@ public sealed class MahjongServerForm : Form
         this.hostButton.TabIndex = 2;
         this.hostButton.Text = StringDecoder.GetString(1049252103);
         this.hostButton.UseVisualStyleBackColor = true;
-        this.hostButton.Click += new EventHandler(this.button1_Click);
+        this.hostButton.Click += new EventHandler(this.hostButton_Click);
         // 
         // IPField
         // 
@@ -925,7 +925,7 @@ public sealed class MahjongServerForm : Form
         this.connectButton.TabIndex = 4;
         this.connectButton.Text = StringDecoder.GetString(1049252566);
         this.connectButton.UseVisualStyleBackColor = true;
-        this.connectButton.Click += new EventHandler(this.button2_Click);
+        this.connectButton.Click += new EventHandler(this.connectButton_Click);
         // 
         // hideButton
         // 
@@ -935,7 +935,7 @@ public sealed class MahjongServerForm : Form
         this.hideButton.TabIndex = 5;
         this.hideButton.Text = StringDecoder.GetString(1049252552);
         this.hideButton.UseVisualStyleBackColor = true;
-        this.hideButton.Click += new EventHandler(this.button3_Click);
+        this.hideButton.Click += new EventHandler(this.hideButton_Click);
         // 
         // ipLabel
         // 
@@ -973,7 +973,7 @@ public sealed class MahjongServerForm : Form
         this.host1.TabStop = true;
         this.host1.Text = StringDecoder.GetString(1049252446);
         this.host1.UseVisualStyleBackColor = true;
-        this.host1.CheckedChanged += new EventHandler(this.radioButton1_CheckedChanged);
+        this.host1.CheckedChanged += new EventHandler(this.host1_CheckedChanged);
         // 
         // host2
         // 
@@ -984,7 +984,7 @@ public sealed class MahjongServerForm : Form
         this.host2.TabIndex = 10;
         this.host2.Text = StringDecoder.GetString(1049252464);
         this.host2.UseVisualStyleBackColor = true;
-        this.host2.CheckedChanged += new EventHandler(this.radioButton2_CheckedChanged);
+        this.host2.CheckedChanged += new EventHandler(this.host2_CheckedChanged);
         // 
         // startGameButton
         // 
@@ -994,7 +994,7 @@ public sealed class MahjongServerForm : Form
         this.startGameButton.TabIndex = 11;
         this.startGameButton.Text = StringDecoder.GetString(1049252369);
         this.startGameButton.UseVisualStyleBackColor = true;
-        this.startGameButton.Click += new EventHandler(this.button4_Click);
+        this.startGameButton.Click += new EventHandler(this.startGameButton_Click);
         // 
         // MahjongServerForm
         // 
@@ -1015,8 +1015,8 @@ public sealed class MahjongServerForm : Form
         this.Controls.Add(this.userMsg);
         this.Name = StringDecoder.GetString(1049252356);
         this.Text = StringDecoder.GetString(1049252401);
-        this.Load += new EventHandler(this.siteStatus);
-        this.FormClosing += new FormClosingEventHandler(this.MyForm_FormClosing);
+        this.Load += new EventHandler(this.MahjongServerForm_Load);
+        this.FormClosing += new FormClosingEventHandler(this.MahjongServerForm_FormClosing);
         this.ResumeLayout(false);
         this.PerformLayout();
     }
