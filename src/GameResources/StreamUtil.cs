@@ -7,23 +7,20 @@ internal sealed class StreamUtil
     }
     public static byte[] ReadAllBytes(Stream stream)
     {
-        byte[] bytes = new byte[32768];
+        byte[] buffer = new byte[32768];
         int read;
-        byte[] bytes2;
-        using (MemoryStream MemoryStream = new MemoryStream())
+        using (MemoryStream memory = new MemoryStream())
         {
             while (true)
             {
-                read = stream.Read(bytes, 0, bytes.Length);
+                read = stream.Read(buffer, 0, buffer.Length);
                 if (read <= 0)
                 {
-                    bytes2 = MemoryStream.ToArray();
-                    break;
+                    return memory.ToArray();
                 }
-                MemoryStream.Write(bytes, 0, read);
+                memory.Write(buffer, 0, read);
             }
         }
-        return bytes2;
     }
 
 }

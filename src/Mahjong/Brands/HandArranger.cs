@@ -103,25 +103,25 @@ internal sealed class HandArranger
                 }
             }
 
-            var arr = new BrandPlayer[maxRow];
-            for (int index = 0; index < arr.Length; ++index)
+            var melds = new BrandPlayer[maxRow];
+            for (int index = 0; index < melds.Length; ++index)
             {
-                arr[index] = new BrandPlayer();
+                melds[index] = new BrandPlayer();
             }
             for (int index = 0; index < this.positionedTiles.GetCount(); ++index)
             {
-                arr[this.positionedTiles.GetBrand(index).GetRow() - 1].AddBrand(this.positionedTiles.GetBrand(index));
+                melds[this.positionedTiles.GetBrand(index).GetRow() - 1].AddBrand(this.positionedTiles.GetBrand(index));
             }
-            for (int index = 0; index < arr.Length; ++index)
+            for (int index = 0; index < melds.Length; ++index)
             {
-                arr[index] = this.SortByKind(arr[index]);
+                melds[index] = this.SortByKind(melds[index]);
             }
             this.positionedTiles.Clear();
-            for (int index1 = 0; index1 < arr.Length; ++index1)
+            for (int index1 = 0; index1 < melds.Length; ++index1)
             {
-                for (int index2 = 0; index2 < arr[index1].GetCount(); ++index2)
+                for (int index2 = 0; index2 < melds[index1].GetCount(); ++index2)
                 {
-                    this.positionedTiles.AddBrand(arr[index1].GetBrand(index2));
+                    this.positionedTiles.AddBrand(melds[index1].GetBrand(index2));
                 }
             }
         }

@@ -63,7 +63,7 @@ internal sealed class HandScorer : IBrandRuleSet
 
     public BrandPlayer GetClaimedTiles()
     {
-        return (BrandPlayer)null;
+        return null;
     }
 
     public bool CanKong()
@@ -157,74 +157,74 @@ internal sealed class HandScorer : IBrandRuleSet
     private void ScoreByPosition()
     {
         int[] positionBonus = new int[9] { 0, 5, 10, 15, 20, 15, 10, 5, 0 };
-        BrandPlayer[] arr1 = new BrandPlayer[9];
-        for (int index = 0; index < arr1.Length; ++index)
+        BrandPlayer[] charactersByNumber = new BrandPlayer[9];
+        for (int index = 0; index < charactersByNumber.Length; ++index)
         {
-            arr1[index] = new BrandPlayer();
+            charactersByNumber[index] = new BrandPlayer();
         }
         for (int index1 = 0; index1 < this.suitGroups[1].GetCount(); ++index1)
         {
-            for (int index2 = 1; index2 <= arr1.Length; ++index2)
+            for (int index2 = 1; index2 <= charactersByNumber.Length; ++index2)
             {
                 if (this.suitGroups[1].GetBrand(index1).GetNumber() == index2)
-                    arr1[index2 - 1].AddBrand(this.suitGroups[1].GetBrand(index1));
+                    charactersByNumber[index2 - 1].AddBrand(this.suitGroups[1].GetBrand(index1));
             }
         }
-        for (int index = 0; index < arr1.Length; ++index)
+        for (int index = 0; index < charactersByNumber.Length; ++index)
         {
-            if (arr1[index].GetCount() >= 1)
+            if (charactersByNumber[index].GetCount() >= 1)
             {
-                for (int index1 = 0; index1 < arr1[index].GetCount(); ++index1)
+                for (int index1 = 0; index1 < charactersByNumber[index].GetCount(); ++index1)
                 {
-                    IPositioned tile = arr1[index].GetBrand(index1);
+                    IPositioned tile = charactersByNumber[index].GetBrand(index1);
                     tile.SetColumn(tile.GetColumn() + positionBonus[index]);
                 }
             }
         }
-        BrandPlayer[] arr2 = new BrandPlayer[9];
-        for (int index = 0; index < arr2.Length; ++index)
+        BrandPlayer[] dotsByNumber = new BrandPlayer[9];
+        for (int index = 0; index < dotsByNumber.Length; ++index)
         {
-            arr2[index] = new BrandPlayer();
+            dotsByNumber[index] = new BrandPlayer();
         }
         for (int index1 = 0; index1 < this.suitGroups[2].GetCount(); ++index1)
         {
-            for (int index2 = 1; index2 <= arr2.Length; ++index2)
+            for (int index2 = 1; index2 <= dotsByNumber.Length; ++index2)
             {
                 if (this.suitGroups[2].GetBrand(index1).GetNumber() == index2)
-                    arr2[index2 - 1].AddBrand(this.suitGroups[2].GetBrand(index1));
+                    dotsByNumber[index2 - 1].AddBrand(this.suitGroups[2].GetBrand(index1));
             }
         }
-        for (int index1 = 0; index1 < arr2.Length; ++index1)
+        for (int index1 = 0; index1 < dotsByNumber.Length; ++index1)
         {
-            if (arr2[index1].GetCount() >= 1)
+            if (dotsByNumber[index1].GetCount() >= 1)
             {
-                for (int index2 = 0; index2 < arr2[index1].GetCount(); ++index2)
+                for (int index2 = 0; index2 < dotsByNumber[index1].GetCount(); ++index2)
                 {
-                    IPositioned tile = arr2[index1].GetBrand(index2);
+                    IPositioned tile = dotsByNumber[index1].GetBrand(index2);
                     tile.SetColumn(tile.GetColumn() + positionBonus[index1]);
                 }
             }
         }
-        BrandPlayer[] arr3 = new BrandPlayer[9];
-        for (int index = 0; index < arr3.Length; ++index)
+        BrandPlayer[] bamboosByNumber = new BrandPlayer[9];
+        for (int index = 0; index < bamboosByNumber.Length; ++index)
         {
-            arr3[index] = new BrandPlayer();
+            bamboosByNumber[index] = new BrandPlayer();
         }
         for (int index1 = 0; index1 < this.suitGroups[3].GetCount(); ++index1)
         {
-            for (int index2 = 1; index2 <= arr3.Length; ++index2)
+            for (int index2 = 1; index2 <= bamboosByNumber.Length; ++index2)
             {
                 if (this.suitGroups[3].GetBrand(index1).GetNumber() == index2)
-                    arr3[index2 - 1].AddBrand(this.suitGroups[3].GetBrand(index1));
+                    bamboosByNumber[index2 - 1].AddBrand(this.suitGroups[3].GetBrand(index1));
             }
         }
-        for (int index1 = 0; index1 < arr3.Length; ++index1)
+        for (int index1 = 0; index1 < bamboosByNumber.Length; ++index1)
         {
-            if (arr3[index1].GetCount() >= 1)
+            if (bamboosByNumber[index1].GetCount() >= 1)
             {
-                for (int index2 = 0; index2 < arr3[index1].GetCount(); ++index2)
+                for (int index2 = 0; index2 < bamboosByNumber[index1].GetCount(); ++index2)
                 {
-                    IPositioned tile = arr3[index1].GetBrand(index2);
+                    IPositioned tile = bamboosByNumber[index1].GetBrand(index2);
                     tile.SetColumn(tile.GetColumn() + positionBonus[index1]);
                 }
             }
@@ -240,26 +240,26 @@ internal sealed class HandScorer : IBrandRuleSet
 
     private void ScoreGroups(BrandPlayer group, int bonus, int minimum)
     {
-        BrandPlayer[] arr = new BrandPlayer[9];
-        for (int index = 0; index < arr.Length; ++index)
+        BrandPlayer[] byNumber = new BrandPlayer[9];
+        for (int index = 0; index < byNumber.Length; ++index)
         {
-            arr[index] = new BrandPlayer();
+            byNumber[index] = new BrandPlayer();
         }
         for (int index1 = 0; index1 < group.GetCount(); ++index1)
         {
-            for (int index2 = 1; index2 <= arr.Length; ++index2)
+            for (int index2 = 1; index2 <= byNumber.Length; ++index2)
             {
                 if (group.GetBrand(index1).GetNumber() == index2)
-                    arr[index2 - 1].AddBrand(group.GetBrand(index1));
+                    byNumber[index2 - 1].AddBrand(group.GetBrand(index1));
             }
         }
-        for (int index = 0; index < arr.Length; ++index)
+        for (int index = 0; index < byNumber.Length; ++index)
         {
-            if (arr[index].GetCount() >= minimum)
+            if (byNumber[index].GetCount() >= minimum)
             {
-                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
+                for (int index1 = 0; index1 < byNumber[index].GetCount(); ++index1)
                 {
-                    IPositioned tile = arr[index].GetBrand(index1);
+                    IPositioned tile = byNumber[index].GetBrand(index1);
                     tile.SetColumn(tile.GetColumn() + bonus);
                 }
             }
@@ -268,92 +268,92 @@ internal sealed class HandScorer : IBrandRuleSet
 
     private void ScorePartialRuns(BrandPlayer group)
     {
-        BrandPlayer[] arr = new BrandPlayer[9];
-        for (int index = 0; index < arr.Length; ++index)
+        BrandPlayer[] byNumber = new BrandPlayer[9];
+        for (int index = 0; index < byNumber.Length; ++index)
         {
-            arr[index] = new BrandPlayer();
+            byNumber[index] = new BrandPlayer();
         }
         for (int index1 = 0; index1 < group.GetCount(); ++index1)
         {
-            for (int index2 = 1; index2 <= arr.Length; ++index2)
+            for (int index2 = 1; index2 <= byNumber.Length; ++index2)
             {
                 if (group.GetBrand(index1).GetNumber() == index2)
-                    arr[index2 - 1].AddBrand(group.GetBrand(index1));
+                    byNumber[index2 - 1].AddBrand(group.GetBrand(index1));
             }
         }
-        for (int index1 = 1; index1 < arr.Length - 2; ++index1)
+        for (int index1 = 1; index1 < byNumber.Length - 2; ++index1)
         {
-            if (arr[index1 - 1].GetCount() == 0 && arr[index1].GetCount() >= 1 && arr[index1 + 1].GetCount() >= 1 && arr[index1 + 2].GetCount() == 0)
+            if (byNumber[index1 - 1].GetCount() == 0 && byNumber[index1].GetCount() >= 1 && byNumber[index1 + 1].GetCount() >= 1 && byNumber[index1 + 2].GetCount() == 0)
             {
-                for (int index2 = 0; index2 < arr[index1].GetCount(); ++index2)
+                for (int index2 = 0; index2 < byNumber[index1].GetCount(); ++index2)
                 {
-                    IPositioned tile1 = arr[index1].GetBrand(index2);
+                    IPositioned tile1 = byNumber[index1].GetBrand(index2);
                     tile1.SetColumn(tile1.GetColumn() + 40);
-                    IPositioned tile2 = arr[index1].GetBrand(index2);
+                    IPositioned tile2 = byNumber[index1].GetBrand(index2);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
-                for (int index2 = 0; index2 < arr[index1 + 1].GetCount(); ++index2)
+                for (int index2 = 0; index2 < byNumber[index1 + 1].GetCount(); ++index2)
                 {
-                    IPositioned tile1 = arr[index1 + 1].GetBrand(index2);
+                    IPositioned tile1 = byNumber[index1 + 1].GetBrand(index2);
                     tile1.SetColumn(tile1.GetColumn() + 40);
-                    IPositioned tile2 = arr[index1 + 1].GetBrand(index2);
+                    IPositioned tile2 = byNumber[index1 + 1].GetBrand(index2);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }
         }
-        for (int index = 0; index < arr.Length - 2; ++index)
+        for (int index = 0; index < byNumber.Length - 2; ++index)
         {
-            if (arr[index].GetCount() >= 1 && arr[index + 1].GetCount() == 0 && arr[index + 2].GetCount() == 1)
+            if (byNumber[index].GetCount() >= 1 && byNumber[index + 1].GetCount() == 0 && byNumber[index + 2].GetCount() == 1)
             {
-                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
+                for (int index1 = 0; index1 < byNumber[index].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index].GetBrand(index1);
+                    IPositioned tile1 = byNumber[index].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index].GetBrand(index1);
+                    IPositioned tile2 = byNumber[index].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 10);
                 }
-                for (int index1 = 0; index1 < arr[index + 2].GetCount(); ++index1)
+                for (int index1 = 0; index1 < byNumber[index + 2].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index + 2].GetBrand(index1);
+                    IPositioned tile1 = byNumber[index + 2].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index + 2].GetBrand(index1);
+                    IPositioned tile2 = byNumber[index + 2].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 10);
                 }
             }
         }
-        for (int index = 0; index < arr.Length - 1; index += 7)
+        for (int index = 0; index < byNumber.Length - 1; index += 7)
         {
-            if (index <= 1 && arr[index].GetCount() >= 1 && (arr[index + 1].GetCount() >= 1 && arr[index + 2].GetCount() == 0))
+            if (index <= 1 && byNumber[index].GetCount() >= 1 && (byNumber[index + 1].GetCount() >= 1 && byNumber[index + 2].GetCount() == 0))
             {
-                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
+                for (int index1 = 0; index1 < byNumber[index].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index].GetBrand(index1);
+                    IPositioned tile1 = byNumber[index].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index].GetBrand(index1);
+                    IPositioned tile2 = byNumber[index].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
-                for (int index1 = 0; index1 < arr[index + 1].GetCount(); ++index1)
+                for (int index1 = 0; index1 < byNumber[index + 1].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index + 1].GetBrand(index1);
+                    IPositioned tile1 = byNumber[index + 1].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index + 1].GetBrand(index1);
+                    IPositioned tile2 = byNumber[index + 1].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }
-            if (index >= 1 && arr[index - 1].GetCount() == 0 && arr[index].GetCount() >= 1 && arr[index + 1].GetCount() >= 1)
+            if (index >= 1 && byNumber[index - 1].GetCount() == 0 && byNumber[index].GetCount() >= 1 && byNumber[index + 1].GetCount() >= 1)
             {
-                for (int index1 = 0; index1 < arr[index].GetCount(); ++index1)
+                for (int index1 = 0; index1 < byNumber[index].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index].GetBrand(index1);
+                    IPositioned tile1 = byNumber[index].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index].GetBrand(index1);
+                    IPositioned tile2 = byNumber[index].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
-                for (int index1 = 0; index1 < arr[index + 1].GetCount(); ++index1)
+                for (int index1 = 0; index1 < byNumber[index + 1].GetCount(); ++index1)
                 {
-                    IPositioned tile1 = arr[index + 1].GetBrand(index1);
+                    IPositioned tile1 = byNumber[index + 1].GetBrand(index1);
                     tile1.SetColumn(tile1.GetColumn() + 20);
-                    IPositioned tile2 = arr[index + 1].GetBrand(index1);
+                    IPositioned tile2 = byNumber[index + 1].GetBrand(index1);
                     tile2.SetColumn(tile2.GetColumn() - 5);
                 }
             }

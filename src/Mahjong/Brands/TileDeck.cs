@@ -65,7 +65,7 @@ public sealed class TileDeck
         {
             for( int i=0 ; i < flowerNumbers ; i++ )
             {
-                data.AddBrand(new FlowerBrand( (int)( i+1 )));
+                data.AddBrand(new FlowerBrand( i+1 ));
             }
         }
     }
@@ -76,7 +76,7 @@ public sealed class TileDeck
         {
             for( int i=0 ; i < ropeNumbers ; i++ )
             {
-                data.AddBrand(new RopeBrand( (int)( i+1 )));
+                data.AddBrand(new RopeBrand( i+1 ));
             }
         }
     }
@@ -87,7 +87,7 @@ public sealed class TileDeck
         {
             for( int i=0 ; i < tubeNumbers ; i++ )
             {
-                data.AddBrand(new TubeBrand( (int)( i+1 )));
+                data.AddBrand(new TubeBrand( i+1 ));
             }
         }
     }
@@ -98,7 +98,7 @@ public sealed class TileDeck
         {
             for( int i=0 ; i < tenThousandNumbers ; i++ )
             {
-                data.AddBrand(new TenThousandBrand( (int)( i+1 )));
+                data.AddBrand(new TenThousandBrand( i+1 ));
             }
         }
     }
@@ -109,7 +109,7 @@ public sealed class TileDeck
         {
             for( int i=0 ; i < wordNumbers ; i++ )
             {
-                data.AddBrand(new WordBrand( (int)( i+1 )));
+                data.AddBrand(new WordBrand( i+1 ));
             }
         }
     }
@@ -120,13 +120,13 @@ public sealed class TileDeck
         System.Console.WriteLine("並び替えた結果"); 
         for(int i=0 ; i < this._shuffleList.Count; i++)
         {
-            System.Console.Write("{0} ", (int) this._shuffleList[i]); 
+            System.Console.Write("{0} ", this._shuffleList[i]); 
         }
         this._shuffleList.Sort();
         System.Console.WriteLine("ソートした結果"); 
         for(int i=0 ; i < this._shuffleList.Count ; i++)
         {
-            System.Console.Write("{0} ", (int) this._shuffleList[i]); 
+            System.Console.Write("{0} ", this._shuffleList[i]); 
         }
     }
     private void CreateShuffleList()
@@ -197,55 +197,52 @@ internal sealed class GameDemo
         Mahjong.Players.BrandPlayer brandHand = new Mahjong.Players.BrandPlayer(); //手牌
         Mahjong.Players.BrandPlayer[] playerHand = new Mahjong.Players.BrandPlayer[4]; //プレイヤー
         //牌を並び替える
-        TileDeck shaffleRecord = new TileDeck();
-        shaffleRecord.BuildDeck();
-        shaffleRecord.ShufflePlayer();
-        brandHand = shaffleRecord.GetPlayer(); 
+        TileDeck deck = new TileDeck();
+        deck.BuildDeck();
+        deck.ShufflePlayer();
+        brandHand = deck.GetPlayer(); 
         //並べ終わったものをチェックしてゆく
         System.Console.WriteLine("スタック数は(ShuffleCard)-----------{0}" , brandHand.GetCount());
         PrintHand( brandHand ,"ShaffleCard");
         //実際にクラスで並び替える
-        HandArranger split = new HandArranger( brandHand );
-        Mahjong.Players.BrandPlayer test = split.GetArrangedHand();
-        PrintHand( test , "CreateCard");
+        Mahjong.Players.BrandPlayer arranged = new HandArranger( brandHand ).GetArrangedHand();
+        PrintHand( arranged , "CreateCard");
         //分割してゆくこれが麻雀のメインロジック
-        PlayerDealer shaffleLogic = new PlayerDealer( 16 , brandHand );
-        shaffleLogic.DealTiles();
+        PlayerDealer dealer = new PlayerDealer( 16 , brandHand );
+        dealer.DealTiles();
         //ここで返す値
-        playerHand = shaffleLogic.GetPlayers();
+        playerHand = dealer.GetPlayers();
         //分割終わったメージャン牌を表示する
         PrintHand(playerHand);
         //グランドテスト
-        Mahjong.Players.BrandPlayer okok = new Mahjong.Players.BrandPlayer();
+        Mahjong.Players.BrandPlayer regathered = new Mahjong.Players.BrandPlayer();
       	foreach( Mahjong.Players.BrandPlayer p in playerHand )
         {
             for(int i=0 ; i < p.GetCount() ; i++)
             {
-                okok.AddBrand( p.GetBrand(i) );
+                regathered.AddBrand( p.GetBrand(i) );
             }
         }
         for(int i=0 ; i < brandHand.GetCount() ; i++)
         {
-            okok.AddBrand( brandHand.GetBrand(i) );
+            regathered.AddBrand( brandHand.GetBrand(i) );
         }
-        HandArranger set = new HandArranger( okok );
-        okok = set.GetArrangedHand();
-        System.Console.WriteLine("スタック数は(DiscardStack)-----------{0}" , okok.GetCount());
-        PrintHand( okok ,"DiscardStack");
+        regathered = new HandArranger( regathered ).GetArrangedHand();
+        System.Console.WriteLine("スタック数は(DiscardStack)-----------{0}" , regathered.GetCount());
+        PrintHand( regathered ,"DiscardStack");
     }
-    private void PrintHand(Mahjong.Players.BrandPlayer[] crem)
+    private void PrintHand(Mahjong.Players.BrandPlayer[] hands)
     {
-        for(int i=0 ; i < crem.Length ; i++)
+        for(int i=0 ; i < hands.Length ; i++)
         {
             int number = i + 1;
-            PrintHand( crem[i] , number.ToString() );
+            PrintHand( hands[i] , number.ToString() );
         }
     }
-    private void PrintHand(Mahjong.Players.BrandPlayer stackName , string name)
+    private void PrintHand(Mahjong.Players.BrandPlayer hand , string name)
     {
         System.Console.WriteLine("プレイヤー手牌は {0}" , name );
-        BrandEnumerable itr = stackName.GetIterator();
-        PrintHand(itr);
+        PrintHand(hand.GetIterator());
     }
     private void PrintHand(BrandEnumerable iterator)
     {
@@ -259,59 +256,51 @@ internal sealed class GameDemo
 //イメージを返す
 internal static class BrandImages
 {
-	public static System.Drawing.Image GetImage( string mycard )
+	public static System.Drawing.Image GetImage( string card )
 	{
 		return null;
 	}
-	public static System.Drawing.Image GetBrandImage(IPositioned mybrand)
+	public static System.Drawing.Image GetBrandImage(IPositioned brand)
 	{
-		switch(mybrand.GetName())
+		switch(brand.GetName())
 		{
 			case "Flower":
-				mybrand.GetName();
-				return DrawTile(mybrand);
+				return DrawTile(brand);
 			case "Rope":
-				mybrand.GetName();
-				return DrawTile(mybrand);
+				return DrawTile(brand);
 			case "Tube":
-				mybrand.GetName();
-				return DrawTile(mybrand);
+				return DrawTile(brand);
 			case "TenThousand":
-				mybrand.GetName();
-				return DrawTile(mybrand);
+				return DrawTile(brand);
 			default:
-				return DrawTile(mybrand);
+				return DrawTile(brand);
 		}
 	}
-	public static System.IO.UnmanagedMemoryStream GetBrandStream(IPositioned mybrand)
+	public static System.IO.UnmanagedMemoryStream GetBrandStream(IPositioned brand)
 	{
-		switch(mybrand.GetName())
+		switch(brand.GetName())
 		{
 			case "Flower":
-				mybrand.GetName();
 				return Silence();
 			case "Rope":
-				mybrand.GetName();
 				return Silence();
 			case "Tube":
-				mybrand.GetName();
 				return Silence();
 			case "TenThousand":
-				mybrand.GetName();
 				return Silence();
 			default:
 				return Silence();
 		}
 	}
 	//牌の絵が無いので、仮の絵を描く: 裏は一色、表は種類と数字
-	private static System.Drawing.Image DrawTile(IPositioned mybrand)
+	private static System.Drawing.Image DrawTile(IPositioned brand)
 	{
 		int w = Mahjong.Properties.Settings.Default.image_w;
 		int h = Mahjong.Properties.Settings.Default.image_h;
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(w, h);
 		using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
 		{
-			if (!mybrand.IsVisible())
+			if (!brand.IsVisible())
 			{
 				g.Clear(System.Drawing.Color.Chocolate);
 				g.DrawRectangle(System.Drawing.Pens.SaddleBrown, 0, 0, w - 1, h - 1);
@@ -319,32 +308,32 @@ internal static class BrandImages
 			}
 			g.Clear(System.Drawing.Color.Ivory);
 			g.DrawRectangle(System.Drawing.Pens.DimGray, 0, 0, w - 1, h - 1);
-			string kind = mybrand.GetKind();
+			string kind = brand.GetKind();
 			string text;
 			System.Drawing.Brush brush;
 			if (kind == Mahjong.Properties.Settings.Default.Flower)
 			{
-				text = "Flw\n" + mybrand.GetNumber();
+				text = "Flw\n" + brand.GetNumber();
 				brush = System.Drawing.Brushes.DarkMagenta;
 			}
 			else if (kind == Mahjong.Properties.Settings.Default.Characters)
 			{
-				text = "Wan\n" + mybrand.GetNumber();
+				text = "Wan\n" + brand.GetNumber();
 				brush = System.Drawing.Brushes.DarkRed;
 			}
 			else if (kind == Mahjong.Properties.Settings.Default.Bamboos)
 			{
-				text = "Rope\n" + mybrand.GetNumber();
+				text = "Rope\n" + brand.GetNumber();
 				brush = System.Drawing.Brushes.DarkGreen;
 			}
 			else if (kind == Mahjong.Properties.Settings.Default.Dots)
 			{
-				text = "Tube\n" + mybrand.GetNumber();
+				text = "Tube\n" + brand.GetNumber();
 				brush = System.Drawing.Brushes.DarkBlue;
 			}
 			else
 			{
-				text = mybrand.GetName();
+				text = brand.GetName();
 				brush = System.Drawing.Brushes.Black;
 			}
 			using (System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 7f))

@@ -57,7 +57,7 @@ internal sealed class WinCalculator
 
     public bool TryAddSequence()
     {
-        bool flag = false;
+        bool found = false;
         this.result.Clear();
         if (this.claimedTile != null && this.claimedTile.GetKind() != Settings.Default.Wordtiles)
         {
@@ -80,7 +80,7 @@ internal sealed class WinCalculator
                             this.sequenceGroups[0].AddBrand(this.tiles.GetBrand(index2));
                             ++this.sequenceCount;
                         }
-                        flag = true;
+                        found = true;
                     }
                     if (this.claimedTile.GetKind() == this.tiles.GetBrand(index1).GetKind() && this.claimedTile.GetNumber() - 1 == this.tiles.GetBrand(index1).GetNumber() && (this.claimedTile.GetKind() == this.tiles.GetBrand(index2).GetKind() && this.claimedTile.GetNumber() + 1 == this.tiles.GetBrand(index2).GetNumber()))
                     {
@@ -97,7 +97,7 @@ internal sealed class WinCalculator
                             this.sequenceGroups[1].AddBrand(this.tiles.GetBrand(index2));
                             ++this.sequenceCount;
                         }
-                        flag = true;
+                        found = true;
                     }
                     if (this.claimedTile.GetKind() == this.tiles.GetBrand(index1).GetKind() && this.claimedTile.GetNumber() - 2 == this.tiles.GetBrand(index1).GetNumber() && (this.claimedTile.GetKind() == this.tiles.GetBrand(index2).GetKind() && this.claimedTile.GetNumber() - 1 == this.tiles.GetBrand(index2).GetNumber()))
                     {
@@ -114,12 +114,12 @@ internal sealed class WinCalculator
                             this.sequenceGroups[2].AddBrand(this.tiles.GetBrand(index2));
                             ++this.sequenceCount;
                         }
-                        flag = true;
+                        found = true;
                     }
                 }
             }
         }
-        return flag;
+        return found;
     }
 
     public BrandPlayer[] GetSequenceGroups()
@@ -299,7 +299,7 @@ internal sealed class WinCalculator
         this.FindPairs();
         this.FindQuads();
         this.FindMelds();
-        int num1 = 0;
+        int lastMatch = 0;
         for (int index1 = 0; index1 < this.melds.GetCount(); index1 += 3)
         {
             for (int index2 = index1 + 3; index2 < this.melds.GetCount(); index2 += 3)
@@ -331,14 +331,14 @@ internal sealed class WinCalculator
                                 this.candidate.AddBrand(this.pairs.GetBrand(index6));
                                 this.candidate.AddBrand(this.pairs.GetBrand(index6 + 1));
                                 this.candidate = new HandArranger(this.candidate).GetArrangedHand();
-                                int num2;
-                                for (num2 = 0; num2 < this.tiles.GetCount(); ++num2)
+                                int position;
+                                for (position = 0; position < this.tiles.GetCount(); ++position)
                                 {
-                                    if (this.candidate.GetBrand(num2).GetKind() != this.tiles.GetBrand(num2).GetKind() || this.candidate.GetBrand(num2).GetNumber() != this.tiles.GetBrand(num2).GetNumber())
+                                    if (this.candidate.GetBrand(position).GetKind() != this.tiles.GetBrand(position).GetKind() || this.candidate.GetBrand(position).GetNumber() != this.tiles.GetBrand(position).GetNumber())
                                         break;
-                                    num1 = num2;
+                                    lastMatch = position;
                                 }
-                                if (num1 == this.tiles.GetCount() - 1)
+                                if (lastMatch == this.tiles.GetCount() - 1)
                                 {
                                     if (this.claimedTile != null)
                                         this.tiles.RemoveBrand(this.claimedTile);

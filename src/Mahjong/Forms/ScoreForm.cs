@@ -126,7 +126,7 @@ public sealed class ScoreForm : Form
     /// </summary>
     private void checkKongs()
     {
-        int count16 = 0;
+        int pungs = 0;
         for (int i = 0; i < hand.GetCount() - 2; i++)
         {
             if (hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber()
@@ -136,10 +136,10 @@ public sealed class ScoreForm : Form
                 {
                     i++;
                 }
-                count16++;
+                pungs++;
             }
 
-            if (count16 == 5 && hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber())
+            if (pungs == 5 && hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetNumber() == hand.GetBrand(i + 1).GetNumber())
             {
                 textBox1.Text += StringDecoder.GetString(1049254909);
                 tai += 4;
@@ -154,38 +154,38 @@ public sealed class ScoreForm : Form
     /// <param name="hand">玩家的手牌</param>
     private void checkPlayersWind(BrandPlayer hand)
     {
-        int countAz = 0;
+        int sameKind = 0;
 
         for (int i = 0; i < hand.GetCount(); i++)
         {
             if (hand.GetBrand(i).GetKind() == StringDecoder.GetString(1049248997))
             {
-                countAz++;
+                sameKind++;
             }
         }
 
-        if (countAz == hand.GetCount())
+        if (sameKind == hand.GetCount())
         {
             textBox1.Text += StringDecoder.GetString(1049249002);
             tai += 8;
         }
 
-        countAz = 0;//归0
+        sameKind = 0;//归0
         for (int i = 0; i < hand.GetCount() - 1; i++)
         {
             if (hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetKind() != StringDecoder.GetString(1049248997))
             {
-                countAz++;
+                sameKind++;
             }
         }
 
-        if (countAz == hand.GetCount() - 1)
+        if (sameKind == hand.GetCount() - 1)
         {
             textBox1.Text += StringDecoder.GetString(1049248925);
             tai += 8;
         }
 
-        countAz = 0;//归0
+        sameKind = 0;//归0
 
         for (int i = 0; i < hand.GetCount(); i++)
         {
@@ -203,16 +203,16 @@ public sealed class ScoreForm : Form
             {
                 if (hand.GetBrand(i).GetKind() == hand.GetBrand(i + 1).GetKind() && hand.GetBrand(i).GetKind() != StringDecoder.GetString(1049248997))
                 {
-                    countAz++;
+                    sameKind++;
                 }
             }
 
-            if (countAz == hand.GetCount() - 1)
+            if (sameKind == hand.GetCount() - 1)
             {
                 textBox1.Text += StringDecoder.GetString(1049248908);
                 tai += 4;
             }
-            countAz = 0;
+            sameKind = 0;
         }
         exit = false;
     }

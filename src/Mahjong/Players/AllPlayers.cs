@@ -9,11 +9,11 @@ sealed class PlayerDealer {
     /// <summary>
     /// Brandを組ませる回数
     /// </summary>
-    int brandyTimes;
+    int handSize;
     /// <summary>
     /// プレイヤー数
     /// </summary>
-    int playerTimes;
+    int playerCount;
     /// <summary>
     /// プレイヤ
     /// </summary>
@@ -26,15 +26,15 @@ sealed class PlayerDealer {
     /// <summary>
     /// PlayerDealerのインスタンスを生成する
     /// </summary>
-    /// <param name="brandyTimes">プレイヤーが持っているブランドの枚数</param>
-    /// <param name="playerTimes">プレイヤーの人数</param>
-    /// <param name="palyers">すべてのブランド</param>
-    public PlayerDealer(int brandyTimes, int playerTimes, BrandPlayer palyers) {
-        this.brandyTimes = brandyTimes;
-        this.playerTimes = playerTimes;
-        this.players = new BrandPlayer[playerTimes];
-        this.sumBrands = palyers;
-        for (int i = 0; i < playerTimes; i++) {
+    /// <param name="handSize">プレイヤーが持っているブランドの枚数</param>
+    /// <param name="playerCount">プレイヤーの人数</param>
+    /// <param name="brands">すべてのブランド</param>
+    public PlayerDealer(int handSize, int playerCount, BrandPlayer brands) {
+        this.handSize = handSize;
+        this.playerCount = playerCount;
+        this.players = new BrandPlayer[playerCount];
+        this.sumBrands = brands;
+        for (int i = 0; i < playerCount; i++) {
             players[i] = new BrandPlayer();
         }
     }
@@ -42,14 +42,14 @@ sealed class PlayerDealer {
     /// <summary>
     /// PlayerDealerのインスタンスを生成する
     /// </summary>
-    /// <param name="brandyTimes">プレイヤーが持っているブランドの枚数</param>
-    /// <param name="palyers">すべてのブランド</param>
-    public PlayerDealer(int brandyTimes, BrandPlayer palyers) {
-        this.brandyTimes = brandyTimes;
-        this.playerTimes = 4;
-        this.players = new BrandPlayer[this.playerTimes];
-        this.sumBrands = palyers;
-        for (int i = 0; i < playerTimes; i++) {
+    /// <param name="handSize">プレイヤーが持っているブランドの枚数</param>
+    /// <param name="brands">すべてのブランド</param>
+    public PlayerDealer(int handSize, BrandPlayer brands) {
+        this.handSize = handSize;
+        this.playerCount = 4;
+        this.players = new BrandPlayer[this.playerCount];
+        this.sumBrands = brands;
+        for (int i = 0; i < playerCount; i++) {
             players[i] = new BrandPlayer();
         }
     }
@@ -58,14 +58,14 @@ sealed class PlayerDealer {
     /// プレイヤーに残りのブランドを分配する。
     /// </summary>
     public void DealTiles() {
-        BrandPlayer tmpplayer = new BrandPlayer();
-        for (int i = 0; i < playerTimes * brandyTimes; i++) {
+        BrandPlayer dealt = new BrandPlayer();
+        for (int i = 0; i < playerCount * handSize; i++) {
             IPositioned brand = sumBrands.GetBrand(0);
-            tmpplayer.AddBrand(brand);
+            dealt.AddBrand(brand);
             sumBrands.RemoveBrand(brand);
         }
-        for (int i = 0; i < tmpplayer.GetCount(); i++) {
-            players[i % playerTimes].AddBrand(tmpplayer.GetBrand(i));
+        for (int i = 0; i < dealt.GetCount(); i++) {
+            players[i % playerCount].AddBrand(dealt.GetBrand(i));
         }
     }
 
