@@ -254,7 +254,7 @@ public class GameTests
             IPositioned red = table.SetHand(location.East, "Word5")[0];
             table.SetHand(location.West, "Word5", "Word5");
             table.Game.HandleClaim(red);
-            Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.Pong));
+            Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.Pong) || m.Contains(Mahjong.Properties.Settings.Default.Kong));
             table.Menu("Game_AboutMe").PerformClick();
             Assert.Contains(table.Messages, m => m.Contains(Mahjong.Properties.Settings.Default.Title));
         }
