@@ -214,56 +214,56 @@ public class MahjongTableForm : Form
 
     private void setBrickFrameDirection()
     {
-        flowLayoutBricks[0].FlowDirection = FlowDirection.RightToLeft;
-        flowLayoutBricks[1].FlowDirection = FlowDirection.BottomUp;
-        flowLayoutBricks[2].FlowDirection = FlowDirection.LeftToRight;
-        flowLayoutBricks[3].FlowDirection = FlowDirection.TopDown;
+        flowLayoutBricks[(int)location.North].FlowDirection = FlowDirection.RightToLeft;
+        flowLayoutBricks[(int)location.East].FlowDirection = FlowDirection.BottomUp;
+        flowLayoutBricks[(int)location.South].FlowDirection = FlowDirection.LeftToRight;
+        flowLayoutBricks[(int)location.West].FlowDirection = FlowDirection.TopDown;
     }
 
     private void nameBrickFrame()
     {
-        flowLayoutBricks[0].Name = Settings.Default.Nouth;
-        flowLayoutBricks[1].Name = Settings.Default.East;
-        flowLayoutBricks[2].Name = Settings.Default.South;
-        flowLayoutBricks[3].Name = Settings.Default.West;
+        flowLayoutBricks[(int)location.North].Name = Settings.Default.Nouth;
+        flowLayoutBricks[(int)location.East].Name = Settings.Default.East;
+        flowLayoutBricks[(int)location.South].Name = Settings.Default.South;
+        flowLayoutBricks[(int)location.West].Name = Settings.Default.West;
     }
 
     private void resizeBricks()
     {
-        flowLayoutBricks[0].Size = new Size(
+        flowLayoutBricks[(int)location.North].Size = new Size(
             (width + (panelGap * 2)) * players.getplayers(), height * 2 + (panelGap * 2));
-        flowLayoutBricks[1].Size = new Size(height * 2 + (panelGap * 2), (width + (panelGap * 2)) * players.getplayers());
-        flowLayoutBricks[2].Size = new Size(
+        flowLayoutBricks[(int)location.East].Size = new Size(height * 2 + (panelGap * 2), (width + (panelGap * 2)) * players.getplayers());
+        flowLayoutBricks[(int)location.South].Size = new Size(
             (width + (panelGap * 2)) * players.getplayers(), height * 2 + (panelGap * 2));
-        flowLayoutBricks[3].Size = new Size(height * 2 + (panelGap * 2), (width * 2 + (panelGap * 2))
+        flowLayoutBricks[(int)location.West].Size = new Size(height * 2 + (panelGap * 2), (width * 2 + (panelGap * 2))
             * players.getplayers());
-        flowLayoutBricks[4].Size = new Size(width* players.getplayers() + panelGap * 2 , height*(players.sumBrands/players.getplayers()) + panelGap * 2);
+        flowLayoutBricks[(int)location.Table].Size = new Size(width* players.getplayers() + panelGap * 2 , height*(players.sumBrands/players.getplayers()) + panelGap * 2);
     }
 
     private void flexFrameContainer()
     {
-        flowLayoutBricks[4].Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        flowLayoutBricks[(int)location.Table].Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
     }
 
     private void locationBrickFrame()
     {
         int topspace = 3;
-        flowLayoutBricks[0].Location = new Point(
+        flowLayoutBricks[(int)location.North].Location = new Point(
                                         topspace * 2 + (height + (panelGap * 2))*1, topspace
             );
-        flowLayoutBricks[1].Location = new Point(
+        flowLayoutBricks[(int)location.East].Location = new Point(
             topspace * 3 + height + (panelGap * 2) + (width + (panelGap * 2)) * players.getplayers(),
             topspace * 2 + height + (panelGap * 2) * 1
             );
-        flowLayoutBricks[2].Location = new Point(
+        flowLayoutBricks[(int)location.South].Location = new Point(
             topspace * 2 + height + (panelGap * 2)*1,
             topspace * 3 + width * (players.getplayers() + 1) 
                        + (panelGap * 2) + height
             );
-        flowLayoutBricks[3].Location = new Point(
+        flowLayoutBricks[(int)location.West].Location = new Point(
             topspace, topspace * 2 + height + (panelGap * 2) 
             );
-        flowLayoutBricks[4].Location = new Point(
+        flowLayoutBricks[(int)location.Table].Location = new Point(
             topspace *2+ (height*2 + (panelGap * 2)), 
             topspace *2+ (height*2 + (panelGap * 2)) 
             );
@@ -279,11 +279,11 @@ public class MahjongTableForm : Form
 
     private void lockFrameToParents()
     {
-        flowLayoutBricks[0].Dock = DockStyle.Top;
-        flowLayoutBricks[1].Dock = DockStyle.Right;
-        flowLayoutBricks[2].Dock = DockStyle.Bottom;
-        flowLayoutBricks[3].Dock = DockStyle.Left;
-        flowLayoutBricks[4].Dock = DockStyle.Fill;
+        flowLayoutBricks[(int)location.North].Dock = DockStyle.Top;
+        flowLayoutBricks[(int)location.East].Dock = DockStyle.Right;
+        flowLayoutBricks[(int)location.South].Dock = DockStyle.Bottom;
+        flowLayoutBricks[(int)location.West].Dock = DockStyle.Left;
+        flowLayoutBricks[(int)location.Table].Dock = DockStyle.Fill;
     }
 
     protected void RenderNorthHand()
@@ -742,7 +742,7 @@ public class MahjongTableForm : Form
 
     protected virtual void ClearCenterPanel()
     {
-        DisposeControls(flowLayoutBricks[4].Controls);
+        DisposeControls(flowLayoutBricks[(int)location.Table].Controls);
     }
 
     public void ClearTable()

@@ -174,16 +174,16 @@ public sealed class LocalGameController : GameController {
 
   internal override void SetPlayerFlags() {
     if (table.PlayerCount() >= 3) {
-      allPlayers.isPlayer[2] = true;
+      allPlayers.isPlayer[(int)location.South] = true;
     }
     if (table.PlayerCount() >= 2) {
-      allPlayers.isPlayer[3] = true;
+      allPlayers.isPlayer[(int)location.West] = true;
     }
     if (table.PlayerCount() >= 1) {
-      allPlayers.isPlayer[0] = true;
+      allPlayers.isPlayer[(int)location.North] = true;
     }
     if (table.PlayerCount() >= 0) {
-      allPlayers.isPlayer[1] = true;
+      allPlayers.isPlayer[(int)location.East] = true;
     }
   }
 

@@ -36,16 +36,16 @@ public sealed class PlayerNamesForm : Form {
 
   private void okButton_Click(object sender, EventArgs e) {
     if (northTextBox.Text != string.Empty) {
-      players.GetPlayerNames()[0] = northTextBox.Text;
+      players.GetPlayerNames()[(int)location.North] = northTextBox.Text;
     }
     if (eastTextBox.Text != string.Empty) {
-      players.GetPlayerNames()[1] = eastTextBox.Text;
+      players.GetPlayerNames()[(int)location.East] = eastTextBox.Text;
     }
     if (southTextBox.Text != string.Empty) {
-      players.GetPlayerNames()[2] = southTextBox.Text;
+      players.GetPlayerNames()[(int)location.South] = southTextBox.Text;
     }
     if (westTextBox.Text != string.Empty) {
-      players.GetPlayerNames()[3] = westTextBox.Text;
+      players.GetPlayerNames()[(int)location.West] = westTextBox.Text;
     }
     Close();
   }

@@ -79,10 +79,10 @@ public sealed class ScoreForm : Form
     /// </summary>
     private void calculate()
     {
-        P1score = allPlayer.getStock()[1];
-        P2score = allPlayer.getStock()[2];
-        P3score = allPlayer.getStock()[3];
-        P4score = allPlayer.getStock()[0];
+        P1score = allPlayer.getStock()[(int)location.East];
+        P2score = allPlayer.getStock()[(int)location.South];
+        P3score = allPlayer.getStock()[(int)location.West];
+        P4score = allPlayer.getStock()[(int)location.North];
         getNameP();//获取东南西北四位玩家的名字
         takeCards();//拆牌
         checkFlower();
@@ -626,10 +626,10 @@ public sealed class ScoreForm : Form
     /// </summary>
     private void getNameP()
     {
-        label8.Text = allPlayer.GetPlayerNames()[1];//东方玩家的名字
-        label9.Text = allPlayer.GetPlayerNames()[2];//南方玩家的名字
-        label10.Text = allPlayer.GetPlayerNames()[3];//西方玩家的名字
-        label11.Text = allPlayer.GetPlayerNames()[0];//北方玩家的名字
+        label8.Text = allPlayer.GetPlayerNames()[(int)location.East];//东方玩家的名字
+        label9.Text = allPlayer.GetPlayerNames()[(int)location.South];//南方玩家的名字
+        label10.Text = allPlayer.GetPlayerNames()[(int)location.West];//西方玩家的名字
+        label11.Text = allPlayer.GetPlayerNames()[(int)location.North];//北方玩家的名字
     }
 
     /// <summary>
@@ -645,14 +645,14 @@ public sealed class ScoreForm : Form
         P2score += southScore;
         P3score += westScore;
         P4score += northScore;
-        allPlayer.getStock()[0] = P4score;
-        allPlayer.getStock()[1] = P1score;
-        allPlayer.getStock()[2] = P2score;
-        allPlayer.getStock()[3] = P3score;
-        label12.Text = allPlayer.getStock()[1].ToString();
-        label13.Text = allPlayer.getStock()[2].ToString();
-        label14.Text = allPlayer.getStock()[3].ToString();
-        label15.Text = allPlayer.getStock()[0].ToString();
+        allPlayer.getStock()[(int)location.North] = P4score;
+        allPlayer.getStock()[(int)location.East] = P1score;
+        allPlayer.getStock()[(int)location.South] = P2score;
+        allPlayer.getStock()[(int)location.West] = P3score;
+        label12.Text = allPlayer.getStock()[(int)location.East].ToString();
+        label13.Text = allPlayer.getStock()[(int)location.South].ToString();
+        label14.Text = allPlayer.getStock()[(int)location.West].ToString();
+        label15.Text = allPlayer.getStock()[(int)location.North].ToString();
     }
 
     /// <summary>
