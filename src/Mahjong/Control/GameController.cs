@@ -427,7 +427,7 @@ namespace Mahjong.Control
             }
             for (int i = 0; i < meld.GetCount(); i++)
             {
-                if (!hand.isIn(meld.GetBrand(i)))
+                if (!hand.TakeOut(meld.GetBrand(i)))
                 {
                     allPlayers.GetDiscards().RemoveBrand(meld.GetBrand(i));
                 }

@@ -444,34 +444,34 @@ public class MahjongTableForm : Form
     protected void OnTileMouseClick(object sender, MouseEventArgs e)
     {
         TilePictureBox pic = (TilePictureBox)sender;
-        if (players.GetDiscards().isIn(pic.Brand()))
+        if (players.GetDiscards().TakeOut(pic.Brand()))
         {
             players.GetDiscards().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
             players.GetDiscards().GetBrand(players.GetDiscards().GetCount() - 1).SetVisible(true);
         }
-        else if (players.getDeck().isIn(pic.Brand()))
+        else if (players.getDeck().TakeOut(pic.Brand()))
         {
             players.getDeck().AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
             players.getDeck().GetBrand(players.getDeck().GetCount() - 1).SetVisible(false);
         }
-        else if (players.GetHands()[0].isIn(pic.Brand()))
+        else if (players.GetHands()[(int)location.North].TakeOut(pic.Brand()))
         {
-            players.GetHands()[0].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[(int)location.North].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
-        else if (players.GetHands()[1].isIn(pic.Brand()))
+        else if (players.GetHands()[(int)location.East].TakeOut(pic.Brand()))
         {
-            players.GetHands()[1].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[(int)location.East].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
-        else if (players.GetHands()[2].isIn(pic.Brand()))
+        else if (players.GetHands()[(int)location.South].TakeOut(pic.Brand()))
         {
-            players.GetHands()[2].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[(int)location.South].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
-        else if (players.GetHands()[3].isIn(pic.Brand()))
+        else if (players.GetHands()[(int)location.West].TakeOut(pic.Brand()))
         {
-            players.GetHands()[3].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
+            players.GetHands()[(int)location.West].AddBrand(players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         }
 
-        players.getDeck().isIn(
+        players.getDeck().TakeOut(
        players.getDeck().GetBrand(players.getDeck().GetCount() - 1));
         players.getDeck().AddBrand(pic.Brand());
         ClearPanels();

@@ -26,7 +26,7 @@ namespace Mahjong.Players
         /// <summary>
         /// 持っていれば取り除き、持っていたかを返す
         /// </summary>
-        public bool isIn(IPositioned brand)
+        public bool TakeOut(IPositioned brand)
         {
             bool held = brands.Contains(brand);
             brands.Remove(brand);
@@ -38,7 +38,7 @@ namespace Mahjong.Players
         /// </summary>
         public IPositioned DiscardBrand(IPositioned brand)
         {
-            if (isIn(brand))
+            if (TakeOut(brand))
             {
                 return brand;
             }
