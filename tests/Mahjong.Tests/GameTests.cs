@@ -40,15 +40,15 @@ public class GameTests
             table.Players.isPlayer[1] = false;
             table.Game.HandleClaim(table.Game.NextDiscard());
             int hands = 0;
-            IPositioned last = table.Players.getLastDiscard();
+            BrandPlayer discards = table.Players.GetDiscards();
             Assert.True(table.WaitFor(() =>
             {
                 table.AssertEachTileInOnePlace();
-                if (table.Players.getLastDiscard() == null && last != null)
+                if (table.Players.GetDiscards() != discards)
                 {
                     hands++;
                 }
-                last = table.Players.getLastDiscard();
+                discards = table.Players.GetDiscards();
                 return hands == 2;
             }, 240000));
         }

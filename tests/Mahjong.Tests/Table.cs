@@ -74,16 +74,29 @@ internal sealed class Table : IDisposable
 
     /// <summary>
     /// Pumps the window's messages until the condition has held; false when the time runs out.
-    /// It is also looked at between the game's timer ticks: when a turn takes longer than the
-    /// timer's interval, one DoEvents runs several turns.
+    /// It is also looked at between the game's timer ticks. When a turn takes longer than the
+    /// timer's interval, the next turn is due before DoEvents has emptied the queue, and DoEvents
+    /// does not return while the turns go on: so once the wait is over, the game's timer is stopped
+    /// until DoEvents has returned, then started again.
     /// </summary>
     internal bool WaitFor(Func<bool> condition, int milliseconds = 60000)
     {
         Stopwatch watch = Stopwatch.StartNew();
         bool held = condition();
+        bool paused = false;
+        System.Windows.Forms.Timer turns = (System.Windows.Forms.Timer)typeof(Mahjong.Control.GameController)
+            .GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
         using (System.Windows.Forms.Timer between = new System.Windows.Forms.Timer { Interval = 1 })
         {
-            between.Tick += delegate { held = held || condition(); };
+            between.Tick += delegate
+            {
+                held = held || condition();
+                if ((held || watch.ElapsedMilliseconds >= milliseconds) && turns.Enabled)
+                {
+                    turns.Stop();
+                    paused = true;
+                }
+            };
             between.Start();
             while (!held && watch.ElapsedMilliseconds < milliseconds)
             {
@@ -91,6 +104,10 @@ internal sealed class Table : IDisposable
                 Thread.Sleep(1);
                 held = held || condition();
             }
+        }
+        if (paused)
+        {
+            turns.Start();
         }
         return held;
     }
